@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Data.Common;
+using MySql.Data.MySqlClient;
+using Entidades.Base;
+
+namespace Data.Base
+{
+    public class Cuentas : DALEntity
+    {
+        private string strConnection;
+
+        protected override T LoadObjects<T>(MySqlDataReader DR)
+        {
+            Entidades.Base.Cuentas BECliente = new Entidades.Base.Cuentas();
+
+            BECliente.IdCuenta = DR.GetString(0);
+            if (!DR.IsDBNull(1)) BECliente.Descripcion = DR.GetString(1);
+            if (!DR.IsDBNull(2)) BECliente.Nivel = DR.GetInt32(2);
+            if (!DR.IsDBNull(3)) BECliente.Estado = DR.GetInt32(3);
+
+            return (T)Convert.ChangeType(BECliente, typeof(T));
+        }
+        public List<Entidades.Base.Cuentas> GetCuentas(params Enum[] Relations)
+        {
+            List<Entidades.Base.Cuentas> Collection = new List<Entidades.Base.Cuentas>();
+            string sqlQuery = @" SELECT IdCuenta,Descripcion,Nivel,Estado from tblcuentas where estado = 1 and nivel = 6";
+            Collection = SqlList<Entidades.Base.Cuentas>(sqlQuery);
+            return Collection;
+        }
+        public Cuentas() : base() { }
+
+        internal Cuentas(String ConnectionName, Object Factory) : base(ConnectionName, Factory) { }
+
+        public Cuentas(Object Factory, Object Transaction) : base(Factory, Transaction) { }
+
+        public Cuentas(string strConnection)
+        {
+            this.strConnection = strConnection;
+        }
+    }
+}

@@ -1,0 +1,162 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Linq;
+using Entidades;
+using Entidades.Base;
+using MySql.Data.MySqlClient;
+
+namespace Data.Base
+{
+    public class MsGrupos : DALEntity
+    {
+        private string strConnection;
+
+        public MsGrupos() : base() { }
+
+        internal MsGrupos(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
+
+        public MsGrupos(object Factory, object Transaction) : base(Factory, Transaction) { }
+
+        public MsGrupos(string strConnection)
+        {
+            this.strConnection = strConnection;
+        }
+
+        public void Save(GrupoLocal BEObj, bool actionDisposeConection = true)
+        {
+
+            string strCommand = "";
+
+            if (BEObj.statusType == StatusType.Add)
+            {
+                strCommand = " INSERT INTO tblgrupo (IdGrupo,Descripcion,Estado) VALUES(@IdGrupo,@Descripcion,@Estado) ";
+
+            }
+            else if (BEObj.statusType == StatusType.Update)
+            {
+
+
+                strCommand = "UPDATE tblgrupo SET  Descripcion = @Descripcion,Estado =  @Estado  WHERE IdGrupo = @IdGrupo ";
+            }
+            else if (BEObj.statusType == StatusType.Delete)
+            {
+                strCommand = "DELETE FROM tblgrupo WHERE IdGrupo = @IdGrupo";
+            }
+
+
+            try
+            {
+                if (BEObj.statusType == StatusType.Add && BEObj.statusType != StatusType.None)
+                {
+                    Command = GetQueryCommand(strCommand);
+
+
+                    AddInParameter(Command, "@IdGrupo", DbType.String, BEObj.IdGrupo);
+                    AddInParameter(Command, "@Descripcion", DbType.String, BEObj.descripcion);
+                    AddInParameter(Command, "@Estado", DbType.Int32, BEObj.estado);
+
+                    Command.ExecuteNonQuery();
+
+
+                    BEObj.statusType = StatusType.None;
+
+                }
+
+            }
+            catch (Exception ex)
+            {
+                throw new DALException(ex.Message, ex.InnerException);
+            }
+            finally
+            {
+                DisposeCommand();
+                if (actionDisposeConection)
+                    this.DisposeConnection();
+            }
+
+        }
+
+        #region Metodos Cliente
+
+        internal GrupoLocal ReturnMaster(string ICobradorWeb, params Enum[] Relations)
+        {
+            return (Search(ICobradorWeb, Relations)
+            );
+        }
+
+        internal List<GrupoLocal> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
+        {
+            string sqlStr = "SELECT * FROM tblgrupo WHERE IdGrupo IN " + KeysArray(Keys);
+
+            List<GrupoLocal> BECollection = null;
+
+
+            BECollection = SqlList<GrupoLocal>(sqlStr);
+            if (BECollection.Count > 0 && Relations.Count() > 0) LoadRelations(BECollection, Relations);
+            return BECollection;
+        }
+        #endregion
+        protected override T LoadObjects<T>(MySqlDataReader DR)
+        {
+            Entidades.Base.MsGrupos BEHeadOp = new Entidades.Base.MsGrupos();
+
+            BEHeadOp.IdRegistro = DR.GetUInt32(0);
+            if (!DR.IsDBNull(1)) BEHeadOp.IdGrupo = DR.GetString(1);
+            if (!DR.IsDBNull(2)) BEHeadOp.Descripcion = DR.GetString(2);
+            if (!DR.IsDBNull(3)) BEHeadOp.Estado = DR.GetInt32(3);//Int
+
+            return (T)Convert.ChangeType(BEHeadOp, typeof(T));
+        }
+
+        #region Relaciones
+        protected void LoadRelations(List<GrupoLocal> Collection, params Enum[] Relations)
+        { }
+        protected void LoadRelations(GrupoLocal BECliente, params Enum[] Relations)
+        { }
+
+
+        #endregion
+
+        #region SP's
+
+        public List<GrupoLocal> List(string Order, string Conditions, params Enum[] Relations)
+        {
+            string strSP = @"SELECT * " + "FROM tblgrupo ";
+            strSP += (Conditions.Length > 0) ? " WHERE " + Conditions : "";
+            strSP += " ORDER BY " + Order;
+
+            List<GrupoLocal> BECollection = SqlList<GrupoLocal>(strSP);
+            if (BECollection.Count > 0 && Relations.Count() > 0) LoadRelations(BECollection, Relations);
+            return BECollection;
+
+        }
+
+        public GrupoLocal Search(string idcobradorweb, params Enum[] Relations)
+        {
+            string strSP = @"SELECT * " + "FROM tblgrupo " +
+                            "WHERE IdGrupo = '" + MySqlHelper.EscapeString(idcobradorweb ?? "") + "'";
+
+            GrupoLocal region = SqlSearch<GrupoLocal>(strSP);
+            if (region != null) LoadRelations(region, Relations);
+
+            return region;
+        }
+        public List<Entidades.Base.MsGrupos> lstGrupoLocal(string Conditions, params Enum[] Relations)
+        {
+            string strSP = @"select * from tblMsGrupos " + " " +
+                              "WHERE estado = '" + MySqlHelper.EscapeString(Conditions ?? "") + "'";
+            return SqlList<Entidades.Base.MsGrupos>(strSP);
+        }
+
+        public List<Entidades.Base.MsGrupos> lstMesasDisponibles(string Conditions, params Enum[] Relations)
+        {
+            string strSP = @"select * from tblMsGrupos " + " " +
+                              "WHERE estado = 2 and descripcion not in (select TRIM(descripcion) from tblpedidofood where estado = 1) order by IdRegistro";
+            return SqlList<Entidades.Base.MsGrupos>(strSP);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Entidades;
+using Entidades.Distribucion;
+using System.Data.Common;
+using MySql.Data.Types;
+using MySql.Data.MySqlClient;
+using MySql.Data;
+using System.Data;
+using Data.Base;
+
+namespace Data.Distribucion
+{
+	public class Transportista : DALEntity
+	{
+        private string strConnection;
+
+		public Transportista() { }
+		internal Transportista(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
+		public Transportista(object Factory, object Transaction) : base(Factory, Transaction) { }
+
+        public Transportista(string strConnection)
+        {
+            this.strConnection = strConnection;
+        }
+
+		public void Save(Entidades.Distribucion.VendedorDistribucion BEObj, bool actionDisposeConection = true)
+		{
+			try
+			{
+				if (BEObj.statusType == Entidades.StatusType.New && BEObj.statusType != Entidades.StatusType.Unchanged)
+				{
+					Command.ExecuteNonQuery();
+					BEObj.statusType = Entidades.StatusType.Unchanged;
+				}
+				return;
+			}
+			catch (Exception ex)
+			{
+				throw new DALException(ex.Message, ex.InnerException);
+			}
+			finally
+			{
+				DisposeCommand();
+				if (actionDisposeConection)
+				{
+					DisposeConnection();
+				}
+			}
+		}
+
+		internal Entidades.Distribucion.Transportista ReturnMaster(string ICobradorWeb, params System.Enum[] Relations)
+		{
+			return Search(ICobradorWeb, Relations);
+		}
+
+		internal List<Entidades.Distribucion.Transportista> ReturnChild(System.Collections.Generic.IEnumerable<string> Keys, params System.Enum[] Relations)
+		{
+			string strSQL = "SELECT IdTransportista,Nombre,Direccion,Telefono,Referencia,Estado" +
+				" FROM tbltransportistas WHERE IdTransportista IN " + KeysArray(Keys);
+			List<Entidades.Distribucion.Transportista> lst = null;
+			lst = SqlList<Entidades.Distribucion.Transportista>(strSQL);
+			if (lst.Count > 0 && Relations.Count() > 0)
+			{
+				LoadRelations(lst, Relations);
+			}
+			return lst;
+		}
+
+		protected override T LoadObjects<T>(MySql.Data.MySqlClient.MySqlDataReader DR)
+		{
+			Entidades.Distribucion.Transportista BEVendedorDistribucion = new Entidades.Distribucion.Transportista();
+			BEVendedorDistribucion.IdTransportista = DR.GetString(0);
+			if (!DR.IsDBNull(1)) { BEVendedorDistribucion.Nombre = DR.GetString(1); }
+			if (!DR.IsDBNull(2)) { BEVendedorDistribucion.Direccion = DR.GetString(2); }
+			if (!DR.IsDBNull(3)) { BEVendedorDistribucion.Telefono = DR.GetString(3); }
+			if (!DR.IsDBNull(4)) { BEVendedorDistribucion.Referencia = DR.GetString(4); }
+			if (!DR.IsDBNull(5)) { BEVendedorDistribucion.Estado = DR.GetInt32(5); }
+			return (T)(object)BEVendedorDistribucion;
+		}
+		protected void LoadRelations(System.Collections.Generic.List<Entidades.Distribucion.Transportista> Collection, params System.Enum[] Relations)
+		{
+		}
+
+		protected void LoadRelations(Entidades.Distribucion.Transportista BECliente, params System.Enum[] Relations)
+		{
+		}
+
+		public List<Entidades.Distribucion.Transportista> ListByTransportista(params System.Enum[] Relations)
+		{
+			string strSQL = "SELECT IdTransportista,Nombre,Direccion,Telefono,Referencia,Estado" +
+			" FROM tbltransportistas where estado =1 ";
+			List<Entidades.Distribucion.Transportista> lst = null;
+			lst = SqlList<Entidades.Distribucion.Transportista>(strSQL);
+			if (lst.Count > 0 && Relations.Count() > 0)
+			{
+				LoadRelations(lst, Relations);
+			}
+			return lst;
+		}
+
+		public Entidades.Distribucion.Transportista Search(string IdTransportista, params System.Enum[] Relations)
+		{
+			string strSQL = "SELECT IdTransportista,Nombre,Direccion,Telefono,Referencia,Estado" +
+				" FROM tbltransportistas WHERE IdTransportista = '" + MySqlHelper.EscapeString(IdTransportista ?? "") + "'";
+			Entidades.Distribucion.Transportista BEVendedorDistribucion = null;
+			BEVendedorDistribucion = SqlSearch<Entidades.Distribucion.Transportista>(strSQL);
+			if (BEVendedorDistribucion != null)
+			{
+				LoadRelations(BEVendedorDistribucion, Relations);
+			}
+			return BEVendedorDistribucion;
+		}
+
+
+    }
+}
