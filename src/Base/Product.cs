@@ -35,17 +35,17 @@ namespace Data.Base
             //Nuevo
             if (BEObj.statusType == Entidades.StatusType.NEW)
             {
-                strComando = " INSERT INTO tblproducto (IdProducto,IdGrupo,IdMedida,IdSubGrupo,Descripcion,Descripcion2,PrecioCosto,Disponibilidad,Estado,Foto) VALUES(@IdProducto,@IdGrupo,@IdMedida,@IdSubGrupo,@Descripcion,@Descripcion2,@PrecioCosto,@Disponibilidad,@Estado,@Foto) ";
+                strComando = " INSERT INTO tblproductos (IdProducto,IdGrupo,IdMedida,IdSubGrupo,Descripcion,Descripcion2,PrecioCosto,Disponibilidad,Estado,Foto) VALUES(@IdProducto,@IdGrupo,@IdMedida,@IdSubGrupo,@Descripcion,@Descripcion2,@PrecioCosto,@Disponibilidad,@Estado,@Foto) ";
             }
             //Editar
             else if (BEObj.statusType == Entidades.StatusType.EDITED)
             {
-                strComando = "UPDATE tblproducto SET  IdGrupo = @IdGrupo,IdMedida = @IdMedida,IdSubGrupo = @IdSubGrupo,Descripcion = @Descripcion,Descripcion2 = @Descripcion2,PrecioCosto = @PrecioCosto,Disponibilidad = @Disponibilidad,Estado = @Estado,Foto = @Foto WHERE IdProducto = @IdProducto ";
+                strComando = "UPDATE tblproductos SET  IdGrupo = @IdGrupo,IdMedida = @IdMedida,IdSubGrupo = @IdSubGrupo,Descripcion = @Descripcion,Descripcion2 = @Descripcion2,PrecioCosto = @PrecioCosto,Disponibilidad = @Disponibilidad,Estado = @Estado,Foto = @Foto WHERE IdProducto = @IdProducto ";
             }
             //Eliminar
             else if (BEObj.statusType == Entidades.StatusType.DELETED)
             {
-                strComando = "DELETE FROM tblproducto WHERE IdProducto = @IdProducto";
+                strComando = "DELETE FROM tblproductos WHERE IdProducto = @IdProducto";
             }
 
             try
@@ -101,7 +101,7 @@ namespace Data.Base
 
         internal List<Entidades.Base.Product> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
         {
-            string strSqlWhere = "SELECT IdProducto,IdGrupo,IdMedida,IdSubGrupo,descripcion,descripcion2,preciocosto,precioventa,estado FROM tblproductos WHERE IdProducto IN " + KeysArray(Keys);
+            string strSqlWhere = "SELECT IdProducto,IdGrupo,IdMedida,IdSubGrupo,descripcion,descripcion2,preciocosto,null,estado,null,precioventa FROM tblproductos WHERE IdProducto IN " + KeysArray(Keys);
 
             List<Entidades.Base.Product> lstBase = null;
 
@@ -131,8 +131,10 @@ namespace Data.Base
             if (!DR.IsDBNull(4)) { BE.descripcion = DR.GetString(4); }
             if (!DR.IsDBNull(5)) { BE.descripcion2 = DR.GetString(5); }
             if (!DR.IsDBNull(6)) { BE.precioCosto = DR.GetDouble(6); }
-            if (!DR.IsDBNull(7)) { BE.precioVenta = DR.GetDouble(7); }
+            if (!DR.IsDBNull(7)) { BE.disponibilidad = DR.GetDouble(7); }
             if (!DR.IsDBNull(8)) { BE.estado = DR.GetInt32(8); }
+            if (!DR.IsDBNull(9)) { BE.Foto = DR.GetString(9); }
+            if (!DR.IsDBNull(10)) { BE.precioVenta = DR.GetDouble(10); }
 
             return (T)(object)BE;
         }
@@ -157,7 +159,7 @@ namespace Data.Base
         /// </summary>
         public List<Entidades.Base.Product> List(string Order, string Conditions, params Enum[] Relations)
         {
-            string strSqlWhere = "SELECT * FROM tblproducto ";
+            string strSqlWhere = "SELECT * FROM tblproductos ";
             strSqlWhere += (Conditions.Length > 0 ? " WHERE " + Conditions : "");
             strSqlWhere += (" ORDER BY " + Order);
 
@@ -173,7 +175,7 @@ namespace Data.Base
 
         public Entidades.Base.Product Search(long idcobradorweb, params Enum[] Relations)
         {
-            string strSqlWhere = "SELECT * FROM tblproducto WHERE IdProducto = " + idcobradorweb;
+            string strSqlWhere = "SELECT * FROM tblproductos WHERE IdProducto = " + idcobradorweb;
 
             Entidades.Base.Product BE = base.SqlSearch<Entidades.Base.Product>(strSqlWhere);
 
