@@ -28,11 +28,11 @@ namespace Data.Base
             String strQuery = "";
             if (BEObj.statusType == StatusType.Insert)
             {
-                strQuery = " INSERT INTO tblcompany (IdEmpresa,Nombre,Nit, IdCobrador,Direccion,Telefono,www,Email) VALUES(@IdEmpresa,@Nombre,@Nit,@IdCobrador,@Direccion,@Telefono,@www,@Email) ";
+                strQuery = " INSERT INTO tblempresas (IdEmpresa,Nombre,Nit, IdCobrador,Direccion,Telefono,www,Email) VALUES(@IdEmpresa,@Nombre,@Nit,@IdCobrador,@Direccion,@Telefono,@www,@Email) ";
             }
             else if (BEObj.statusType == StatusType.Update)
             {
-                strQuery = "UPDATE tblcompany SET " +
+                strQuery = "UPDATE tblempresas SET " +
 
                     " Nombre = @Nombre," +
                     "Nit = @Nit," +
@@ -48,7 +48,7 @@ namespace Data.Base
             }
             else if (BEObj.statusType == StatusType.Delete)
             {
-                strQuery = "DELETE FROM tblcompany WHERE IdEmpresa = @IdEmpresa";
+                strQuery = "DELETE FROM tblempresas WHERE IdEmpresa = @IdEmpresa";
             }
             try
             {
@@ -98,7 +98,7 @@ namespace Data.Base
 
         internal List<Entidades.Base.Company> ReturnChild(IEnumerable<String> Keys, params Enum[] Relations)
         {
-            String strQuery = "SELECT * FROM tblcompany WHERE IdEmpresa IN " + KeysArray(Keys);
+            String strQuery = "SELECT * FROM tblempresas WHERE IdEmpresa IN " + KeysArray(Keys);
             //ejecutar la consulta
             List<Entidades.Base.Company> Entity = null;
             Entity = SqlList<Entidades.Base.Company>(strQuery);

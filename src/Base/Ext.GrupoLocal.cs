@@ -132,8 +132,8 @@ namespace Data.Base
             if (!(DR.IsDBNull(1)))
                 BEobj.descripcion = (System.String)DR.GetString(1);
             
-            if (!(DR.IsDBNull(3)))
-                BEobj.estado = (System.Int32)DR.GetInt32(3);
+            if (!(DR.IsDBNull(2)))
+                BEobj.estado = (System.Int32)DR.GetInt32(2);
             
 
             return (T)(object)BEobj;

@@ -1,4 +1,3 @@
-using Data.Base.Advanced;
 using Entidades;
 using MySql.Data.MySqlClient;
 using System;
@@ -29,15 +28,15 @@ namespace Data.Base
             // Insert
             if (BEObj.statusType == StatusType.Create)
             {
-                SqlSentence = " INSERT INTO tbllistaprecioproducto (IdTipo,IdAlmacen,IdProducto,Tipo,Descripcion,Cantidad,Precio,Estado) VALUES(@IdTipo,@IdAlmacen,@IdProducto,@Tipo,@Descripcion,@Cantidad,@Precio,@Estado) ";
+                SqlSentence = " INSERT INTO tbltipoprecios (IdTipo,IdAlmacen,IdProducto,Tipo,Descripcion,Cantidad,Precio,Estado) VALUES(@IdTipo,@IdAlmacen,@IdProducto,@Tipo,@Descripcion,@Cantidad,@Precio,@Estado) ";
             }
             else if (BEObj.statusType == StatusType.Update)
             {
-                SqlSentence = "UPDATE tbllistaprecioproducto SET  IdAlmacen = @IdAlmacen,IdProducto = @IdProducto,Tipo = @Tipo,Descripcion = @Descripcion,Cantidad = @Cantidad,Precio = @Precio,Estado = @Estado WHERE IdTipo = @IdTipo ";
+                SqlSentence = "UPDATE tbltipoprecios SET  IdAlmacen = @IdAlmacen,IdProducto = @IdProducto,Tipo = @Tipo,Descripcion = @Descripcion,Cantidad = @Cantidad,Precio = @Precio,Estado = @Estado WHERE IdTipo = @IdTipo ";
             }
             else if (BEObj.statusType == StatusType.Delete)
             {
-                SqlSentence = "DELETE FROM tbllistaprecioproducto WHERE IdTipo = @IdTipo";
+                SqlSentence = "DELETE FROM tbltipoprecios WHERE IdTipo = @IdTipo";
             }
             try
             {

@@ -25,7 +25,7 @@ namespace Data.Base
             this.strConnection = strConnection;
         }
 
-        public void Save(GrupoLocal BEObj, bool actionDisposeConection = true)
+        public void Save(Entidades.Base.GrupoLocal BEObj, bool actionDisposeConection = true)
         {
 
             string strCommand = "";
@@ -81,26 +81,28 @@ namespace Data.Base
 
         #region Metodos Cliente
 
-        internal GrupoLocal ReturnMaster(string ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.GrupoLocal ReturnMaster(string ICobradorWeb, params Enum[] Relations)
         {
             return (Search(ICobradorWeb, Relations)
             );
         }
 
-        internal List<GrupoLocal> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
+        internal List<Entidades.Base.GrupoLocal> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
         {
             string sqlStr = "SELECT * FROM tblgrupo WHERE IdGrupo IN " + KeysArray(Keys);
 
-            List<GrupoLocal> BECollection = null;
+            List<Entidades.Base.GrupoLocal> BECollection = null;
 
 
-            BECollection = SqlList<GrupoLocal>(sqlStr);
+            BECollection = SqlList<Entidades.Base.GrupoLocal>(sqlStr);
             if (BECollection.Count > 0 && Relations.Count() > 0) LoadRelations(BECollection, Relations);
             return BECollection;
         }
         #endregion
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
+            if (typeof(T) == typeof(Entidades.Base.GrupoLocal))
+                return (T)(object)new Entidades.Base.GrupoLocal { IdGrupo = DR.GetString(0), descripcion = DR.IsDBNull(1) ? null : DR.GetString(1), estado = DR.IsDBNull(2) ? 0 : DR.GetInt32(2) };
             Entidades.Base.MsGrupos BEHeadOp = new Entidades.Base.MsGrupos();
 
             BEHeadOp.IdRegistro = DR.GetUInt32(0);
@@ -112,9 +114,9 @@ namespace Data.Base
         }
 
         #region Relaciones
-        protected void LoadRelations(List<GrupoLocal> Collection, params Enum[] Relations)
+        protected void LoadRelations(List<Entidades.Base.GrupoLocal> Collection, params Enum[] Relations)
         { }
-        protected void LoadRelations(GrupoLocal BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.GrupoLocal BECliente, params Enum[] Relations)
         { }
 
 
@@ -122,24 +124,24 @@ namespace Data.Base
 
         #region SP's
 
-        public List<GrupoLocal> List(string Order, string Conditions, params Enum[] Relations)
+        public List<Entidades.Base.GrupoLocal> List(string Order, string Conditions, params Enum[] Relations)
         {
             string strSP = @"SELECT * " + "FROM tblgrupo ";
             strSP += (Conditions.Length > 0) ? " WHERE " + Conditions : "";
             strSP += " ORDER BY " + Order;
 
-            List<GrupoLocal> BECollection = SqlList<GrupoLocal>(strSP);
+            List<Entidades.Base.GrupoLocal> BECollection = SqlList<Entidades.Base.GrupoLocal>(strSP);
             if (BECollection.Count > 0 && Relations.Count() > 0) LoadRelations(BECollection, Relations);
             return BECollection;
 
         }
 
-        public GrupoLocal Search(string idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.GrupoLocal Search(string idcobradorweb, params Enum[] Relations)
         {
             string strSP = @"SELECT * " + "FROM tblgrupo " +
                             "WHERE IdGrupo = '" + MySqlHelper.EscapeString(idcobradorweb ?? "") + "'";
 
-            GrupoLocal region = SqlSearch<GrupoLocal>(strSP);
+            Entidades.Base.GrupoLocal region = SqlSearch<Entidades.Base.GrupoLocal>(strSP);
             if (region != null) LoadRelations(region, Relations);
 
             return region;

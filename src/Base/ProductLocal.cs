@@ -66,7 +66,7 @@ namespace Data.Base
                         AddInParameter(Command, "@PrecioVenta", DbType.Double, BEObj.PrecioVenta);
                         AddInParameter(Command, "@PrecioCosto", DbType.Double, BEObj.PrecioCosto);
                         AddInParameter(Command, "@Estado", DbType.Int32, BEObj.Estado);
-                        AddInParameter(Command, "@Impresora", DbType.Double, BEObj.Impresora);
+                        AddInParameter(Command, "@Impresora", DbType.String, BEObj.Impresora);
 
                         Command.ExecuteNonQuery();
 

@@ -60,7 +60,7 @@ namespace Data.Base
                         AddInParameter(Command, "@IdAlmacen", DbType.String, BEObj.IdAlmacen);
                         AddInParameter(Command, "@nombre", DbType.String, BEObj.nombre);
                         AddInParameter(Command, "@IdProducto", DbType.String, BEObj.IdProducto);
-                        AddInParameter(Command, "@Stock", DbType.Double, BEObj.objStock);
+                        AddInParameter(Command, "@Stock", DbType.Double, BEObj.stock);
 
                         Command.ExecuteNonQuery();
 

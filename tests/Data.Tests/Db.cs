@@ -11,6 +11,9 @@ static class Db
     /// <summary>A numeric key no other test uses (numeric, so that Search(long) can find it).</summary>
     public static string NewId() => Interlocked.Increment(ref last).ToString();
 
+    /// <summary>A key no other test uses, for INT columns.</summary>
+    public static int NewInt() => (int)(Interlocked.Increment(ref last) % 2_000_000_000);
+
     public static int Execute(string sql, params (string Name, object Value)[] parameters)
     {
         using var connection = new MySqlConnection(ConfigurationManager.AppSettings["CadenaConexion"]);

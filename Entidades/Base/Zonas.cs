@@ -1,0 +1,8 @@
+namespace Entidades.Base
+{
+    public class Zonas : Entity
+    {
+        public int IdZona { get; set; }
+        public string Descripcion { get; set; }
+    }
+}
