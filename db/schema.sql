@@ -249,3 +249,179 @@ BEGIN
     END IF;
 END //
 DELIMITER ;
+
+-- Clients and suppliers (Data.Base.Clientes, ClientesResumido, Proveedores); SELECT * readers take the first ten columns
+CREATE TABLE tblclientes (
+    IdCliente VARCHAR(30) NOT NULL PRIMARY KEY,
+    IdSucursal VARCHAR(30) NULL,
+    IdTipoCliente VARCHAR(30) NULL,
+    IdGrupoCliente VARCHAR(30) NULL,
+    Nombre VARCHAR(200) NULL,
+    Direccion VARCHAR(200) NULL,
+    Latitud VARCHAR(40) NULL,
+    Longitud VARCHAR(40) NULL,
+    Nit VARCHAR(30) NULL,
+    IdCuenta VARCHAR(30) NULL,
+    Telefono VARCHAR(50) NULL,
+    Tipo INT NULL,
+    Estado INT NULL,
+    IdTipoCiudad VARCHAR(30) NULL,
+    IdZona INT NULL,
+    IdRuta INT NULL,
+    IdNegocio INT NULL,
+    Contacto VARCHAR(200) NULL,
+    NombreNit VARCHAR(200) NULL,
+    Email VARCHAR(200) NULL,
+    Notas VARCHAR(1000) NULL,
+    IdFecha DATETIME NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Delivery customers (Data.Base.Customer)
+CREATE TABLE tblcustomer (
+    IdCliente BIGINT NOT NULL PRIMARY KEY,
+    Nombre VARCHAR(200) NULL,
+    Correo VARCHAR(200) NULL,
+    Telefono1 VARCHAR(50) NULL,
+    Telefono2 VARCHAR(50) NULL,
+    Telefono3 VARCHAR(50) NULL,
+    Direccion VARCHAR(200) NULL,
+    Entre VARCHAR(200) NULL,
+    Referencia VARCHAR(200) NULL,
+    Distancia VARCHAR(50) NULL,
+    Tiempo VARCHAR(50) NULL,
+    Dia INT NULL,
+    Mes INT NULL,
+    Observaciones VARCHAR(1000) NULL,
+    Latitud VARCHAR(40) NULL,
+    Longitud VARCHAR(40) NULL
+);
+
+-- Invoices to occasional buyers (Data.Base.ClienteVenta, reports)
+CREATE TABLE tblfacturavarios (
+    IdFactura BIGINT NOT NULL,
+    IdSucursal VARCHAR(30) NULL,
+    FechaEmision DATETIME NULL,
+    Nit VARCHAR(30) NULL,
+    Nombre VARCHAR(200) NULL,
+    ImporteNeto DECIMAL(18,2) NULL,
+    Estado INT NULL
+);
+
+-- Collectors (Data.Base.Cobrador, Data.Base.CobradorWeb)
+CREATE TABLE tblcobrador (
+    IdCobrador VARCHAR(30) NOT NULL PRIMARY KEY,
+    Nombre VARCHAR(200) NULL,
+    IdSucursal VARCHAR(30) NULL,
+    IdGestion VARCHAR(30) NULL,
+    Imei VARCHAR(50) NULL,
+    InitDate DATETIME NULL,
+    CloseDate DATETIME NULL,
+    Estado INT NULL
+);
+
+CREATE TABLE tblcobradorweb (
+    IdVendedor VARCHAR(30) NOT NULL PRIMARY KEY,
+    Nombre VARCHAR(200) NULL,
+    Direccion VARCHAR(200) NULL,
+    Telefono VARCHAR(50) NULL,
+    Referencia VARCHAR(200) NULL,
+    Email VARCHAR(200) NULL
+);
+
+-- Pending collections (Data.Base.CobrosPendientes) and collectors' cash sessions (Data.Base.MCobrosPendientes)
+CREATE TABLE tblcobropendiente (
+    IdCobroPendiente BIGINT NOT NULL PRIMARY KEY,
+    IdRegistro BIGINT NULL,
+    IdGrupo VARCHAR(30) NULL,
+    IdCliente VARCHAR(30) NULL,
+    IdVendedor VARCHAR(30) NULL,
+    Fecha DATE NULL,
+    Monto DOUBLE NULL,
+    IdTipo VARCHAR(30) NULL,
+    Descripcion VARCHAR(200) NULL,
+    NroDoc VARCHAR(30) NULL,
+    Latitud VARCHAR(40) NULL,
+    Longitud VARCHAR(40) NULL,
+    Estado INT NULL
+);
+
+CREATE TABLE tblcobrospendientes (
+    IdRegistro BIGINT NOT NULL PRIMARY KEY,
+    IdCobrador VARCHAR(30) NULL,
+    Imei VARCHAR(50) NULL,
+    Fecha DATETIME NULL,
+    Apertura DATETIME NULL,
+    Cierre DATETIME NULL,
+    Descripcion VARCHAR(200) NULL,
+    SaldoInicial DOUBLE NULL,
+    SaldoFinal DOUBLE NULL,
+    Cobrado DOUBLE NULL,
+    Recibido DOUBLE NULL,
+    Estado INT NULL
+);
+
+-- Quasadex sale collections and payments (Data.Base.QuasadexCobros, Data.Base.QuasadexPagos)
+CREATE TABLE tblpaurocobros (
+    IdVenta BIGINT NOT NULL PRIMARY KEY,
+    FechaVenta DATETIME NULL,
+    MontoVenta DOUBLE NULL,
+    MontoPagado DOUBLE NULL,
+    MontoSaldo DOUBLE NULL,
+    MontoDevuelto DOUBLE NULL,
+    IdVendedor VARCHAR(30) NULL,
+    NombreVendedor VARCHAR(200) NULL,
+    IdCliente VARCHAR(30) NULL,
+    NombreCliente VARCHAR(200) NULL,
+    IdGrupoCliente VARCHAR(30) NULL,
+    Colegio VARCHAR(200) NULL,
+    IdSucursal VARCHAR(30) NULL
+);
+
+CREATE TABLE tblpauropagos (
+    IdCobrador BIGINT NOT NULL,
+    Fecha DATETIME NULL,
+    Descripcion VARCHAR(200) NULL,
+    IdCliente VARCHAR(30) NULL,
+    Cliente VARCHAR(200) NULL,
+    Monto DOUBLE NULL,
+    IdTabla BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY
+);
+
+-- Client payments (Data.Distribucion.PagoCliente)
+CREATE TABLE tblpagocliente (
+    IdPago BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdCodigo VARCHAR(30) NULL,
+    IdVenta BIGINT NULL,
+    NroDoc BIGINT NULL,
+    Numero BIGINT NULL,
+    Fecha DATETIME NULL,
+    Descripcion VARCHAR(200) NULL,
+    Monto DOUBLE NULL,
+    Estado INT NOT NULL DEFAULT 1,
+    IdUsuario VARCHAR(30) NULL,
+    TipoPago VARCHAR(30) NULL
+);
+
+DELIMITER //
+CREATE PROCEDURE INSERTAR_CLIENTES_APP(IN _IDCLIENTE VARCHAR(30), IN _TELEFONO VARCHAR(50), IN _NOMBRE VARCHAR(200), IN _EMAIL VARCHAR(200), IN _NOTAS VARCHAR(1000))
+BEGIN
+    INSERT INTO tblclientes (IdCliente, Telefono, Nombre, Email, Notas, IdTipoCliente, Estado)
+    VALUES (_IDCLIENTE, _TELEFONO, _NOMBRE, _EMAIL, _NOTAS, 'CLIENTE', 1);
+END //
+
+CREATE PROCEDURE ACTUALIZAR_CLIENTES_APP(IN _IDCLIENTE VARCHAR(30), IN _DIRECCION VARCHAR(200), IN _TELEFONO VARCHAR(50), IN _CONTACTO VARCHAR(200),
+    IN _NIT VARCHAR(30), IN _NOMBRENIT VARCHAR(200), IN _LATITUD VARCHAR(40), IN _LONGITUD VARCHAR(40))
+BEGIN
+    UPDATE tblclientes SET Direccion = _DIRECCION, Telefono = _TELEFONO, Contacto = _CONTACTO, Nit = _NIT, NombreNit = _NOMBRENIT,
+        Latitud = _LATITUD, Longitud = _LONGITUD
+    WHERE IdCliente = _IDCLIENTE;
+END //
+
+CREATE PROCEDURE INSERTAR_PAGOPENDIENTEMOVIL(INOUT _IDPAGO BIGINT, IN _IDCODIGO VARCHAR(30), IN _IDCOMPRA BIGINT, IN _NRODOC BIGINT, IN _NUMERO BIGINT,
+    IN _FECHA DATETIME, IN _DESCRIPCION VARCHAR(200), IN _MONTO DOUBLE, IN _IDUSUARIO VARCHAR(30), IN _TIPOPAGO VARCHAR(30))
+BEGIN
+    INSERT INTO tblpagocliente (IdCodigo, IdVenta, NroDoc, Numero, Fecha, Descripcion, Monto, Estado, IdUsuario, TipoPago)
+    VALUES (_IDCODIGO, _IDCOMPRA, _NRODOC, _NUMERO, _FECHA, _DESCRIPCION, _MONTO, 1, _IDUSUARIO, _TIPOPAGO);
+    SET _IDPAGO = LAST_INSERT_ID();
+END //
+DELIMITER ;

@@ -156,6 +156,7 @@ namespace Data.Base
                 if (!DR.IsDBNull(8))
                 {
                     BEObj.tipo = DR.GetInt32(8);
+                    BEObj.IdTablaPrecio = BEObj.tipo;
                 }
             if (!DR.IsDBNull(9))
             {

@@ -28,7 +28,7 @@ namespace Data.Base
                     break;
                 case Entidades.StatusType.Edit:
                     strSQL = "UPDATE tblclientes SET " +
-                    " IdSucursal = @IdSucursal,IdTipoCliente = @IdTipoCliente,Nombre = @Nombre,Direccion = @Direccion,Telefono = @Telefono,Contacto = @Contacto,Nit = @Nit,Tipo = @Tipo,Estado=@Estado  " +
+                    " IdSucursal = @IdSucursal,IdTipoCliente = @IdTipoCliente,Nombre = @Nombre,Direccion = @Direccion,Telefono = @Telefono,Contacto = @Contacto,Nit = @Nit,Estado=@Estado  " +
                     " WHERE IdCliente = @IdCliente ";
                     break;
                 case Entidades.StatusType.Delete:
@@ -38,7 +38,8 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == Entidades.StatusType.Add)
+                if (strSQL != "")
+                {
                     Command = GetQueryCommand(strSQL);
                 AddInParameter(Command, "@IdCliente", DbType.String, BEObj.IdCliente);
                 AddInParameter(Command, "@IdSucursal", DbType.String, BEObj.IdSucursal == null ? (object)DBNull.Value : BEObj.IdSucursal);
@@ -51,6 +52,7 @@ namespace Data.Base
                 AddInParameter(Command, "@Estado", DbType.Int64, BEObj.estado>0 ? BEObj.estado:(object)DBNull.Value);
                 Command.ExecuteNonQuery();
                 BEObj.statusType = Entidades.StatusType.Unchanged;
+                }
             }
             catch (Exception ex)
             {
@@ -69,7 +71,7 @@ namespace Data.Base
             try
             {
                 Command = GetStoredProcCommand(_sp, CommandType.StoredProcedure);
-                   AddInParameter(Command, "_IDCLIENTE", DbType.Int64, BEObj.IdCliente );
+                   AddInParameter(Command, "_IDCLIENTE", DbType.String, BEObj.IdCliente );
                    AddInParameter(Command, "_DIRECCION", DbType.String, BEObj.direccion);
                    AddInParameter(Command, "_TELEFONO", DbType.String, BEObj.telefono);                   
                    AddInParameter(Command, "_CONTACTO", DbType.String,  BEObj.contacto);
@@ -99,7 +101,7 @@ namespace Data.Base
             try
             {
                 Command = GetStoredProcCommand(_sp, CommandType.StoredProcedure);
-                AddInParameter(Command, "_IDCLIENTE", DbType.Int64, BEObj.IdCliente);
+                AddInParameter(Command, "_IDCLIENTE", DbType.String, BEObj.IdCliente);
                 AddInParameter(Command, "_TELEFONO", DbType.String, BEObj.telefono);
                 AddInParameter(Command, "_NOMBRE", DbType.String, BEObj.nombre);
                 AddInParameter(Command, "_EMAIL", DbType.String, BEObj.email);
@@ -127,12 +129,12 @@ namespace Data.Base
             return Search(IdCliente, Relations);
         }
 
-        internal List<Entidades.Base.Clientes> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
+        internal List<Entidades.Base.ClientesResumido> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
         {
-            String strSQL = "SELECT * FROM tblclientes WHERE IdCliente IN " + KeysArray(Keys);
+            String strSQL = "SELECT IdCliente,IdSucursal,idTipoCliente,idgrupocliente,nombre,direccion,nit,telefono,latitud,longitud,contacto FROM tblclientes WHERE IdCliente IN " + KeysArray(Keys);
 
-            List<Entidades.Base.Clientes> List = null;
-            List = SqlList<Entidades.Base.Clientes>(strSQL);
+            List<Entidades.Base.ClientesResumido> List = null;
+            List = SqlList<Entidades.Base.ClientesResumido>(strSQL);
             return List;
         }
 

@@ -30,11 +30,11 @@ namespace Data.Base
             String strQuery = "";
             if (BEObj.statusType == StatusType.Insert)
             {
-                strQuery = " INSERT INTO tblcobrospendientes (IdCobroPendiente,IdRegistro,IdGrupo,IdCliente,IdVendedor,Fecha,Monto,IdTipo,Descripcion,NroDoc,Latitud,Longitud,Estado) VALUES(@IdCobroPendiente,@IdRegistro,@IdGrupo,@IdCliente,@IdVendedor,@Fecha,@Monto,@IdTipo,@Descripcion,@NroDoc,@Latitud,@Longitud,@Estado) ";
+                strQuery = " INSERT INTO tblcobropendiente (IdCobroPendiente,IdRegistro,IdGrupo,IdCliente,IdVendedor,Fecha,Monto,IdTipo,Descripcion,NroDoc,Latitud,Longitud,Estado) VALUES(@IdCobroPendiente,@IdRegistro,@IdGrupo,@IdCliente,@IdVendedor,@Fecha,@Monto,@IdTipo,@Descripcion,@NroDoc,@Latitud,@Longitud,@Estado) ";
             }
             else if (BEObj.statusType == StatusType.Update)
             {
-                strQuery = "UPDATE tblcobrospendientes SET " + 
+                strQuery = "UPDATE tblcobropendiente SET " + 
 
 
 
@@ -59,7 +59,7 @@ namespace Data.Base
             }
             else if (BEObj.statusType == StatusType.Delete)
             {
-                strQuery = "DELETE FROM tblcobrospendientes WHERE IdCobroPendiente = @IdCobroPendiente";
+                strQuery = "DELETE FROM tblcobropendiente WHERE IdCobroPendiente = @IdCobroPendiente";
             }
             try
             {

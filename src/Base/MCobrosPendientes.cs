@@ -1,4 +1,3 @@
-using Data.Base.Advanced;
 using Entidades;
 using MySql.Data.MySqlClient;
 using System;

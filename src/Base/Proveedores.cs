@@ -197,9 +197,7 @@ namespace Data.Base
         {
 
             Entidades.Base.Clientes BEObj = new Entidades.Base.Clientes();
-            // Columns 6 to 9 are selected as NULL, so latitud, longitud, nit and IdCuenta are left
-            // unset by Search.
-            string _query = " SELECT IdCliente,IdSucursal,idTipoCliente,idgrupocliente,nombre,direccion, null,null, null, null FROM tblclientes where idCliente = '" + MySqlHelper.EscapeString(id ?? "") + "'";
+            string _query = " SELECT IdCliente,IdSucursal,idTipoCliente,idgrupocliente,nombre,direccion,latitud,longitud,nit,IdCuenta FROM tblclientes where idCliente = '" + MySqlHelper.EscapeString(id ?? "") + "'";
             BEObj = this.SqlSearch<Entidades.Base.Clientes>(_query);
             if (BEObj != null)
             { LoadRelations(BEObj, Relations); }
@@ -210,10 +208,7 @@ namespace Data.Base
         public List<Entidades.Base.Clientes> listProveedores(params Enum[] Relations)
         {
             List<Entidades.Base.Clientes> clientes = new List<Entidades.Base.Clientes>();
-            // This projection puts nit in position 6 and telefono's slot in 7, so the mapper
-            // stores nit in latitud and leaves later fields empty. The columns past position 9 are
-            // never read.
-            string _query = "SELECT IdCliente,IdSucursal,idTipoCliente,idgrupocliente,nombre,direccion,nit,null,null,null ,latitud,longitud, null, null, null, null, null, null, null FROM tblclientes where  IdSucursal is not null and nombre is not null and idTipoCliente = 'PROVEEDOR' AND ESTADO = 1";
+            string _query = "SELECT IdCliente,IdSucursal,idTipoCliente,idgrupocliente,nombre,direccion,latitud,longitud,nit,IdCuenta FROM tblclientes where  IdSucursal is not null and nombre is not null and idTipoCliente = 'PROVEEDOR' AND ESTADO = 1";
 
             clientes = this.SqlList<Entidades.Base.Clientes>(_query);
 
@@ -245,9 +240,7 @@ namespace Data.Base
         public List<Entidades.Base.Clientes> listAll(params Enum[] Relations)
         {
             List<Entidades.Base.Clientes> clientes = new List<Entidades.Base.Clientes>();
-            // This uses the same shifted column order as listProveedores, so nit is read into
-            // latitud.
-            string _query = "SELECT IdCliente,IdSucursal,idTipoCliente,idgrupocliente,nombre,direccion,nit,null,null,null,latitud,longitud,null,null,null,null,null,null,null FROM tblclientes where  IdSucursal is not null and nombre is not null and idTipoCliente = 'CLIENTE' AND ESTADO = 1";
+            string _query = "SELECT IdCliente,IdSucursal,idTipoCliente,idgrupocliente,nombre,direccion,latitud,longitud,nit,IdCuenta FROM tblclientes where  IdSucursal is not null and nombre is not null and idTipoCliente = 'CLIENTE' AND ESTADO = 1";
                       
             clientes = this.SqlList<Entidades.Base.Clientes>(_query);
 
@@ -265,7 +258,7 @@ namespace Data.Base
            
             // The device id is compared with IdSucursal. A null id becomes an empty string and
             // matches only rows whose IdSucursal is empty.
-            string _query = "SELECT IdCliente,IdSucursal,idTipoCliente,idgrupocliente,nombre,direccion,nit,telefono,null, null, latitud,longitud,IdTipoCiudad,IdZona,IdRuta,IdNegocio,tipo,contacto,nombreNit FROM tblclientes where  nombre is not null and estado =1 and IdSucursal = '" + MySqlHelper.EscapeString(imei ?? "") + "'";
+            string _query = "SELECT IdCliente,IdSucursal,idTipoCliente,idgrupocliente,nombre,direccion,latitud,longitud,nit,IdCuenta FROM tblclientes where  nombre is not null and estado =1 and IdSucursal = '" + MySqlHelper.EscapeString(imei ?? "") + "'";
             clientes = this.SqlList<Entidades.Base.Clientes>(_query);
 
             if ((clientes.Count > 0) && (Relations.Count() > 0))

@@ -49,19 +49,19 @@ namespace Data.Base
 					if (BEObj.statusType == StatusType.New)
 					{
 						Command = GetQueryCommand(SQL);
-						AddInParameter(Command, "@IdVenta",  DbType.Int32, BEObj.IdVenta);
-						AddInParameter(Command, "@FechaVenta",  DbType.String, BEObj.FechaVenta);
-						AddInParameter(Command, "@MontoVenta",  DbType.Int32, BEObj.MontoVenta);
-						AddInParameter(Command, "@MontoPagado",  DbType.Int32, BEObj.MontoPagado);
-						AddInParameter(Command, "@MontoSaldo",  DbType.Int32, BEObj.MontoSaldo);
-						AddInParameter(Command, "@MontoDevuelto",  DbType.Int32, BEObj.MontoDevuelto);
-						AddInParameter(Command, "@IdVendedor",  DbType.Int32, BEObj.IdVendedor);
-						AddInParameter(Command, "@NombreVendedor",  DbType.Int32, BEObj.NombreVendedor);
-						AddInParameter(Command, "@IdCliente",  DbType.Int32, BEObj.IdCliente);
-						AddInParameter(Command, "@NombreCliente",  DbType.Int32, BEObj.NombreCliente);
-						AddInParameter(Command, "@IdGrupoCliente",  DbType.Int32, BEObj.IdGrupoCliente);
-						AddInParameter(Command, "@Colegio",  DbType.Int32, BEObj.Colegio);
-						AddInParameter(Command, "@IdSucursal",  DbType.Int32, BEObj.IdSucursal);
+						AddInParameter(Command, "@IdVenta",  DbType.Int64, BEObj.IdVenta);
+						AddInParameter(Command, "@FechaVenta",  DbType.DateTime, BEObj.FechaVenta);
+						AddInParameter(Command, "@MontoVenta",  DbType.Double, BEObj.MontoVenta);
+						AddInParameter(Command, "@MontoPagado",  DbType.Double, BEObj.MontoPagado);
+						AddInParameter(Command, "@MontoSaldo",  DbType.Double, BEObj.MontoSaldo);
+						AddInParameter(Command, "@MontoDevuelto",  DbType.Double, BEObj.MontoDevuelto);
+						AddInParameter(Command, "@IdVendedor",  DbType.String, BEObj.IdVendedor);
+						AddInParameter(Command, "@NombreVendedor",  DbType.String, BEObj.NombreVendedor);
+						AddInParameter(Command, "@IdCliente",  DbType.String, BEObj.IdCliente);
+						AddInParameter(Command, "@NombreCliente",  DbType.String, BEObj.NombreCliente);
+						AddInParameter(Command, "@IdGrupoCliente",  DbType.String, BEObj.IdGrupoCliente);
+						AddInParameter(Command, "@Colegio",  DbType.String, BEObj.Colegio);
+						AddInParameter(Command, "@IdSucursal",  DbType.String, BEObj.IdSucursal);
 
 
 						Command.ExecuteNonQuery();

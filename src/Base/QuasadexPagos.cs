@@ -34,7 +34,7 @@ namespace Data.Base
                 {
                     Command = GetQueryCommand(strSQL);
                     AddInParameter(Command, "@IdCobrador", DbType.Int64, BEObj.IdCobrador);
-                    AddInParameter(Command, "@Fecha", DbType.String, BEObj.Fecha);
+                    AddInParameter(Command, "@Fecha", DbType.DateTime, BEObj.Fecha);
                     AddInParameter(Command, "@Descripcion", DbType.String, BEObj.Descripcion);
                     AddInParameter(Command, "@IdCliente", DbType.String, BEObj.IdCliente);
                     AddInParameter(Command, "@Cliente", DbType.String, BEObj.Cliente);

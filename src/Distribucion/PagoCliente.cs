@@ -4,7 +4,6 @@ using Entidades;
 using Entidades.Distribucion;
 using MySql.Data.MySqlClient;
 using System.Data;
-using Data.DbContext;
 using System.Collections.Generic;
 using System.Linq;
 namespace Data.Distribucion

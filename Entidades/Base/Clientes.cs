@@ -1,0 +1,26 @@
+namespace Entidades.Base
+{
+    public class Clientes : Entity
+    {
+        public string IdCliente { get; set; }
+        public string IdSucursal { get; set; }
+        public string IdTipoCliente { get; set; }
+        public string IdGrupoCliente { get; set; }
+        public string nombre { get; set; }
+        public string direccion { get; set; }
+        public string nit { get; set; }
+        public string telefono { get; set; }
+        public int tipo { get; set; }
+        public long estado { get; set; }
+        public string latitud { get; set; }
+        public string longitud { get; set; }
+        public string idTipoCiudad { get; set; }
+        public int idZona { get; set; }
+        public int idRuta { get; set; }
+        public int idNegocio { get; set; }
+        public string contacto { get; set; }
+        public string nombreNit { get; set; }
+        public int IdTablaPrecio { get; set; }
+        public string IdCuenta { get; set; }
+    }
+}
