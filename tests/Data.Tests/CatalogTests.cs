@@ -131,11 +131,12 @@ public class CatalogTests
         string first = "G" + Db.NewId(), second = "G" + Db.NewId(), local = "L" + Db.NewId();
         new Data.Base.GrupoLocal().Save(new GrupoLocal { statusType = StatusType.NEW, IdGrupo = first, descripcion = "Bebidas", estado = 1 });
         new Data.Base.MsGrupos().Save(new GrupoLocal { statusType = StatusType.Add, IdGrupo = second, descripcion = "Postres", estado = 3 });
-        Db.Execute("INSERT INTO tblgrupolocal VALUES (@g, 'Cafetería', 7)", ("@g", local));
+        int estado = Db.NewInt();
+        Db.Execute("INSERT INTO tblgrupolocal VALUES (@g, 'Cafetería', @e)", ("@g", local), ("@e", estado));
 
         Assert.Equal(3, new Data.Base.GrupoLocal().Search(second).estado);
         Assert.Equal("Bebidas", Assert.Single(new Data.Base.GrupoLocal().List("IdGrupo", "IdGrupo = '" + first + "'")).descripcion);
-        Assert.Equal(local, Assert.Single(new Data.Base.GrupoLocal().lstGrupoLocal("7")).IdGrupo);
+        Assert.Equal(local, Assert.Single(new Data.Base.GrupoLocal().lstGrupoLocal(estado.ToString())).IdGrupo);
         Assert.Equal(1, new Data.Base.MsGrupos().Search(first).estado);
         Assert.Equal("Postres", Assert.Single(new Data.Base.MsGrupos().List("IdGrupo", "IdGrupo = '" + second + "'")).descripcion);
     }
