@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Utils;
 using MySql.Data;
 using MySql.Data.MySqlClient;
 using Entidades.Base;
@@ -12,7 +11,7 @@ using System.Linq;
 
 namespace Data.Base
 {
-    public class DetFacturaLocal : Data.Base.DALEntity
+    public class DetFacturaLocal : DALEntity
     {
         string strConnection;
         //---------------------------------------------
@@ -45,14 +44,14 @@ namespace Data.Base
 
             if (BEObj.statusType == StatusType.New)
             {
-                strSqlStm = " INSERT INTO tbldetfacturalocal (IdDetFactura,IdFactura,IdEmpresa,IdDosificacion,IdSucursal," +
+                strSqlStm = " INSERT INTO tbldetfacturaslocal (IdDetFactura,IdFactura,IdEmpresa,IdDosificacion,IdSucursal," +
                     "IdProducto,Precio,Cantidad,SubTotal) VALUES" +
                     "(@IdDetFactura,@IdFactura,@IdEmpresa,@IdDosificacion,@IdSucursal," +
                     "@IdProducto,@Precio,@Cantidad,@SubTotal)";
             }
             else if (BEObj.statusType == StatusType.Modified)
             {
-                strSqlStm = "UPDATE tbldetfacturalocal SET " +  
+                strSqlStm = "UPDATE tbldetfacturaslocal SET " +  
                     " IdFactura = @IdFactura," +
                     "IdEmpresa = @IdEmpresa," +
                     "IdDosificacion = @IdDosificacion," +
@@ -65,7 +64,7 @@ namespace Data.Base
             }
             else if (BEObj.statusType == StatusType.Erased)
             {
-                strSqlStm = "DELETE FROM tbldetfacturalocal WHERE IdDetFactura = @IdDetFactura";
+                strSqlStm = "DELETE FROM tbldetfacturaslocal WHERE IdDetFactura = @IdDetFactura";
             }
 
 
@@ -79,8 +78,8 @@ namespace Data.Base
                     AddInParameter(Command, "@IdFactura", DbType.Int64, BEObj.IdFactura);
                     AddInParameter(Command, "@IdEmpresa", DbType.String, BEObj.IdEmpresa);
                     AddInParameter(Command, "@IdDosificacion", DbType.Int64, BEObj.IdDosificacion);
-                    AddInParameter(Command, "@IdSucursal", DbType.Int64, BEObj.IdSucursal);
-                    AddInParameter(Command, "@IdProducto", DbType.Int64, BEObj.IdProducto);
+                    AddInParameter(Command, "@IdSucursal", DbType.String, BEObj.IdSucursal);
+                    AddInParameter(Command, "@IdProducto", DbType.String, BEObj.IdProducto);
                     AddInParameter(Command, "@Precio", DbType.Decimal, BEObj.Precio);
                     AddInParameter(Command, "@Cantidad", DbType.Decimal, BEObj.Cantidad);
                     AddInParameter(Command, "@SubTotal", DbType.Decimal, BEObj.SubTotal);
@@ -159,7 +158,7 @@ namespace Data.Base
         /// </summary>
         internal List<Entidades.Base.DetFacturaLocal> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
         {
-            string strSqlStm = "SELECT * FROM tbldetfacturalocal WHERE IdDetFactura IN " + this.KeysArray(Keys);
+            string strSqlStm = "SELECT * FROM tbldetfacturaslocal WHERE IdDetFactura IN " + this.KeysArray(Keys);
             List<Entidades.Base.DetFacturaLocal> lstBEMasterObj = null;
 
             lstBEMasterObj = SqlList<Entidades.Base.DetFacturaLocal>(strSqlStm);
@@ -213,7 +212,7 @@ namespace Data.Base
 
         public List<Entidades.Base.DetFacturaLocal> List(string Order, string Conditions, params Enum[] Relations)
         {
-            string strSqlStm = "SELECT * FROM tbldetfacturalocal ";
+            string strSqlStm = "SELECT * FROM tbldetfacturaslocal ";
             strSqlStm += Conditions.Length > 0 ? " WHERE " + Conditions : "";
             strSqlStm += " ORDER BY " + Order;
 
@@ -243,7 +242,7 @@ namespace Data.Base
         /// </summary>
         public Entidades.Base.DetFacturaLocal Search(long idcobradorweb, params Enum[] Relations)
         {
-            string strSqlStm = "SELECT * FROM tbldetfacturalocal WHERE IdDetFactura = " + idcobradorweb;
+            string strSqlStm = "SELECT * FROM tbldetfacturaslocal WHERE IdDetFactura = " + idcobradorweb;
             Entidades.Base.DetFacturaLocal lstBEObj = SqlSearch<Entidades.Base.DetFacturaLocal>(strSqlStm);
             if (lstBEObj != null)
             {

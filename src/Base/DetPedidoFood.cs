@@ -61,7 +61,7 @@ namespace Data.Base
             {
                 if (BEObj.statusType != StatusType.Consulted)
                 {
-                    Command = GetStoredProcCommand(sp);
+                    Command = GetStoredProcCommand(sp, CommandType.StoredProcedure);
                     //******** ESTO ES PARA SP
                     AddInParameter(Command, "_IDPEDIDO", DbType.Int64, BEObj.IdPedido);
                     AddInParameter(Command, "_IDPRODUCTO", DbType.String, BEObj.IdProducto);

@@ -26,15 +26,15 @@ namespace Data.Base
 
             if (BEObj.statusType == StatusType.Add)
             {
-                Sql = " INSERT INTO tbldosificacioneses (IdDosificacion,IdEmpresa,IdSucursal,Descripcion,NroAutorizacion,NroInicial,NroActual,FechaInicio,FechaLimite,Llave,Encabezado1,Encabezado2,Pie1,Pie2,Estado,IdDosificacionAnterior,EstadoSync) VALUES(@IdDosificacion,@IdEmpresa,@IdSucursal,@Descripcion,@NroAutorizacion,@NroInicial,@NroActual,@FechaInicio,@FechaLimite,@Llave,@Encabezado1,@Encabezado2,@Pie1,@Pie2,@Estado,@IdDosificacionAnterior,@EstadoSync)";
+                Sql = " INSERT INTO tbldosificaciones (IdDosificacion,IdEmpresa,IdSucursal,Descripcion,NroAutorizacion,NroInicial,NroActual,FechaInicio,FechaLimite,Llave,Encabezado1,Encabezado2,Pie1,Pie2,Estado,IdDosificacionAnterior,EstadoSync) VALUES(@IdDosificacion,@IdEmpresa,@IdSucursal,@Descripcion,@NroAutorizacion,@NroInicial,@NroActual,@FechaInicio,@FechaLimite,@Llave,@Encabezado1,@Encabezado2,@Pie1,@Pie2,@Estado,@IdDosificacionAnterior,@EstadoSync)";
             }
             else if (BEObj.statusType == StatusType.Edit)
             {
-                Sql = "UPDATE tbldosificacioneses SET IdEmpresa = @IdEmpresa,IdSucursal = @IdSucursal,Descripcion = @Descripcion,NroAutorizacion = @NroAutorizacion,NroInicial = @NroInicial,NroActual = @NroActual,FechaInicio = @FechaInicio,FechaLimite = @FechaLimite,Encabezado1 = @Encabezado1,Encabezado2 = @Encabezado2,Pie1 = @Pie1,Pie2 = @Pie2,Estado = @Estado WHERE IdDosificacion = @IdDosificacion ";
+                Sql = "UPDATE tbldosificaciones SET IdEmpresa = @IdEmpresa,IdSucursal = @IdSucursal,Descripcion = @Descripcion,NroAutorizacion = @NroAutorizacion,NroInicial = @NroInicial,NroActual = @NroActual,FechaInicio = @FechaInicio,FechaLimite = @FechaLimite,Encabezado1 = @Encabezado1,Encabezado2 = @Encabezado2,Pie1 = @Pie1,Pie2 = @Pie2,Estado = @Estado WHERE IdDosificacion = @IdDosificacion ";
             }
             else if (BEObj.statusType == StatusType.Delete)
             {
-                Sql = "DELETE FROM tbldosificacioneses WHERE IdDosificacion = @IdDosificacion";
+                Sql = "DELETE FROM tbldosificaciones WHERE IdDosificacion = @IdDosificacion";
             }
 
             try
@@ -207,7 +207,7 @@ namespace Data.Base
 
         public List<Entidades.Base.Dossage> GetDosificacionForSync(params Enum[] Relations)
         {
-            string Sql = "SELECT * FROM tbldosificacioneses WHERE EstadoSync = 0";
+            string Sql = "SELECT * FROM tbldosificaciones WHERE EstadoSync = 0";
 
             return SqlList<Entidades.Base.Dossage>(Sql);
         }

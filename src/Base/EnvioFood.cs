@@ -91,7 +91,7 @@ namespace Data.Base
 
         internal List<Entidades.Base.EnvioFood> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
         {
-            string Sql = "SELECT * FROM tblcustomer WHERE IdCliente IN " + KeysArray(Keys);
+            string Sql = "SELECT * FROM tblenviofood WHERE IdCliente IN " + KeysArray(Keys);
             List<Entidades.Base.EnvioFood> Collection = null;
             Collection = SqlList<Entidades.Base.EnvioFood>(Sql);
 

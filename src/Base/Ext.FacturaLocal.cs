@@ -46,9 +46,9 @@ namespace Data.Base
             //Establece el query para cada tipo de accion save
             //==================================================
             var query = "";
-            if (BEObj.statusType == Entidades.StatusType.NEW) { query = " INSERT INTO tblfacturalocal (IdFactura,IdEmpresa,IdDosificacion,IdSucursal,IdTurno,IdGestion,IdMes,Nit,Nombre,NroAutorizacion,FechaEmision,FechaLimite,Descripcion,CodigoControl,TotalFactura, Vuelto,Pagado,TotalICE,ImporteExento,ImporteNeto,DebitoFiscal,Costo,Estado,IdUsuario,IdFecha,migra,NroDoc,Bono,Descuento) VALUES(@IdFactura,@IdEmpresa,@IdDosificacion,@IdSucursal,@IdTurno,@IdGestion,@IdMes,@Nit,@Nombre,@NroAutorizacion,@FechaEmision,@FechaLimite,@Descripcion,@CodigoControl,@TotalFactura ,@Vuelto,@Pagado,@TotalICE,@ImporteExento,@ImporteNeto,@DebitoFiscal,@Costo ,@Estado,@IdUsuario,@IdFecha,@migra,@NroDoc,@Bono,@Descuento) "; }
-            if (BEObj.statusType == Entidades.StatusType.EDIT) { query = "UPDATE tblfacturalocal SET  IdEmpresa = @IdEmpresa,IdDosificacion = @IdDosificacion,IdSucursal = @IdSucursal,IdTurno = @IdTurno,IdGestion = @IdGestion,IdMes = @IdMes,Nit = @Nit,Nombre = @Nombre,NroAutorizacion = @NroAutorizacion,FechaEmision = FechaEmision,FechaLimite = FechaLimite,Descripcion = Descripcion,CodigoControl = CodigoControl,TotalFactura = TotalFactura,Vuelto = @Vuelto ,Pagado = @Pagado ,TotalICE = @TotalICE ,ImporteExento = @ImporteExento,ImporteNeto = @ImporteNeto,DebitoFiscal = @DebitoFiscal,Costo = @Costo ,Estado = @Estado ,IdUsuario = @IdUsuario,IdFecha = @IdFecha,migra = @migra,NroDoc = @NroDoc,Bono = @Bono,Descuento = @Descuento  WHERE IdFactura = @IdFactura "; }
-            if (BEObj.statusType == Entidades.StatusType.DELETE) { query = "DELETE FROM tblfacturalocal WHERE IdFactura = @IdFactura"; }
+            if (BEObj.statusType == Entidades.StatusType.NEW) { query = " INSERT INTO tblfacturaslocal (IdFactura,IdEmpresa,IdDosificacion,IdSucursal,IdTurno,IdGestion,IdMes,Nit,Nombre,NroAutorizacion,FechaEmision,FechaLimite,Descripcion,CodigoControl,TotalFactura, Vuelto,Pagado,TotalICE,ImporteExento,ImporteNeto,DebitoFiscal,Costo,Estado,IdUsuario,IdFecha,migra,NroDoc,Bono,Descuento) VALUES(@IdFactura,@IdEmpresa,@IdDosificacion,@IdSucursal,@IdTurno,@IdGestion,@IdMes,@Nit,@Nombre,@NroAutorizacion,@FechaEmision,@FechaLimite,@Descripcion,@CodigoControl,@TotalFactura ,@Vuelto,@Pagado,@TotalICE,@ImporteExento,@ImporteNeto,@DebitoFiscal,@Costo ,@Estado,@IdUsuario,@IdFecha,@migra,@NroDoc,@Bono,@Descuento) "; }
+            if (BEObj.statusType == Entidades.StatusType.EDIT) { query = "UPDATE tblfacturaslocal SET  IdEmpresa = @IdEmpresa,IdDosificacion = @IdDosificacion,IdSucursal = @IdSucursal,IdTurno = @IdTurno,IdGestion = @IdGestion,IdMes = @IdMes,Nit = @Nit,Nombre = @Nombre,NroAutorizacion = @NroAutorizacion,FechaEmision = FechaEmision,FechaLimite = FechaLimite,Descripcion = Descripcion,CodigoControl = CodigoControl,TotalFactura = TotalFactura,Vuelto = @Vuelto ,Pagado = @Pagado ,TotalICE = @TotalICE ,ImporteExento = @ImporteExento,ImporteNeto = @ImporteNeto,DebitoFiscal = @DebitoFiscal,Costo = @Costo ,Estado = @Estado ,IdUsuario = @IdUsuario,IdFecha = @IdFecha,migra = @migra,NroDoc = @NroDoc,Bono = @Bono,Descuento = @Descuento  WHERE IdFactura = @IdFactura "; }
+            if (BEObj.statusType == Entidades.StatusType.DELETE) { query = "DELETE FROM tblfacturaslocal WHERE IdFactura = @IdFactura"; }
             //==================================================
             try
             {
@@ -240,7 +240,7 @@ namespace Data.Base
         internal List<Entidades.Base.FacturaLocal> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
         {
             //Creando cadena con keys
-            string strIn = "SELECT * FROM tblfacturalocal WHERE IdFactura IN " + KeysArray(Keys);
+            string strIn = "SELECT * FROM tblfacturaslocal WHERE IdFactura IN " + KeysArray(Keys);
             //Objeto a retornar
             List<Entidades.Base.FacturaLocal> LEList = null;
 
@@ -394,7 +394,7 @@ namespace Data.Base
          *************************************************************************/
         public List<Entidades.Base.FacturaLocal> List(string Order, string Conditions, params Enum[] Relations)
         {
-            string strConsulta = "SELECT * FROM tblfacturalocal ";
+            string strConsulta = "SELECT * FROM tblfacturaslocal ";
             strConsulta += Conditions.Length > 0 ? " WHERE " + Conditions : "";
             strConsulta += " ORDER BY " + Order;
             List<Entidades.Base.FacturaLocal> LEList = null;
@@ -422,7 +422,7 @@ namespace Data.Base
          *************************************************************************/
         public Entidades.Base.FacturaLocal Search(long idcobradorweb, params Enum[] Relations)
         {
-            string strConsulta = "SELECT * FROM tblfacturalocal WHERE IdFactura = " + idcobradorweb;
+            string strConsulta = "SELECT * FROM tblfacturaslocal WHERE IdFactura = " + idcobradorweb;
             Entidades.Base.FacturaLocal BEobj = SqlSearch<Entidades.Base.FacturaLocal>(strConsulta);
 
 

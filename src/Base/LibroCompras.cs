@@ -29,7 +29,7 @@ namespace Data.Base
         #region Load
         /// <summary>
         /// Reads by position from SELECT *, so it depends on the table's physical column order.
-        /// Index 27 is never read, and index 28 is taken as IdCompraAnterior.
+        /// Index 27 is IdCompraAnterior and 28 is EstadoSync.
         /// </summary>
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
@@ -63,8 +63,8 @@ namespace Data.Base
             if (!DR.IsDBNull(24)) oEntity.IdCuentaH = DR.GetString(24);
             if (!DR.IsDBNull(25)) oEntity.IdCom = DR.GetInt64(25);
             if (!DR.IsDBNull(26)) oEntity.Descripcion = DR.GetString(26);
-            if (!DR.IsDBNull(28)) oEntity.IdCompraAnterior = DR.GetInt64(28);
-            if (!DR.IsDBNull(29)) oEntity.EstadoSync = DR.GetInt32(29);
+            if (!DR.IsDBNull(27)) oEntity.IdCompraAnterior = DR.GetInt64(27);
+            if (!DR.IsDBNull(28)) oEntity.EstadoSync = DR.GetInt32(28);
 
             return (T)(object)oEntity;
         }

@@ -21,15 +21,15 @@ namespace Data.Base
         public void Save(Entidades.Base.PedidoFood BEObj, bool actionDisposeConection = true)
         {
             string strSQL = "";
-            if (BEObj.StatusType == StatusType.New)
+            if (BEObj.statusType == StatusType.New)
                 strSQL = @"INSERTAR_PEDIDOFOOD_MOVIL";
-            else if (BEObj.StatusType == StatusType.Edited)
+            else if (BEObj.statusType == StatusType.Edited)
                 strSQL = @"NO USADO ";                         
-            else if (BEObj.StatusType == StatusType.Destroy)
+            else if (BEObj.statusType == StatusType.Destroy)
                 strSQL = @"NO USADO";
             try
             {
-                if (BEObj.StatusType != StatusType.UnChanged)
+                if (BEObj.statusType != StatusType.UnChanged)
                 {
                     Command = GetStoredProcCommand(strSQL, CommandType.StoredProcedure);
                     AddInParameter(Command, "_IDPEDIDO", DbType.Int64, BEObj.IdPedido, ParameterDirection.InputOutput);
@@ -40,7 +40,7 @@ namespace Data.Base
                     AddInParameter(Command, "_IDTIPO", DbType.String, "MESA");
                     AddInParameter(Command, "_IDVENDEDOR", DbType.String, BEObj.IdVendedor);                   
                     Command.ExecuteNonQuery();
-                    BEObj.StatusType = StatusType.UnChanged;
+                    BEObj.statusType = StatusType.UnChanged;
                     BEObj.IdPedido = (long)Command.Parameters["_IDPEDIDO"].Value;
                 }
             }

@@ -1,0 +1,8 @@
+namespace Entidades.Base
+{
+    public class PedidosProductosCocina : Entity
+    {
+        public long IdDetPedido { get; set; }
+        public int Comanda { get; set; }
+    }
+}
