@@ -715,3 +715,207 @@ BEGIN
     UPDATE tblpedidofood SET Monto = Monto + _CANTIDAD * _PRECIO WHERE IdPedido = _IDPEDIDO;
 END //
 DELIMITER ;
+
+-- Users, device GPS paths, phone IMEIs (Data.Base.User, Usuario, UserPath, UserImei, VendedorImei)
+CREATE TABLE tblusuario (
+    IdUsuario VARCHAR(30) NOT NULL PRIMARY KEY,
+    IdSucursal VARCHAR(30) NULL,
+    Nombre VARCHAR(200) NULL,
+    Clave VARCHAR(100) NULL,
+    Nivel VARCHAR(30) NULL,
+    Estado INT NULL
+);
+
+CREATE TABLE tblusuriopath (
+    IdUserPath BIGINT NOT NULL PRIMARY KEY,
+    IdUsuarioImei BIGINT NULL,
+    Latitud VARCHAR(40) NULL,
+    Longitud VARCHAR(40) NULL,
+    Fecha DATETIME NULL
+);
+
+CREATE TABLE tblusuarioimei (
+    IdRegistro VARCHAR(30) NOT NULL PRIMARY KEY,
+    IdUsuario VARCHAR(30) NULL,
+    Imei VARCHAR(50) NULL,
+    Inicio DATETIME NULL,
+    Fin DATETIME NULL,
+    Estado VARCHAR(10) NULL
+);
+
+CREATE TABLE tblvendedor (
+    IdRegistro VARCHAR(30) NOT NULL PRIMARY KEY,
+    IdUsuario VARCHAR(30) NULL,
+    Imei VARCHAR(50) NULL,
+    Inicio DATETIME NULL,
+    Fin DATETIME NULL,
+    Estado VARCHAR(10) NULL
+);
+
+-- Mobile parameters per device (Data.Base.ParametroMobil) and general ones (Data.Base.ParametrosGeneralesMovil)
+CREATE TABLE tblparametromobil (
+    IdCodigo BIGINT NOT NULL PRIMARY KEY,
+    Imei VARCHAR(50) NULL,
+    IdAlmacenP VARCHAR(30) NULL,
+    IdAlmacenV VARCHAR(30) NULL,
+    IdVendedor VARCHAR(30) NULL,
+    IdUsuario VARCHAR(30) NULL,
+    IdDosificacion BIGINT NULL,
+    IdFactura BIGINT NULL,
+    Estado BIGINT NULL,
+    Par1 VARCHAR(100) NULL,
+    Par2 VARCHAR(100) NULL,
+    Par3 VARCHAR(100) NULL,
+    Par4 VARCHAR(100) NULL,
+    Par5 VARCHAR(100) NULL,
+    IdZona INT NULL,
+    IdNotificacion VARCHAR(300) NULL
+);
+
+CREATE TABLE tblparametrosgeneralesmovil (
+    IdParametroGeneral BIGINT NOT NULL PRIMARY KEY,
+    Tipo VARCHAR(30) NULL,
+    Descripcion VARCHAR(200) NULL,
+    Par1 VARCHAR(100) NULL,
+    Par2 VARCHAR(100) NULL,
+    Par3 VARCHAR(100) NULL,
+    Par4 VARCHAR(100) NULL,
+    Par5 VARCHAR(100) NULL,
+    Estado BIGINT NULL,
+    IdFecha DATETIME NULL,
+    IdUsuario VARCHAR(30) NULL
+);
+
+-- Purchases (Data.Inventario.Compra, DetCompra)
+CREATE TABLE tblcompraeditorial (
+    IdCompra BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdEmpresa VARCHAR(30) NULL,
+    IdCliente VARCHAR(30) NULL,
+    IdSucursal VARCHAR(30) NULL,
+    Descripcion VARCHAR(200) NULL,
+    Tc DECIMAL(18,4) NULL,
+    MontoCompra DECIMAL(18,2) NULL,
+    IdUsuario VARCHAR(30) NULL,
+    IdTipoCompra VARCHAR(30) NULL,
+    IdGestion INT NULL,
+    IdAlmacen VARCHAR(30) NULL,
+    MontoPagado DECIMAL(18,2) NULL,
+    Estado INT NULL,
+    Fecha DATE NULL,
+    NroDoc DECIMAL(18,0) NULL,
+    Doc VARCHAR(50) NULL,
+    IdCuenta VARCHAR(30) NULL,
+    Descuento DECIMAL(18,2) NULL,
+    IdFecha DATETIME NULL
+);
+
+CREATE TABLE tbldetcompraeditorial (
+    IdDetCompra BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdCompra BIGINT NULL,
+    IdProducto VARCHAR(30) NULL,
+    Costo DECIMAL(18,2) NULL,
+    Cantidad DECIMAL(18,2) NULL,
+    Venta DECIMAL(18,2) NULL,
+    Descripcion VARCHAR(200) NULL,
+    Descuento DECIMAL(18,2) NULL
+);
+
+-- Quotes (Data.Inventario.Proformas, DetProformas)
+CREATE TABLE tblproformas (
+    IdProforma BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdEmpresa VARCHAR(30) NULL,
+    IdSucursal VARCHAR(30) NULL,
+    Fecha DATETIME NULL,
+    IdCliente VARCHAR(30) NULL,
+    Descripcion VARCHAR(200) NULL,
+    IdUsuario VARCHAR(30) NULL,
+    Descargo VARCHAR(200) NULL,
+    Tc DECIMAL(18,4) NULL,
+    IdVendedor VARCHAR(30) NULL,
+    NroDoc INT NULL,
+    IdAlmacen VARCHAR(30) NULL,
+    Valido DATE NULL
+);
+
+CREATE TABLE tbldetproformas (
+    IdDetProforma BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdProforma BIGINT NULL,
+    IdProducto VARCHAR(30) NULL,
+    Enviado DOUBLE NULL,
+    Recibido DOUBLE NULL,
+    Diferencia DOUBLE NULL,
+    Cantidad DOUBLE NULL,
+    Precio DOUBLE NULL,
+    Descuento DOUBLE NULL,
+    Estado INT NULL
+);
+
+-- Mobile stock counts (Data.Inventario.InventarioMovil, DetInvetarioMovil)
+CREATE TABLE tblinventariomobil (
+    IdRegistro BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdAlmacen VARCHAR(30) NULL,
+    Fecha DATETIME NULL,
+    NroDoc BIGINT NULL,
+    Tipo BIGINT NULL,
+    Descripcion VARCHAR(200) NULL,
+    Estado BIGINT NULL,
+    IdUsuario VARCHAR(30) NULL,
+    IdFecha DATETIME NULL,
+    Apertura DATETIME NULL,
+    Cierre DATETIME NULL
+);
+
+CREATE TABLE tbldetinventariomobil (
+    IdDetRegistro BIGINT NOT NULL PRIMARY KEY,
+    IdRegistro BIGINT NULL,
+    Pos1 BIGINT NULL,
+    Pos2 BIGINT NULL,
+    Pos3 BIGINT NULL,
+    Pos4 BIGINT NULL,
+    Pos5 BIGINT NULL,
+    IdProducto VARCHAR(30) NULL,
+    Descripcion VARCHAR(200) NULL,
+    Costo DOUBLE NULL,
+    Cantidad DOUBLE NULL,
+    Precio DOUBLE NULL,
+    SubTotal DOUBLE NULL,
+    Estado BIGINT NULL,
+    Tipo BIGINT NULL
+);
+
+DELIMITER //
+CREATE PROCEDURE INSERTAR_COMPRAEDITORIAL_MOVIL(INOUT _IDCOMPRA BIGINT, IN _IDEMPRESA VARCHAR(30), IN _IDCLIENTE VARCHAR(30), IN _IDSUCURSAL VARCHAR(30),
+    IN _DESCRIPCION VARCHAR(200), IN _TC DECIMAL(18,4), IN _MONTO DECIMAL(18,2), IN _IDUSUARIO VARCHAR(30), IN _IDTIPOCOMPRA VARCHAR(30), IN _IDGESTION INT,
+    IN _IDALMACEN VARCHAR(30), IN _MONTOPAGADO DECIMAL(18,2), IN _ESTADO INT, IN _FECHA VARCHAR(20), IN _NRODOC DECIMAL(18,0), IN _DOC VARCHAR(50),
+    IN _IDCUENTA VARCHAR(30), IN _DESCUENTO DECIMAL(18,2))
+BEGIN
+    INSERT INTO tblcompraeditorial (IdEmpresa, IdCliente, IdSucursal, Descripcion, Tc, MontoCompra, IdUsuario, IdTipoCompra, IdGestion, IdAlmacen,
+        MontoPagado, Estado, Fecha, NroDoc, Doc, IdCuenta, Descuento, IdFecha)
+    VALUES (_IDEMPRESA, _IDCLIENTE, _IDSUCURSAL, _DESCRIPCION, _TC, _MONTO, _IDUSUARIO, _IDTIPOCOMPRA, _IDGESTION, _IDALMACEN,
+        _MONTOPAGADO, _ESTADO, _FECHA, _NRODOC, _DOC, _IDCUENTA, _DESCUENTO, NOW());
+    SET _IDCOMPRA = LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE INSERTAR_DETCOMPRAFOOD(IN _IDCOMPRA BIGINT, IN _IDPRODUCTO VARCHAR(30), IN _COSTO DECIMAL(18,2), IN _CANTIDAD DECIMAL(18,2),
+    IN _VENTA DECIMAL(18,2), IN _DESCRIPCION VARCHAR(200), IN _DESCUENTO DECIMAL(18,2))
+BEGIN
+    INSERT INTO tbldetcompraeditorial (IdCompra, IdProducto, Costo, Cantidad, Venta, Descripcion, Descuento)
+    VALUES (_IDCOMPRA, _IDPRODUCTO, _COSTO, _CANTIDAD, _VENTA, _DESCRIPCION, _DESCUENTO);
+END //
+
+CREATE PROCEDURE INSERTAR_PROFORMAS(INOUT _IDPROFORMA BIGINT, IN _IDEMPRESA VARCHAR(30), IN _IDSUCURSAL VARCHAR(30), IN _FECHA DATETIME,
+    IN _IDCLIENTE VARCHAR(30), IN _DESCRIPCION VARCHAR(200), IN _IDUSUARIO VARCHAR(30), IN _DESCARGO VARCHAR(200), IN _TC DECIMAL(18,4),
+    IN _IDVENDEDOR VARCHAR(30), IN _NRODOC INT, IN _IDALMACEN VARCHAR(30), IN _VALIDO DATE)
+BEGIN
+    INSERT INTO tblproformas (IdEmpresa, IdSucursal, Fecha, IdCliente, Descripcion, IdUsuario, Descargo, Tc, IdVendedor, NroDoc, IdAlmacen, Valido)
+    VALUES (_IDEMPRESA, _IDSUCURSAL, _FECHA, _IDCLIENTE, _DESCRIPCION, _IDUSUARIO, _DESCARGO, _TC, _IDVENDEDOR, _NRODOC, _IDALMACEN, _VALIDO);
+    SET _IDPROFORMA = LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE INSERTAR_DETPROFORMAS(IN _IDPROFORMA BIGINT, IN _IDPRODUCTO VARCHAR(30), IN _PRECIO DOUBLE, IN _ENVIADO DOUBLE, IN _DESCUENTO DOUBLE,
+    IN _RECIBIDO DOUBLE, IN _ESTADO INT)
+BEGIN
+    INSERT INTO tbldetproformas (IdProforma, IdProducto, Enviado, Recibido, Diferencia, Cantidad, Precio, Descuento, Estado)
+    VALUES (_IDPROFORMA, _IDPRODUCTO, _ENVIADO, _RECIBIDO, _ENVIADO - _RECIBIDO, _ENVIADO, _PRECIO, _DESCUENTO, _ESTADO);
+END //
+DELIMITER ;

@@ -151,7 +151,7 @@ namespace Data.Base
 		
 		public List<Entidades.Base.ParametroMobil> List(string Order, string Conditions, params Enum[] Relations)
 		{
-			var sql = "SELECT idcodigo, imei, idalmacenp, idalmacenv, idvendedor, idusuario, iddosificacion, idfactura, estado, par1, par2, par3, par4, par5, idzona FROM tblparametromobil ";
+			var sql = "SELECT idcodigo, imei, idalmacenp, idalmacenv, idvendedor, idusuario, iddosificacion, idfactura, estado, par1, par2, par3, par4, par5, idzona, IdNotificacion FROM tblparametromobil ";
 			sql += Conditions.Length > 0 ? " WHERE " + Conditions : "";
 			sql = sql + " ORDER BY " + Order;
             var collecion = SqlList<Entidades.Base.ParametroMobil>(sql);

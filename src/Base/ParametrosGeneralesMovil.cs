@@ -88,18 +88,18 @@ namespace Data.Base
         }
 
 
-        internal Entidades.Base.ParametroMobil ReturnMaster(long ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.ParametrosGeneralesMobil ReturnMaster(long ICobradorWeb, params Enum[] Relations)
         {
             return Search(ICobradorWeb, Relations);
         }
 
-        internal List<Entidades.Base.ParametroMobil> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
+        internal List<Entidades.Base.ParametrosGeneralesMobil> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
         {
-            string sqlCommand = "SELECT * FROM tblparametromobil WHERE IdCodigo IN " + KeysArray(Keys);
+            string sqlCommand = "SELECT * FROM tblparametrosgeneralesmovil WHERE IdParametroGeneral IN " + KeysArray(Keys);
 
-            List<Entidades.Base.ParametroMobil> Collection = null;
+            List<Entidades.Base.ParametrosGeneralesMobil> Collection = null;
 
-            Collection = SqlList<Entidades.Base.ParametroMobil>(sqlCommand);
+            Collection = SqlList<Entidades.Base.ParametrosGeneralesMobil>(sqlCommand);
 
             if (Collection.Count > 0 && Relations.Count() > 0) LoadRelations(Collection, Relations);
 
@@ -125,34 +125,34 @@ namespace Data.Base
             return (T)((object)BEObj);
         }
 
-        protected void LoadRelations(List<Entidades.Base.ParametroMobil> Collection, params Enum[] Relations)
+        protected void LoadRelations(List<Entidades.Base.ParametrosGeneralesMobil> Collection, params Enum[] Relations)
         {
         }
 
-        protected void LoadRelations(Entidades.Base.ParametroMobil BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.ParametrosGeneralesMobil BECliente, params Enum[] Relations)
         {
 
         }
 
-        public List<Entidades.Base.ParametroMobil> List(string Order, string Conditions, params Enum[] Relations)
+        public List<Entidades.Base.ParametrosGeneralesMobil> List(string Order, string Conditions, params Enum[] Relations)
         {
-            string sqlCommand = "SELECT idcodigo, imei, idalmacenp, idalmacenv, idvendedor, idusuario, iddosificacion, idfactura, estado, par1, par2, par3, par4, par5, idzona FROM tblparametromobil ";
+            string sqlCommand = "SELECT IdParametroGeneral,Tipo,Descripcion,par1, par2, par3, par4, par5, Estado,IdFecha,IdUsuario FROM tblparametrosgeneralesmovil ";
 
             sqlCommand += Conditions.Length > 0 ? " WHERE " + Conditions : "";
             sqlCommand += " ORDER BY " + Order;
 
-            List<Entidades.Base.ParametroMobil> Collection = SqlList<Entidades.Base.ParametroMobil>(sqlCommand);
+            List<Entidades.Base.ParametrosGeneralesMobil> Collection = SqlList<Entidades.Base.ParametrosGeneralesMobil>(sqlCommand);
 
             if (Collection.Count > 0 && Relations.Count() > 0) LoadRelations(Collection, Relations);
 
             return Collection;
         }
 
-        public Entidades.Base.ParametroMobil Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.ParametrosGeneralesMobil Search(long idcobradorweb, params Enum[] Relations)
         {
-            string sqlCommand = "SELECT * FROM tblparametromobil WHERE IdCodigo = " + idcobradorweb;
+            string sqlCommand = "SELECT * FROM tblparametrosgeneralesmovil WHERE IdParametroGeneral = " + idcobradorweb;
 
-            Entidades.Base.ParametroMobil BEObj = SqlSearch<Entidades.Base.ParametroMobil>(sqlCommand);
+            Entidades.Base.ParametrosGeneralesMobil BEObj = SqlSearch<Entidades.Base.ParametrosGeneralesMobil>(sqlCommand);
             if (BEObj != null) LoadRelations(BEObj, Relations);
 
             return BEObj;

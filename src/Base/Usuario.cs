@@ -25,7 +25,7 @@ namespace Data.Base
             this.strConnection = strConnection;
         }
 
-        public void Save(UserPath BEObj, bool actionDisposeConection = true)
+        public void Save(Entidades.Base.UserPath BEObj, bool actionDisposeConection = true)
         {
 
             string strCommand = "";
@@ -83,23 +83,26 @@ namespace Data.Base
 
         #region Metodos Cliente
 
-        internal List<UserPath> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
+        internal List<Entidades.Base.UserPath> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
         {
             string sqlStr = "SELECT * " +
                                 "FROM tblusuriopath WHERE IdUserPath IN " + KeysArray(Keys);
 
-            List<UserPath> BECollection = null;
+            List<Entidades.Base.UserPath> BECollection = null;
 
 
 
-            BECollection = SqlList<UserPath>(sqlStr);
+            BECollection = SqlList<Entidades.Base.UserPath>(sqlStr);
             if (BECollection.Count > 0 && Relations.Count() > 0) LoadRelations(BECollection, Relations);
             return BECollection;
         }
         #endregion
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
-            User BEObject = new User();
+            if (typeof(T) == typeof(Entidades.Base.UserPath))
+                return (T)(object)new Entidades.Base.UserPath { IdUserPath = DR.GetInt64(0), IdUsuarioImei = DR.IsDBNull(1) ? 0 : DR.GetInt64(1),
+                    Latitud = DR.IsDBNull(2) ? null : DR.GetString(2), Longitud = DR.IsDBNull(3) ? null : DR.GetString(3), Fecha = DR.IsDBNull(4) ? default : DR.GetDateTime(4) };
+            Entidades.Base.User BEObject = new Entidades.Base.User();
 
             BEObject.IdUsuario = DR.GetString(0);
 
@@ -110,34 +113,34 @@ namespace Data.Base
         }
 
         #region Relaciones
-        protected void LoadRelations(List<UserPath> Collection, params Enum[] Relations)
+        protected void LoadRelations(List<Entidades.Base.UserPath> Collection, params Enum[] Relations)
         { }
-        protected void LoadRelations(UserPath BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.UserPath BECliente, params Enum[] Relations)
         { }
 
 
         #endregion
 
         #region SP's
-        public List<UserPath> List(string Order, string Conditions, params Enum[] Relations)
+        public List<Entidades.Base.UserPath> List(string Order, string Conditions, params Enum[] Relations)
         {
             string strSP = @"SELECT * " + "FROM tblusuriopath ";
             strSP += (Conditions.Length > 0) ? " WHERE " + Conditions : "";
             strSP += " ORDER BY " + Order;
 
-            List<UserPath> BECollection = SqlList<UserPath>(strSP);
+            List<Entidades.Base.UserPath> BECollection = SqlList<Entidades.Base.UserPath>(strSP);
             if (BECollection.Count > 0 && Relations.Count() > 0) LoadRelations(BECollection, Relations);
 
             return BECollection;
 
         }
 
-        public User Login(string usuario, string password, params Enum[] Relations)
+        public Entidades.Base.User Login(string usuario, string password, params Enum[] Relations)
         {
-            string strSP = @"SELECT IdUsuario,Nombre FROM tblusuarios " +
+            string strSP = @"SELECT IdUsuario,Nombre FROM tblusuario " +
                             "WHERE IdUsuario = '" + MySqlHelper.EscapeString(usuario ?? "") + "' and clave ='" + MySqlHelper.EscapeString(password ?? "") + "'";
 
-            User region = SqlSearch<User>(strSP);
+            Entidades.Base.User region = SqlSearch<Entidades.Base.User>(strSP);
 
             return region;
         }

@@ -118,7 +118,7 @@ namespace Data.Base
 
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
-            var objT = new Entidades.Base.UserImei();
+            var objT = new Entidades.Base.VendedorImei();
             objT.IdRegistro = DR.GetString(0);
             if (!DR.IsDBNull(1))
                 objT.IdUsuario = DR.GetString(1);

@@ -58,19 +58,19 @@ namespace Data.Inventario
         public void Save(BEInventario.Compra BEObj, bool actionDisposeConection = true)
         {
             string Sentencia = "";
-            if (BEObj.StatusType == Entidades.StatusType.Create)
+            if (BEObj.statusType == Entidades.StatusType.Create)
             {
                 Sentencia = "INSERTAR_COMPRAEDITORIAL_MOVIL";
             }
             else
             {
-                if (BEObj.StatusType == Entidades.StatusType.Update)
+                if (BEObj.statusType == Entidades.StatusType.Update)
                 {
                     Sentencia = "NO USADO ";
                 }
                 else
                 {
-                    if (BEObj.StatusType == Entidades.StatusType.Delete)
+                    if (BEObj.statusType == Entidades.StatusType.Delete)
                     {
                         Sentencia = "NO USADO";
 
@@ -80,9 +80,9 @@ namespace Data.Inventario
 
             try
             {
-                if (BEObj.StatusType != Entidades.StatusType.Reset)
+                if (BEObj.statusType != Entidades.StatusType.Reset)
                 {
-                    Command = GetStoredProcCommand(Sentencia);
+                    Command = GetStoredProcCommand(Sentencia, CommandType.StoredProcedure);
                     this.AddInParameter(this.Command, "_IDCOMPRA", DbType.Int64, BEObj.IdCompra, System.Data.ParameterDirection.InputOutput);
                     this.AddInParameter(this.Command, "_IDEMPRESA", DbType.String, BEObj.IdEmpresa);
                     this.AddInParameter(this.Command, "_IDCLIENTE", DbType.String, BEObj.IdCliente);
@@ -102,7 +102,7 @@ namespace Data.Inventario
                     this.AddInParameter(this.Command, "_IDCUENTA", DbType.String, BEObj.IdCuenta);
                     this.AddInParameter(this.Command, "_DESCUENTO", DbType.Decimal, BEObj.Descuento);
                     this.Command.ExecuteNonQuery();
-                    BEObj.StatusType = Entidades.StatusType.Reset;
+                    BEObj.statusType = Entidades.StatusType.Reset;
                     BEObj.IdCompra = (long)this.Command.Parameters["_IDCOMPRA"].Value;
                 }
             }
@@ -141,7 +141,7 @@ namespace Data.Inventario
         /// <returns>Purchases Collection</returns>
         internal List<BEInventario.Compra> ReturnChild(IEnumerable<long> Keys, params Enum[] Relations)
         {
-            string Sentencia = "SELECT * FROM tblcompras WHERE IdCompra IN " + KeysArray(Keys);
+            string Sentencia = "SELECT * FROM tblcompraeditorial WHERE IdCompra IN " + KeysArray(Keys);
             List<BEInventario.Compra> Collection = null;
 
             Collection = this.SqlList<BEInventario.Compra>(Sentencia);
@@ -162,6 +162,24 @@ namespace Data.Inventario
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
             var ObjEntity = new BEInventario.Compra();
+            ObjEntity.IdCompra = DR.GetInt64(0);
+            if (!DR.IsDBNull(1)) ObjEntity.IdEmpresa = DR.GetString(1);
+            if (!DR.IsDBNull(2)) ObjEntity.IdCliente = DR.GetString(2);
+            if (!DR.IsDBNull(3)) ObjEntity.IdSucursal = DR.GetString(3);
+            if (!DR.IsDBNull(4)) ObjEntity.Descripcion = DR.GetString(4);
+            if (!DR.IsDBNull(5)) ObjEntity.Tc = DR.GetDecimal(5);
+            if (!DR.IsDBNull(6)) ObjEntity.MontoCompra = DR.GetDecimal(6);
+            if (!DR.IsDBNull(7)) ObjEntity.IdUsuario = DR.GetString(7);
+            if (!DR.IsDBNull(8)) ObjEntity.IdTipoCompra = DR.GetString(8);
+            if (!DR.IsDBNull(9)) ObjEntity.IdGestion = DR.GetInt32(9);
+            if (!DR.IsDBNull(10)) ObjEntity.IdAlmacen = DR.GetString(10);
+            if (!DR.IsDBNull(11)) ObjEntity.MontoPagado = DR.GetDecimal(11);
+            if (!DR.IsDBNull(12)) ObjEntity.Estado = DR.GetInt32(12);
+            if (!DR.IsDBNull(13)) ObjEntity.Fecha = DR.GetDateTime(13);
+            if (!DR.IsDBNull(14)) ObjEntity.NroDoc = DR.GetDecimal(14);
+            if (!DR.IsDBNull(15)) ObjEntity.Doc = DR.GetString(15);
+            if (!DR.IsDBNull(16)) ObjEntity.IdCuenta = DR.GetString(16);
+            if (!DR.IsDBNull(17)) ObjEntity.Descuento = DR.GetDecimal(17);
             return (T)(object)ObjEntity;
         }
         #region Load Relations
@@ -182,7 +200,7 @@ namespace Data.Inventario
         /// <returns>Purchases Collection</returns>
         public List<BEInventario.Compra> List(string Order, string Conditions, params Enum[] Relations)
         {
-            string Sentencia = "SELECT * FROM tblcompras ";
+            string Sentencia = "SELECT * FROM tblcompraeditorial ";
             Sentencia += Conditions.Length > 0 ? " WHERE " + Conditions : "";
             Sentencia += " ORDER BY " + Order;
 
@@ -204,7 +222,7 @@ namespace Data.Inventario
         /// <returns>Purchase</returns>
         public BEInventario.Compra Search(long IdCompra, params Enum[] Relations)
         {
-            string Sentencia = "SELECT * FROM tblcompras WHERE IdCompra = " + IdCompra;
+            string Sentencia = "SELECT * FROM tblcompraeditorial WHERE IdCompra = " + IdCompra;
 
             BEInventario.Compra Collection = this.SqlSearch<BEInventario.Compra>(Sentencia);
 

@@ -81,7 +81,7 @@ namespace Data.Inventario
             {
                 if (BEObj.statusType != Entidades.StatusType.Reset)
                 {
-                   Command = GetStoredProcCommand(Sentencia);
+                   Command = GetStoredProcCommand(Sentencia, CommandType.StoredProcedure);
                     this.AddInParameter(this.Command, "_IDCOMPRA", DbType.Int64, BEObj.IdCompra);
                     this.AddInParameter(this.Command, "_IDPRODUCTO", DbType.String, BEObj.IdProducto);
                     this.AddInParameter(this.Command, "_COSTO", DbType.Decimal, BEObj.SubTotal);
@@ -151,6 +151,13 @@ namespace Data.Inventario
         {
             var ObjEntity = new BEInventario.DetailCompras();
             ObjEntity.IdDetCompra = DR.GetInt64(0);
+            if (!DR.IsDBNull(1)) ObjEntity.IdCompra = DR.GetInt64(1);
+            if (!DR.IsDBNull(2)) ObjEntity.IdProducto = DR.GetString(2);
+            if (!DR.IsDBNull(3)) ObjEntity.SubTotal = DR.GetDecimal(3);
+            if (!DR.IsDBNull(4)) ObjEntity.Cantidad = DR.GetDecimal(4);
+            if (!DR.IsDBNull(5)) ObjEntity.Venta = DR.GetDecimal(5);
+            if (!DR.IsDBNull(6)) ObjEntity.Descripcion = DR.GetString(6);
+            if (!DR.IsDBNull(7)) ObjEntity.Descuento = DR.GetDecimal(7);
             return (T)(object)ObjEntity;
         }
         #region Load Relations

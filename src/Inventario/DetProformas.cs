@@ -91,7 +91,7 @@ namespace Data.Inventario
             {
                 if (BEObj.statusType == Entidades.StatusType.Create && BEObj.statusType != Entidades.StatusType.Reset)
                 {
-                    Command = GetStoredProcCommand(Sentencia);
+                    Command = GetStoredProcCommand(Sentencia, CommandType.StoredProcedure);
                     AddInParameter(Command, "_IDPROFORMA", DbType.Int64, BEObj.IdProforma);
                     this.AddInParameter(Command, "_IDPRODUCTO", DbType.String, BEObj.IdProducto);    
                     AddInParameter(Command, "_PRECIO", DbType.Double, BEObj.Precio);

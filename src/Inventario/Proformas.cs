@@ -82,7 +82,7 @@ namespace Data.Inventario
             {
                 if (BEObj.statusType == Entidades.StatusType.Create && BEObj.statusType != Entidades.StatusType.Reset)
                 {
-                    Command = GetStoredProcCommand(Sentencia); 
+                    Command = GetStoredProcCommand(Sentencia, CommandType.StoredProcedure); 
                     AddInParameter(Command, "_IDPROFORMA", DbType.Int64, BEObj.IdProforma, System.Data.ParameterDirection.InputOutput);
                     AddInParameter(Command, "_IDEMPRESA", DbType.String, BEObj.IdEmpresa);
                     AddInParameter(Command, "_IDSUCURSAL", DbType.String, BEObj.IdSucursal);
@@ -137,7 +137,7 @@ namespace Data.Inventario
         /// <returns>Quotes Collection</returns>
         internal List<BEInventario.Proformas> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
         {
-            string Sentencia = "SELECT * FROM tblproformas WHERE IdProducto IN " + KeysArray(Keys);
+            string Sentencia = "SELECT * FROM tblproformas WHERE IdProforma IN " + KeysArray(Keys);
             List<BEInventario.Proformas> Collection = null;
 
             Collection = this.SqlList<BEInventario.Proformas>(Sentencia);
@@ -158,6 +158,19 @@ namespace Data.Inventario
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
             var ObjEntity = new BEInventario.Proformas();
+            ObjEntity.IdProforma = DR.GetInt64(0);
+            if (!DR.IsDBNull(1)) ObjEntity.IdEmpresa = DR.GetString(1);
+            if (!DR.IsDBNull(2)) ObjEntity.IdSucursal = DR.GetString(2);
+            if (!DR.IsDBNull(3)) ObjEntity.Fecha = DR.GetDateTime(3);
+            if (!DR.IsDBNull(4)) ObjEntity.IdCliente = DR.GetString(4);
+            if (!DR.IsDBNull(5)) ObjEntity.Descripcion = DR.GetString(5);
+            if (!DR.IsDBNull(6)) ObjEntity.IdUsuario = DR.GetString(6);
+            if (!DR.IsDBNull(7)) ObjEntity.Descargo = DR.GetString(7);
+            if (!DR.IsDBNull(8)) ObjEntity.Tc = DR.GetDecimal(8);
+            if (!DR.IsDBNull(9)) ObjEntity.IdVendedor = DR.GetString(9);
+            if (!DR.IsDBNull(10)) ObjEntity.NroDoc = DR.GetInt32(10);
+            if (!DR.IsDBNull(11)) ObjEntity.IdAlmacen = DR.GetString(11);
+            if (!DR.IsDBNull(12)) ObjEntity.Valido = DR.GetDateTime(12);
             return (T)(object)ObjEntity;
         }
         #region Load Relations
@@ -200,7 +213,7 @@ namespace Data.Inventario
         /// <returns>Quote</returns>
         public BEInventario.Proformas Search(string idcobradorweb, params Enum[] Relations)
         {
-            string Sentencia = "SELECT * FROM tblproformas WHERE IdProducto = '" + MySqlHelper.EscapeString(idcobradorweb ?? "") + "'";
+            string Sentencia = "SELECT * FROM tblproformas WHERE IdProforma = '" + MySqlHelper.EscapeString(idcobradorweb ?? "") + "'";
 
             BEInventario.Proformas Collection = this.SqlSearch<BEInventario.Proformas>(Sentencia);
 
