@@ -919,3 +919,240 @@ BEGIN
     VALUES (_IDPROFORMA, _IDPRODUCTO, _ENVIADO, _RECIBIDO, _ENVIADO - _RECIBIDO, _ENVIADO, _PRECIO, _DESCUENTO, _ESTADO);
 END //
 DELIMITER ;
+
+-- Simple mobile orders (Data.Base.OrderMobile, DetOrderMobile)
+CREATE TABLE tblordermobile (
+    IdPedido INT NOT NULL PRIMARY KEY,
+    TipoPago VARCHAR(30) NULL,
+    FechaPedido DATETIME NULL,
+    FechaPago DATETIME NULL,
+    Total DECIMAL(18,2) NULL,
+    Cliente VARCHAR(200) NULL,
+    Direccion VARCHAR(200) NULL,
+    Latitud DOUBLE NULL,
+    Longitud DOUBLE NULL,
+    Estado INT NULL,
+    IdUsuario VARCHAR(30) NULL,
+    IdFecha DATETIME NULL
+);
+
+CREATE TABLE tbldetpedidomovil (
+    IdDetPedidoMobil BIGINT NOT NULL PRIMARY KEY,
+    IdPedido BIGINT NULL,
+    IdProducto VARCHAR(30) NULL,
+    Cantidad DECIMAL(18,2) NULL,
+    Precio DECIMAL(18,2) NULL,
+    SubTotal DOUBLE NULL
+);
+
+-- Distribution orders (Data.Distribucion.PedidoMovil) and their lines (Data.Distribucion.DetPedidoMovil, Data.Base.DetPedidoMovil)
+CREATE TABLE tblpedidosmobil (
+    IdPedido BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdSucursal VARCHAR(30) NULL,
+    IdAlmacen VARCHAR(30) NULL,
+    IdVendedor VARCHAR(30) NULL,
+    IdCliente VARCHAR(30) NULL,
+    IdFactura BIGINT NULL,
+    IdDosificacion BIGINT NULL,
+    Tipo INT NULL,
+    Nit VARCHAR(30) NULL,
+    Nombre VARCHAR(200) NULL,
+    Fecha DATETIME NULL,
+    NroDoc INT NULL,
+    Monto DECIMAL(18,2) NOT NULL DEFAULT 0,
+    Anticipo DECIMAL(18,2) NULL,
+    Descuento DECIMAL(18,2) NULL,
+    Saldo DECIMAL(18,2) NOT NULL DEFAULT 0,
+    Latitud VARCHAR(40) NULL,
+    Longitud VARCHAR(40) NULL,
+    Estado INT NULL,
+    IdMotivo BIGINT NULL,
+    IdEnvio VARCHAR(30) NULL,
+    IdEntrega VARCHAR(30) NULL,
+    Descripcion VARCHAR(200) NULL,
+    FecEnt DATETIME NULL,
+    Peso DECIMAL(18,2) NULL,
+    Bulto DECIMAL(18,2) NULL,
+    Volumen DOUBLE NULL,
+    IdTipoNota VARCHAR(30) NULL,
+    IdUsuario VARCHAR(30) NULL,
+    IdTipoVenta VARCHAR(30) NULL,
+    MotivoAnulacion VARCHAR(200) NULL,
+    IdFecha DATETIME NULL
+);
+
+CREATE TABLE tbldetpedidosmobil (
+    IdDetPedido BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdPedido BIGINT NULL,
+    IdProducto VARCHAR(30) NOT NULL,
+    IdTipo BIGINT NULL,
+    Unidad DOUBLE NULL,
+    Descuento DOUBLE NULL,
+    Cantidad DOUBLE NULL,
+    Precio DOUBLE NULL,
+    SubTotal DOUBLE NULL,
+    Tipo INT NULL,
+    Estado INT NULL,
+    Costo DOUBLE NULL,
+    Entregado DOUBLE NULL,
+    Volumen DOUBLE NULL,
+    Peso DOUBLE NULL,
+    Bulto DOUBLE NULL
+);
+
+-- Device tracking (Data.Distribucion.SeguimientoMovil)
+CREATE TABLE tblseguimientomovil (
+    IdSeguimientoMovil BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdParametroMobil BIGINT NULL,
+    IdTipo INT NULL,
+    Fecha DATETIME NULL,
+    Latitud VARCHAR(40) NULL,
+    Longitud VARCHAR(40) NULL,
+    Bateria VARCHAR(10) NULL,
+    Estado INT NULL
+);
+
+-- Warehouse transfers (Data.Distribucion.Traspaso, DetTraspaso): Estado 1 = pending, 2 = received
+CREATE TABLE tbltraspasoeditorial (
+    IdTraspaso BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdAlmacenOri VARCHAR(30) NULL,
+    IdAlmacenDes VARCHAR(30) NULL,
+    Fecha DATETIME NULL,
+    Estado INT NOT NULL DEFAULT 1,
+    Descripcion VARCHAR(200) NULL,
+    IdUsuario VARCHAR(30) NULL,
+    IdEmpresa VARCHAR(30) NULL,
+    IdUsuarioRecibe VARCHAR(30) NULL
+);
+
+CREATE TABLE tbldettraspasoeditorial (
+    IdDetTraspaso BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdTraspaso BIGINT NULL,
+    IdProducto VARCHAR(30) NULL,
+    Cantidad DOUBLE NULL,
+    Recibido DOUBLE NULL,
+    Costo DECIMAL(18,2) NULL
+);
+
+-- Catalogues (Data.Distribucion.Rutas, Origen, TipoNegocio, ProgramacionCliente)
+CREATE TABLE tblrutas (
+    IdRuta BIGINT NOT NULL PRIMARY KEY,
+    Nombre VARCHAR(100) NULL
+);
+
+CREATE TABLE tblorigen (
+    IdOrigen VARCHAR(30) NOT NULL PRIMARY KEY,
+    Descripcion VARCHAR(100) NULL
+);
+
+CREATE TABLE tbltiponegocios (
+    IdNegocio BIGINT NOT NULL PRIMARY KEY,
+    Nombre VARCHAR(100) NULL
+);
+
+CREATE TABLE tblclientediames (
+    IdRegistro BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdCliente VARCHAR(30) NULL
+);
+
+-- Carriers (Data.Distribucion.Transportista) and sellers (Data.Base.Vendedor, Data.Distribucion.VendedorDistribucion): Estado 1 = active
+CREATE TABLE tbltransportistas (
+    IdTransportista VARCHAR(30) NOT NULL PRIMARY KEY,
+    Nombre VARCHAR(200) NULL,
+    Direccion VARCHAR(200) NULL,
+    Telefono VARCHAR(50) NULL,
+    Referencia VARCHAR(200) NULL,
+    Estado INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE tblvendedores (
+    IdVendedor VARCHAR(30) NOT NULL PRIMARY KEY,
+    IdSucursal VARCHAR(30) NULL,
+    Nombre VARCHAR(200) NULL,
+    Direccion VARCHAR(200) NULL,
+    Telefono VARCHAR(50) NULL,
+    Referencia VARCHAR(200) NULL,
+    Email VARCHAR(200) NULL,
+    Estado INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE tblalmacenvendedor (
+    IdVendedor VARCHAR(30) NOT NULL,
+    IdAlmacen VARCHAR(30) NOT NULL,
+    PRIMARY KEY (IdVendedor, IdAlmacen)
+);
+
+DELIMITER //
+CREATE PROCEDURE INSERTAR_PEDIDOMOBIL(INOUT _IDPEDIDO BIGINT, IN _NIT VARCHAR(30), IN _NOMBRE VARCHAR(200), IN _IDUSUARIO VARCHAR(30),
+    IN _IDCLIENTE VARCHAR(30), IN _IDVENDEDOR VARCHAR(30), IN _FECHA DATETIME, IN _IDENVIO VARCHAR(30), IN _DESCRIPCION VARCHAR(200),
+    IN _IDALMACEN VARCHAR(30), IN _FECENT DATETIME, IN _IDTIPOVENTA VARCHAR(30), IN _DESCUENTO DECIMAL(18,2), IN _ANTICIPO DECIMAL(18,2),
+    IN _NRODOC BIGINT, IN _LATITUD VARCHAR(40), IN _LONGITUD VARCHAR(40), IN _ESTADO INT, IN _IDFACTURA BIGINT, IN _IDDOSIFICACION BIGINT,
+    IN _IDMOTIVO BIGINT, IN _TIPO BIGINT, IN _TIPONOTA VARCHAR(30))
+BEGIN
+    INSERT INTO tblpedidosmobil (IdSucursal, IdAlmacen, IdVendedor, IdCliente, IdFactura, IdDosificacion, Tipo, Nit, Nombre, Fecha, NroDoc,
+        Anticipo, Descuento, Latitud, Longitud, Estado, IdMotivo, IdEnvio, Descripcion, FecEnt, IdTipoNota, IdUsuario, IdTipoVenta, IdFecha)
+    VALUES ((SELECT IdSucursal FROM tblalmacenes WHERE IdAlmacen = _IDALMACEN), _IDALMACEN, _IDVENDEDOR, _IDCLIENTE, _IDFACTURA, _IDDOSIFICACION,
+        _TIPO, _NIT, _NOMBRE, _FECHA, _NRODOC, _ANTICIPO, _DESCUENTO, _LATITUD, _LONGITUD, _ESTADO, _IDMOTIVO, _IDENVIO, _DESCRIPCION, _FECENT,
+        _TIPONOTA, _IDUSUARIO, _IDTIPOVENTA, NOW());
+    SET _IDPEDIDO = LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE INSERTAR_DETPEDIDOMOBIL_ESTANDAR(IN _IDPEDIDO BIGINT, IN _IDPRODUCTO VARCHAR(30), IN _CANTIDAD DECIMAL(18,4), IN _IDTIPO INT,
+    IN _ESTADO INT, IN _TIPO INT, IN _DESCUENTO DECIMAL(18,4), IN _FACTOR DECIMAL(18,4), IN _ENTREGADO DECIMAL(18,4))
+BEGIN
+    DECLARE _PRECIO DECIMAL(18,4);
+    SELECT Precio INTO _PRECIO FROM tbltipoprecios WHERE IdTipo = _IDTIPO AND IdProducto = _IDPRODUCTO;
+    INSERT INTO tbldetpedidosmobil (IdPedido, IdProducto, IdTipo, Unidad, Descuento, Cantidad, Precio, SubTotal, Tipo, Estado, Costo, Entregado, Bulto)
+    VALUES (_IDPEDIDO, _IDPRODUCTO, _IDTIPO, _FACTOR, _DESCUENTO, _CANTIDAD, IFNULL(_PRECIO, 0), _CANTIDAD * IFNULL(_PRECIO, 0) - IFNULL(_DESCUENTO, 0),
+        _TIPO, _ESTADO, (SELECT PrecioCosto FROM tblproductos WHERE IdProducto = _IDPRODUCTO), _ENTREGADO, _FACTOR);
+    UPDATE tblpedidosmobil SET Monto = Monto + _CANTIDAD * IFNULL(_PRECIO, 0) - IFNULL(_DESCUENTO, 0),
+        Saldo = Saldo + _CANTIDAD * IFNULL(_PRECIO, 0) - IFNULL(_DESCUENTO, 0)
+    WHERE IdPedido = _IDPEDIDO;
+END //
+
+CREATE PROCEDURE ANULAR_PEDIDOMOBIL_APP(INOUT _IDPEDIDO BIGINT, IN _MOTIVO VARCHAR(200))
+BEGIN
+    UPDATE tblpedidosmobil SET Estado = 0, MotivoAnulacion = _MOTIVO WHERE IdPedido = _IDPEDIDO;
+END //
+
+CREATE PROCEDURE INSERTAR_SEGUIMIENTO_MOVIL(INOUT _IDSEGUIMIENTOMOVIL BIGINT, IN _IDPARAMETROMOVIL BIGINT, IN _IDTIPO INT, IN _FECHA DATETIME,
+    IN _LATITUD VARCHAR(40), IN _LONGITUD VARCHAR(40), IN _BATERIA VARCHAR(10), IN _Estado INT)
+BEGIN
+    INSERT INTO tblseguimientomovil (IdParametroMobil, IdTipo, Fecha, Latitud, Longitud, Bateria, Estado)
+    VALUES (_IDPARAMETROMOVIL, _IDTIPO, _FECHA, _LATITUD, _LONGITUD, _BATERIA, _Estado);
+    SET _IDSEGUIMIENTOMOVIL = LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE INSERTAR_TRASPASOEDITORIAL(INOUT _IDTRASPASO BIGINT, IN _IDALMACENO VARCHAR(30), IN _IDALMACEND VARCHAR(30),
+    IN _DESCRIPCION VARCHAR(200), IN _IDUSUARIO VARCHAR(30), IN _IDEMPRESA VARCHAR(30))
+BEGIN
+    INSERT INTO tbltraspasoeditorial (IdAlmacenOri, IdAlmacenDes, Fecha, Estado, Descripcion, IdUsuario, IdEmpresa)
+    VALUES (_IDALMACENO, _IDALMACEND, NOW(), 1, _DESCRIPCION, _IDUSUARIO, _IDEMPRESA);
+    SET _IDTRASPASO = LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE INSERTAR_DETTRASPASOEDITORIAL(IN _IDTRASPASO BIGINT, IN _IDALMACENO VARCHAR(30), IN _IDPRODUCTO VARCHAR(30), IN _CANTIDAD DECIMAL(18,4),
+    IN _IDALMACEND VARCHAR(30), IN _IDEMPRESA VARCHAR(30), IN _COSTO DECIMAL(18,2), IN _IDUSUARIO VARCHAR(30))
+BEGIN
+    INSERT INTO tbldettraspasoeditorial (IdTraspaso, IdProducto, Cantidad, Recibido, Costo) VALUES (_IDTRASPASO, _IDPRODUCTO, _CANTIDAD, 0, _COSTO);
+END //
+
+-- Confirms receipt of a pending transfer: its lines leave the origin warehouse and enter the destination.
+CREATE PROCEDURE CONSOLIDARTRASPASOEDITORIAL(IN _IDTRASPASO BIGINT, IN _IDUSUARIO VARCHAR(30))
+BEGIN
+    DECLARE _ORIGEN, _DESTINO VARCHAR(30);
+    SELECT IdAlmacenOri, IdAlmacenDes INTO _ORIGEN, _DESTINO FROM tbltraspasoeditorial WHERE IdTraspaso = _IDTRASPASO AND Estado = 1;
+    IF _DESTINO IS NOT NULL THEN
+        UPDATE tblinventarioeditorial i
+            JOIN (SELECT IdProducto, SUM(Cantidad) AS Cantidad FROM tbldettraspasoeditorial WHERE IdTraspaso = _IDTRASPASO GROUP BY IdProducto) d
+            ON d.IdProducto = i.IdProducto
+        SET i.Disponibilidad = i.Disponibilidad - d.Cantidad
+        WHERE i.IdAlmacen = _ORIGEN;
+        INSERT INTO tblinventarioeditorial (IdProducto, IdAlmacen, Disponibilidad)
+            SELECT IdProducto, _DESTINO, SUM(Cantidad) FROM tbldettraspasoeditorial WHERE IdTraspaso = _IDTRASPASO GROUP BY IdProducto
+        ON DUPLICATE KEY UPDATE Disponibilidad = tblinventarioeditorial.Disponibilidad + VALUES(Disponibilidad);
+        UPDATE tbldettraspasoeditorial SET Recibido = Cantidad WHERE IdTraspaso = _IDTRASPASO;
+        UPDATE tbltraspasoeditorial SET Estado = 2, IdUsuarioRecibe = _IDUSUARIO WHERE IdTraspaso = _IDTRASPASO;
+    END IF;
+END //
+DELIMITER ;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Utils;
 using MySql.Data;
 using MySql.Data.MySqlClient;
 using Entidades.Base;
@@ -12,7 +11,7 @@ using System.Linq;
 
 namespace Data.Base
 {
-    public class DetOrderMobile : Data.Base.DALEntity
+    public class DetOrderMobile : DALEntity
     {
         string strConnection;
         //---------------------------------------------

@@ -57,7 +57,7 @@ namespace Data.Base
             {
                 if (BEObj.statusType != StatusType.Consulted)
                 {
-                    Command = GetStoredProcCommand(sp);
+                    Command = GetStoredProcCommand(sp, CommandType.StoredProcedure);
 
                     //******** ESTO ES PARA SP
                     AddInParameter(Command, "_IDPEDIDO", DbType.Int64, BEObj.IdPedido);
@@ -96,7 +96,7 @@ namespace Data.Base
         }
         internal List<Entidades.Base.DetPedidoMovil> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
         {
-            String Query = "SELECT * FROM tbldetpedidomovil WHERE IdDetPedido IN " + KeysArray(Keys);
+            String Query = "SELECT * FROM tbldetpedidosmobil WHERE IdDetPedido IN " + KeysArray(Keys);
             List<Entidades.Base.DetPedidoMovil> retLst = null;
             retLst = SqlList<Entidades.Base.DetPedidoMovil>(Query);
             if (retLst.Count > 0 && Relations.Count() > 0)
@@ -114,7 +114,7 @@ namespace Data.Base
             if (!DR.IsDBNull(1))
                 BEItem.IdPedido = DR.GetInt64(1);
             if (!DR.IsDBNull(2))
-                BEItem.IdProducto = DR.GetInt64(2);
+                BEItem.IdProducto = DR.GetString(2);
             if (!DR.IsDBNull(3))
                 BEItem.IdTipo = DR.GetInt64(3);
             if (!DR.IsDBNull(4))
@@ -151,7 +151,7 @@ namespace Data.Base
         {
             //los select por lo pronto seran con *, solo cuando se traigan magnitudes grandes se
             //indicaran los campos
-            String Query = "SELECT * FROM tbldetpedidomovil ";
+            String Query = "SELECT * FROM tbldetpedidosmobil ";
             Query += Conditions.Length > 0 ? " WHERE " + Conditions :  "";
             Query += " ORDER BY " + Order;
             List<Entidades.Base.DetPedidoMovil> retLst = SqlList<Entidades.Base.DetPedidoMovil>(Query);
@@ -165,7 +165,7 @@ namespace Data.Base
 
         public Entidades.Base.DetPedidoMovil Search(long idcobradorweb, params Enum[] Relations)
         {
-            String strQuery = "SELECT * FROM tbldetpedidomovil WHERE IdDetPedido = " + idcobradorweb;
+            String strQuery = "SELECT * FROM tbldetpedidosmobil WHERE IdDetPedido = " + idcobradorweb;
             Entidades.Base.DetPedidoMovil BE = SqlSearch<Entidades.Base.DetPedidoMovil>(strQuery);
             if (BE != null)
             {

@@ -37,6 +37,14 @@ namespace Data.Base
             {
                 if (BEObj.statusType == StatusType.Insert && BEObj.statusType != StatusType.None)
                 {
+                    this.Command = GetQueryCommand(" INSERT INTO tblvendedores (IdVendedor,IdSucursal,Nombre,Direccion,Telefono,Referencia,Email) VALUES(@IdVendedor,@IdSucursal,@Nombre,@Direccion,@Telefono,@Referencia,@Email) ");
+                    AddInParameter(this.Command, "@IdVendedor", DbType.String, BEObj.idVendedor);
+                    AddInParameter(this.Command, "@IdSucursal", DbType.String, BEObj.idSucursal);
+                    AddInParameter(this.Command, "@Nombre", DbType.String, BEObj.nombre);
+                    AddInParameter(this.Command, "@Direccion", DbType.String, BEObj.direccion);
+                    AddInParameter(this.Command, "@Telefono", DbType.String, BEObj.telefono);
+                    AddInParameter(this.Command, "@Referencia", DbType.String, BEObj.referencia);
+                    AddInParameter(this.Command, "@Email", DbType.String, BEObj.email);
                     this.Command.ExecuteNonQuery();
 
                     BEObj.statusType = StatusType.None;
@@ -68,7 +76,7 @@ namespace Data.Base
 
         internal List<Entidades.Distribucion.VendedorDistribucion> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
         {
-            string strQuery = "SELECT * FROM tblvendedor WHERE IdVendedor IN " + KeysArray(Keys);
+            string strQuery = "SELECT IdVendedor,IdSucursal,nombre,direccion,telefono,referencia,email FROM tblvendedores WHERE IdVendedor IN " + KeysArray(Keys);
             List<Entidades.Distribucion.VendedorDistribucion> Collection = null;
             Collection = SqlList<Entidades.Distribucion.VendedorDistribucion>(strQuery);
 
@@ -164,7 +172,7 @@ namespace Data.Base
         #region "Search"
         public Entidades.Distribucion.VendedorDistribucion Search(int idVendedor, params Enum[] Relations)
         {
-            string strQuery = "SELECT v.IdVendedor,v.nombre,v.direccion,v.telefono,v.referencia,v.email,a.idAlmacen,v.idSucursal " +
+            string strQuery = "SELECT v.IdVendedor,v.idSucursal,v.nombre,v.direccion,v.telefono,v.referencia,v.email,a.idAlmacen " +
                 "FROM tblvendedores v inner join tblalmacenvendedor a on a.IdVendedor = v.IdVendedor where v.IdVendedor = '" + idVendedor + "'";
 
             VendedorDistribucion BECliente = this.SqlSearch<VendedorDistribucion>(strQuery);

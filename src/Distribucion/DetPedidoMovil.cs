@@ -4,7 +4,6 @@ using Entidades;
 using Entidades.Distribucion;
 using MySql.Data.MySqlClient;
 using System.Data;
-using Data.DbContext;
 using System.Collections.Generic;
 using System.Linq;
 namespace Data.Distribucion
@@ -83,7 +82,7 @@ public class DetPedidoMovil : DALEntity
 					Command = GetQueryCommand(strSQL);
 					AddInParameter(Command, "@IdDetPedido", DbType.Int64, BEObj.IdDetPedido);
 					AddInParameter(Command, "@IdPedido", DbType.Int64, BEObj.IdPedido);
-					AddInParameter(Command, "@IdProducto", DbType.Int64, BEObj.IdProducto);
+					AddInParameter(Command, "@IdProducto", DbType.String, BEObj.IdProducto);
 					AddInParameter(Command, "@IdTipo", DbType.Int64, BEObj.IdTipo);
 					AddInParameter(Command, "@Unidad", DbType.Double, BEObj.Unidad);
 					AddInParameter(Command, "@Descuento", DbType.Double, BEObj.Descuento);

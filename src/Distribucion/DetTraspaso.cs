@@ -48,7 +48,7 @@ namespace Data.Distribucion
                 if (BEObj.statusType != Entidades.StatusType.Nothing)
                 {
                     Command = GetStoredProcCommand(strCmd, CommandType.StoredProcedure);
-                    AddInParameter(Command, "_IDTRASPASO", DbType.Int64, BEObj.IdTraspaso);
+                    AddInParameter(Command, "_IDTRASPASO", DbType.Int64, BEObjTraspaso.IdTraspaso);
                     AddInParameter(Command, "_IDALMACENO", DbType.String, BEObjTraspaso.IdAlmacenOri);
                     AddInParameter(Command, "_IDPRODUCTO", DbType.String, BEObj.IdProducto);
                     AddInParameter(Command, "_CANTIDAD", DbType.Decimal, BEObj.Cantidad);
@@ -140,7 +140,7 @@ namespace Data.Distribucion
 
         public List<Entidades.Distribucion.DetailTraspaso> List(string Order, string Conditions, params Enum[] Relations)
         {
-            string strCmd = "SELECT * FROM tbldetcompraeditorial ";
+            string strCmd = "SELECT * FROM tbldettraspasoeditorial ";
             strCmd += (Conditions.Length > 0 ? " WHERE " + Conditions : "");
             strCmd += " ORDER BY " + Order;
 
@@ -154,7 +154,7 @@ namespace Data.Distribucion
 
         public Entidades.Distribucion.DetailTraspaso Search(Int64 IdDetCompra, params Enum[] Relations)
         {
-            string strCmd = "SELECT * FROM tbldetcompraeditorial WHERE IdDetCompra = " + IdDetCompra;
+            string strCmd = "SELECT * FROM tbldettraspasoeditorial WHERE IdDetTraspaso = " + IdDetCompra;
 
             Entidades.Distribucion.DetailTraspaso BEObject = SqlSearch<Entidades.Distribucion.DetailTraspaso>(strCmd);
 

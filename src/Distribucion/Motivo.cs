@@ -4,7 +4,6 @@ using Entidades;
 using Entidades.Distribucion;
 using MySql.Data.MySqlClient;
 using System.Data;
-using Data.DbContext;
 using System.Collections.Generic;
 using System.Linq;
 namespace Data.Distribucion
@@ -116,7 +115,7 @@ public class Motivo : DALEntity
 	/// <returns>colleccion de objetos de la clase <strong>List</strong> de tipo Motivo</returns>
 	internal List<Entidades.Distribucion.Motivo> ReturnChild(IEnumerable<long> Keys, params System.Enum[] Relations)
 	{
-		string strSQL = "SELECT * FROM tblmotivos WHERE IdMotivo IN " + KeysArray(Keys);
+		string strSQL = "SELECT * FROM tblmotivo WHERE IdMotivo IN " + KeysArray(Keys);
 		List<Entidades.Distribucion.Motivo> BElist = null;
 		BElist = SqlList<Entidades.Distribucion.Motivo>(strSQL);
 		if (BElist.Count > 0 && Relations.Count() > 0)
@@ -176,7 +175,7 @@ public class Motivo : DALEntity
 	public List<Entidades.Distribucion.Motivo> List(params System.Enum[] Relations)
 	{
 		 
-		string strSQL = "SELECT * FROM tblmotivos ";
+		string strSQL = "SELECT * FROM tblmotivo ";
 		 
 		List<Entidades.Distribucion.Motivo> BEEntityList = SqlList<Entidades.Distribucion.Motivo>(strSQL);
 		if (BEEntityList.Count > 0 && Relations.Count() > 0)
@@ -196,7 +195,7 @@ public class Motivo : DALEntity
 	/// <returns>objeto de la clase Motivo</returns>
 	public Entidades.Distribucion.Motivo Search(long idMotivo, params System.Enum[] Relations)
 	{
-		string strSQL = "SELECT * FROM tblmotivos WHERE IdMotivo = " + idMotivo;
+		string strSQL = "SELECT * FROM tblmotivo WHERE IdMotivo = " + idMotivo;
 		Entidades.Distribucion.Motivo BEEntity = SqlSearch<Entidades.Distribucion.Motivo>(strSQL);
 		if (BEEntity != null)
 			LoadRelations(BEEntity, Relations);

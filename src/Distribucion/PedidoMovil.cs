@@ -135,7 +135,7 @@ namespace Data.Distribucion
 		internal List<Entidades.Distribucion.PedidoMovil> ReturnChild(System.Collections.Generic.IEnumerable<Int64> Keys, params System.Enum[] Relations)
         {
 
-            string strSQL = "SELECT * FROM tblpedidomobil WHERE Id IN " + KeysArray(Keys);
+            string strSQL = "SELECT * FROM tblpedidosmobil WHERE IdPedido IN " + KeysArray(Keys);
             System.Collections.Generic.List<Entidades.Distribucion.PedidoMovil> lst = null;
             lst = SqlList<Entidades.Distribucion.PedidoMovil>(strSQL);
             if (lst.Count > 0 && Relations.Count() > 0)
@@ -273,7 +273,7 @@ namespace Data.Distribucion
 
 		public System.Collections.Generic.List<Entidades.Distribucion.PedidoMovil> List(string Order, string Conditions, params System.Enum[] Relations)
 		{
-			string strSQL = "SELECT " + strCamposSelect + " FROM tblpedidomobil ";
+			string strSQL = "SELECT " + strCamposSelect + " FROM tblpedidosmobil ";
 
 			strSQL += Conditions.Length > 0 ? " WHERE " + Conditions : "";
 			strSQL += " ORDER BY " + Order;
@@ -357,7 +357,7 @@ namespace Data.Distribucion
 
 		public Entidades.Distribucion.PedidoMovil Search(long Id, params System.Enum[] Relations)
 		{
-			string strSQL = "SELECT " + strCamposSelect + " FROM tblpedidomobil WHERE IdPedido= " + Id;
+			string strSQL = "SELECT " + strCamposSelect + " FROM tblpedidosmobil WHERE IdPedido= " + Id;
 			Entidades.Distribucion.PedidoMovil BEPedidoMovil = null;
 			BEPedidoMovil = SqlSearch<Entidades.Distribucion.PedidoMovil>(strSQL);
 

@@ -32,6 +32,12 @@ namespace Data.Distribucion
 			{
 				if (BEObj.statusType == Entidades.StatusType.New && BEObj.statusType != Entidades.StatusType.Unchanged)
 				{
+					Command = GetQueryCommand(" INSERT INTO tbltransportistas (IdTransportista,Nombre,Direccion,Telefono,Referencia) VALUES(@IdTransportista,@Nombre,@Direccion,@Telefono,@Referencia) ");
+					AddInParameter(Command, "@IdTransportista", DbType.String, BEObj.idVendedor);
+					AddInParameter(Command, "@Nombre", DbType.String, BEObj.nombre);
+					AddInParameter(Command, "@Direccion", DbType.String, BEObj.direccion);
+					AddInParameter(Command, "@Telefono", DbType.String, BEObj.telefono);
+					AddInParameter(Command, "@Referencia", DbType.String, BEObj.referencia);
 					Command.ExecuteNonQuery();
 					BEObj.statusType = Entidades.StatusType.Unchanged;
 				}

@@ -51,7 +51,7 @@ namespace Data.Distribucion
                     AddInParameter(Command, "_IDALMACEND", DbType.String, BEObj.IdAlmacenDes);
                     AddInParameter(Command, "_DESCRIPCION", DbType.String, BEObj.Descripcion);
                     AddInParameter(Command, "_IDUSUARIO", DbType.String, BEObj.IdUsuario);
-                    AddInParameter(Command, "_IDEMPRESA", DbType.Decimal, BEObjUser.IdEmpresa);
+                    AddInParameter(Command, "_IDEMPRESA", DbType.String, BEObjUser.IdEmpresa);
                     Command.ExecuteNonQuery();
                     BEObj.statusType = Entidades.StatusType.Nothing;
                     BEObj.IdTraspaso = (Int64)Command.Parameters["_IDTRASPASO"].Value;
@@ -108,7 +108,7 @@ namespace Data.Distribucion
 
         internal List<Entidades.Distribucion.Traspaso> ReturnChild(IEnumerable<Int64> Keys, params Enum[] Relations)
         {
-            string strCmd = "SELECT * FROM tblcompras WHERE IdCompra IN " + KeysArray(Keys);
+            string strCmd = "SELECT * FROM tbltraspasoeditorial WHERE IdTraspaso IN " + KeysArray(Keys);
 
             List<Entidades.Distribucion.Traspaso> Collection = null;
 
@@ -177,7 +177,7 @@ namespace Data.Distribucion
 
         public List<Entidades.Distribucion.Traspaso> List(string Order, string Conditions, params Enum[] Relations)
         {
-            string strCmd = "SELECT * FROM tblcompras ";
+            string strCmd = "SELECT * FROM tbltraspasoeditorial ";
             strCmd += (Conditions.Length > 0 ? " WHERE " + Conditions : "");
             strCmd += " ORDER BY " + Order;
 
@@ -191,7 +191,7 @@ namespace Data.Distribucion
 
         public Entidades.Distribucion.Traspaso Search(Int64 IdCompra, params Enum[] Relations)
         {
-            string strCmd = "SELECT * FROM tblcompras WHERE IdCompra = " + IdCompra;
+            string strCmd = "SELECT * FROM tbltraspasoeditorial WHERE IdTraspaso = " + IdCompra;
 
             Entidades.Distribucion.Traspaso BEProyeccion = SqlSearch<Entidades.Distribucion.Traspaso>(strCmd);
 

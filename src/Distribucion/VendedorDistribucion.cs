@@ -34,6 +34,10 @@ namespace Data.Distribucion
             {
                 if (BEObj.statusType == Entidades.StatusType.Add && BEObj.statusType != Entidades.StatusType.Unchanged)
                 {
+                    Command = GetQueryCommand(" INSERT INTO tblvendedores (IdVendedor,IdSucursal,Nombre) VALUES(@IdVendedor,@IdSucursal,@Nombre) ");
+                    AddInParameter(Command, "@IdVendedor", DbType.String, BEObj.idVendedor);
+                    AddInParameter(Command, "@IdSucursal", DbType.String, BEObj.idSucursal);
+                    AddInParameter(Command, "@Nombre", DbType.String, BEObj.nombre);
                     Command.ExecuteNonQuery();
                     BEObj.statusType = Entidades.StatusType.Unchanged;
                 }
