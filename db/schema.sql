@@ -1156,3 +1156,82 @@ BEGIN
     END IF;
 END //
 DELIMITER ;
+
+-- Commercial sales, point-of-sale invoices and the commercial invoice book (read by the reports)
+CREATE TABLE tblventacomercial (
+    IdVenta BIGINT NOT NULL PRIMARY KEY,
+    IdSucursal VARCHAR(30) NULL,
+    Fecha DATETIME NULL,
+    IdFecha DATETIME NULL,
+    Vendido DECIMAL(18,2) NULL,
+    EstadoV INT NULL
+);
+
+CREATE TABLE tbldetventacomercial (
+    IdDetVenta BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdVenta BIGINT NULL,
+    IdProducto VARCHAR(30) NOT NULL,
+    Cantidad DECIMAL(18,2) NULL,
+    Precio DECIMAL(18,2) NULL,
+    Descuento DECIMAL(18,2) NOT NULL DEFAULT 0
+);
+
+CREATE TABLE tblfacturaspunto (
+    IdFactura BIGINT NOT NULL PRIMARY KEY,
+    IdSucursal VARCHAR(30) NULL,
+    FechaEmision DATETIME NULL,
+    ImporteNeto DECIMAL(18,2) NULL,
+    Estado INT NULL
+);
+
+CREATE TABLE tbldetfacturaspunto (
+    IdDetFactura BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdFactura BIGINT NULL,
+    IdProducto VARCHAR(30) NOT NULL,
+    Cantidad DECIMAL(18,2) NULL,
+    Precio DECIMAL(18,2) NULL,
+    Descuento DECIMAL(18,2) NOT NULL DEFAULT 0
+);
+
+CREATE TABLE tblfacturaventas (
+    IdFactura BIGINT NOT NULL,
+    IdSucursal VARCHAR(30) NULL,
+    FechaEmision DATETIME NULL,
+    Nit VARCHAR(30) NULL,
+    Nombre VARCHAR(200) NULL,
+    ImporteNeto DECIMAL(18,2) NULL,
+    Estado INT NULL
+);
+
+-- Product sales counts (Data.Reports.CantVentas)
+CREATE TABLE tblcantventas (
+    IdProducto VARCHAR(30) NOT NULL PRIMARY KEY,
+    NombreProduct VARCHAR(200) NULL,
+    PrecioProduct DECIMAL(18,2) NULL,
+    Cantidad INT NULL
+);
+
+DELIMITER //
+-- One-line summary of the activity of one kind (COMPRAS, LOCAL, COMERCIAL, DISTRIBUCION, PUNTO) between two dates.
+CREATE FUNCTION RESUMENDIA(_INICIO VARCHAR(20), _FIN VARCHAR(20), _TIPO VARCHAR(30)) RETURNS VARCHAR(300)
+READS SQL DATA
+BEGIN
+    DECLARE _REGISTROS BIGINT DEFAULT 0;
+    DECLARE _TOTAL DECIMAL(18,2) DEFAULT 0;
+    CASE UPPER(_TIPO)
+        WHEN 'COMPRAS' THEN
+            SELECT COUNT(*), IFNULL(SUM(MontoCompra), 0) INTO _REGISTROS, _TOTAL FROM tblcompraeditorial WHERE Estado <> 0 AND DATE(Fecha) BETWEEN _INICIO AND _FIN;
+        WHEN 'LOCAL' THEN
+            SELECT COUNT(*), IFNULL(SUM(ImporteNeto), 0) INTO _REGISTROS, _TOTAL FROM tblfacturaslocal WHERE Estado <> 0 AND DATE(FechaEmision) BETWEEN _INICIO AND _FIN;
+        WHEN 'COMERCIAL' THEN
+            SELECT COUNT(*), IFNULL(SUM(Vendido), 0) INTO _REGISTROS, _TOTAL FROM tblventacomercial WHERE EstadoV <> 0 AND DATE(Fecha) BETWEEN _INICIO AND _FIN;
+        WHEN 'DISTRIBUCION' THEN
+            SELECT COUNT(*), IFNULL(SUM(Monto - IFNULL(Descuento, 0)), 0) INTO _REGISTROS, _TOTAL FROM tblpedidosmobil WHERE Estado <> 0 AND DATE(Fecha) BETWEEN _INICIO AND _FIN;
+        WHEN 'PUNTO' THEN
+            SELECT COUNT(*), IFNULL(SUM(ImporteNeto), 0) INTO _REGISTROS, _TOTAL FROM tblfacturaspunto WHERE Estado <> 0 AND DATE(FechaEmision) BETWEEN _INICIO AND _FIN;
+        ELSE
+            RETURN CONCAT('Tipo de resumen desconocido: ', IFNULL(_TIPO, ''));
+    END CASE;
+    RETURN CONCAT(UPPER(_TIPO), ' del ', IFNULL(_INICIO, ''), ' al ', IFNULL(_FIN, ''), ': ', _REGISTROS, ' registros, total ', _TOTAL);
+END //
+DELIMITER ;

@@ -27,14 +27,13 @@ namespace Data.Base
 
         #region Load
         /// <summary>
-        /// Column 0 is read without a null check. SUM over no matching rows returns NULL, so an
-        /// empty date range makes GetDecimal(0) throw instead of giving zero.
+        /// SUM over no matching rows returns NULL, so an empty date range gives a zero total.
         /// </summary>
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
             Entidades.Reports.IonicRptTotales oEntity = new Entidades.Reports.IonicRptTotales();
 
-            oEntity.Total = DR.GetDecimal(0);
+            if (!DR.IsDBNull(0)) oEntity.Total = DR.GetDecimal(0);
             // Columns 1 and 2 come from COUNT, which never returns null, so Registros and
             // Transacciones both hold the same row count.
             if (!DR.IsDBNull(1))oEntity.Registros = DR.GetDecimal(1);

@@ -146,10 +146,8 @@ namespace Data.Base
 		{
 
 			List<Entidades.Reports.IonicRptVentas> Collection = new List<Entidades.Reports.IonicRptVentas>();
-			// The columns are selected as price, then quantity, while LoadObjects reads position 5
-			// as Cantidad and 6 as Precio, so the two values land in each other's properties. Nro
-			// is always 0 here, and the group column holds the group id, not its description.
-			string sqlServer = string.Format(" SELECT dv.idproducto,  c.descripcion as Producto,'SUCURSAL' AS SUCURSAL,c.idgrupo,0 as Nro, round(avg(dv.Precio-dv.descuento)) as Precio, sum(dv.Cantidad) as Cantidad,round(sum(dv.Cantidad))* round(avg(dv.Precio-dv.descuento)) as SubTotal FROM TBLVENTACOMERCIAL v, tblproductos c, tbldetventacomercial dv   WHERE  CAST(v.Fecha as DATE)>=CAST('{0} 00:00' as DATE) and   CAST(v.Fecha  as DATE) <= CAST('{1} 23:59' as DATE)   and dv.idproducto = c.idproducto  and v.idventa = dv.idventa and v.estadov<>0  group by dv.idproducto,c.descripcion  order by c.idgrupo, c.descripcion ", Escape(initDate), Escape(finalDate));
+			// Nro is always 0 here, and the group column holds the group id, not its description.
+			string sqlServer = string.Format(" SELECT dv.idproducto,  c.descripcion as Producto,'SUCURSAL' AS SUCURSAL,c.idgrupo,0 as Nro, sum(dv.Cantidad) as Cantidad, round(avg(dv.Precio-dv.descuento)) as Precio,round(sum(dv.Cantidad))* round(avg(dv.Precio-dv.descuento)) as SubTotal FROM TBLVENTACOMERCIAL v, tblproductos c, tbldetventacomercial dv   WHERE  CAST(v.Fecha as DATE)>=CAST('{0} 00:00' as DATE) and   CAST(v.Fecha  as DATE) <= CAST('{1} 23:59' as DATE)   and dv.idproducto = c.idproducto  and v.idventa = dv.idventa and v.estadov<>0  group by dv.idproducto,c.descripcion  order by c.idgrupo, c.descripcion ", Escape(initDate), Escape(finalDate));
 
 			Collection = SqlList<Entidades.Reports.IonicRptVentas>(sqlServer);
 			return Collection;
@@ -178,7 +176,7 @@ namespace Data.Base
 		{
 
 			List<Entidades.Reports.IonicRptVentas> Collection = new List<Entidades.Reports.IonicRptVentas>();
-			string sqlServer = string.Format(" SELECT dv.idproducto,  c.descripcion as Producto,'SUCURSAL' AS SUCURSAL,c.idgrupo,0 as Nro, round(avg(dv.Precio-dv.descuento)) as Precio, sum(dv.Cantidad) as Cantidad,round(sum(dv.Cantidad))* round(avg(dv.Precio-dv.descuento)) as SubTotal FROM TBLVENTACOMERCIAL v, tblproductos c, tbldetventacomercial dv   WHERE  CAST(v.Fecha as DATE)>=CAST('{0} 00:00' as DATE) and   CAST(v.Fecha  as DATE) <= CAST('{1} 23:59' as DATE)   and dv.idproducto = c.idproducto  and v.IdSucursal = '{2}'  and v.idventa = dv.idventa and v.estadov<>0  group by dv.idproducto,c.descripcion  order by c.idgrupo,c.descripcion ", Escape(initDate), Escape(finalDate), Escape(strIdSucursal));
+			string sqlServer = string.Format(" SELECT dv.idproducto,  c.descripcion as Producto,'SUCURSAL' AS SUCURSAL,c.idgrupo,0 as Nro, sum(dv.Cantidad) as Cantidad, round(avg(dv.Precio-dv.descuento)) as Precio,round(sum(dv.Cantidad))* round(avg(dv.Precio-dv.descuento)) as SubTotal FROM TBLVENTACOMERCIAL v, tblproductos c, tbldetventacomercial dv   WHERE  CAST(v.Fecha as DATE)>=CAST('{0} 00:00' as DATE) and   CAST(v.Fecha  as DATE) <= CAST('{1} 23:59' as DATE)   and dv.idproducto = c.idproducto  and v.IdSucursal = '{2}'  and v.idventa = dv.idventa and v.estadov<>0  group by dv.idproducto,c.descripcion  order by c.idgrupo,c.descripcion ", Escape(initDate), Escape(finalDate), Escape(strIdSucursal));
 
 			Collection = SqlList<Entidades.Reports.IonicRptVentas>(sqlServer);
 			return Collection;
@@ -225,7 +223,7 @@ namespace Data.Base
 			// There is no branch or company filter, so all branches are combined. Rows are grouped
 			// by group and product name, so two product ids with the same name are merged into one
 			// row.
-			string sqlServer = string.Format(" SELECT df.IdProducto, p.Descripcion , f.IdSucursal, G.DESCRIPCION AS GRUPO,0 as Nro, round(avg(df.Precio -df.descuento )) as Precio, sum(df.Cantidad) as Cantidad,round(sum(df.Cantidad))* round(avg(df.Precio - df.descuento)) as SubTotal FROM tblfacturaspunto F   INNER JOIN tbldetfacturaspunto DF ON DF.IdFactura = F.IdFactura  INNER JOIN TBLPRODUCTOS P ON P.IdProducto = DF.IdProducto   inner join tblgrupo G ON G.IDGRUPO = P.IDGRUPO   WHERE  CAST(f.FechaEmision as DATE)>=CAST('{0} 00:00' as DATE) and      CAST(f.FechaEmision  as DATE) <= CAST('{1} 23:59' as DATE) and f.Estado <> 0  group by G.DESCRIPCION,p.descripcion  order by G.DESCRIPCION,p.descripcion ", Escape(initDate), Escape(finalDate));
+			string sqlServer = string.Format(" SELECT df.IdProducto, p.Descripcion , f.IdSucursal, G.DESCRIPCION AS GRUPO,0 as Nro, sum(df.Cantidad) as Cantidad, round(avg(df.Precio -df.descuento )) as Precio,round(sum(df.Cantidad))* round(avg(df.Precio - df.descuento)) as SubTotal FROM tblfacturaspunto F   INNER JOIN tbldetfacturaspunto DF ON DF.IdFactura = F.IdFactura  INNER JOIN TBLPRODUCTOS P ON P.IdProducto = DF.IdProducto   inner join tblgrupo G ON G.IDGRUPO = P.IDGRUPO   WHERE  CAST(f.FechaEmision as DATE)>=CAST('{0} 00:00' as DATE) and      CAST(f.FechaEmision  as DATE) <= CAST('{1} 23:59' as DATE) and f.Estado <> 0  group by G.DESCRIPCION,p.descripcion  order by G.DESCRIPCION,p.descripcion ", Escape(initDate), Escape(finalDate));
 
 			Collection = SqlList<Entidades.Reports.IonicRptVentas>(sqlServer);
 			return Collection;
@@ -237,9 +235,7 @@ namespace Data.Base
 		{
 
 			List<Entidades.Reports.IonicRptVentas> Collection = new List<Entidades.Reports.IonicRptVentas>();
-			// Unlike GetVentasPunto, this query has no Estado <> 0 condition, so rows of every
-			// status are counted.
-			string sqlServer = string.Format(" SELECT df.IdProducto, p.Descripcion , f.IdSucursal, G.DESCRIPCION AS GRUPO,0 as Nro, round(avg(df.Precio -df.descuento )) as Precio, sum(df.Cantidad) as Cantidad,round(sum(df.Cantidad))* round(avg(df.Precio - df.descuento)) as SubTotal FROM tblfacturaspunto F   INNER JOIN tbldetfacturaspunto DF ON DF.IdFactura = F.IdFactura  INNER JOIN TBLPRODUCTOS P ON P.IdProducto = DF.IdProducto   inner join tblgrupo G ON G.IDGRUPO = P.IDGRUPO   WHERE  CAST(f.FechaEmision as DATE)>=CAST('{0} 00:00' as DATE) and      CAST(f.FechaEmision  as DATE) <= CAST('{1} 23:59' as DATE)  and   f.IdSucursal = '{2}'  group by G.DESCRIPCION,p.descripcion  order by G.DESCRIPCION,p.descripcion ", Escape(initDate), Escape(finalDate), Escape(IdSucursal));
+			string sqlServer = string.Format(" SELECT df.IdProducto, p.Descripcion , f.IdSucursal, G.DESCRIPCION AS GRUPO,0 as Nro, sum(df.Cantidad) as Cantidad, round(avg(df.Precio -df.descuento )) as Precio,round(sum(df.Cantidad))* round(avg(df.Precio - df.descuento)) as SubTotal FROM tblfacturaspunto F   INNER JOIN tbldetfacturaspunto DF ON DF.IdFactura = F.IdFactura  INNER JOIN TBLPRODUCTOS P ON P.IdProducto = DF.IdProducto   inner join tblgrupo G ON G.IDGRUPO = P.IDGRUPO   WHERE  CAST(f.FechaEmision as DATE)>=CAST('{0} 00:00' as DATE) and      CAST(f.FechaEmision  as DATE) <= CAST('{1} 23:59' as DATE)  and   f.IdSucursal = '{2}' and f.Estado <> 0  group by G.DESCRIPCION,p.descripcion  order by G.DESCRIPCION,p.descripcion ", Escape(initDate), Escape(finalDate), Escape(IdSucursal));
 
 			Collection = SqlList<Entidades.Reports.IonicRptVentas>(sqlServer);
 			return Collection;

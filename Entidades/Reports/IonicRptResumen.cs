@@ -1,0 +1,7 @@
+namespace Entidades.Reports
+{
+    public class IonicRptResumen : Entity
+    {
+        public string Resultado { get; set; }
+    }
+}
