@@ -102,7 +102,15 @@ namespace Data.Base
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
             if (typeof(T) == typeof(Entidades.Base.GrupoLocal))
-                return (T)(object)new Entidades.Base.GrupoLocal { IdGrupo = DR.GetString(0), descripcion = DR.IsDBNull(1) ? null : DR.GetString(1), estado = DR.IsDBNull(2) ? 0 : DR.GetInt32(2) };
+            {
+                Entidades.Base.GrupoLocal BEGrupo = new Entidades.Base.GrupoLocal();
+
+                BEGrupo.IdGrupo = DR.GetString(0);
+                if (!DR.IsDBNull(1)) BEGrupo.descripcion = DR.GetString(1);
+                if (!DR.IsDBNull(2)) BEGrupo.estado = DR.GetInt32(2);
+
+                return (T)(object)BEGrupo;
+            }
             Entidades.Base.MsGrupos BEHeadOp = new Entidades.Base.MsGrupos();
 
             BEHeadOp.IdRegistro = DR.GetUInt32(0);

@@ -100,8 +100,17 @@ namespace Data.Base
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
             if (typeof(T) == typeof(Entidades.Base.UserPath))
-                return (T)(object)new Entidades.Base.UserPath { IdUserPath = DR.GetInt64(0), IdUsuarioImei = DR.IsDBNull(1) ? 0 : DR.GetInt64(1),
-                    Latitud = DR.IsDBNull(2) ? null : DR.GetString(2), Longitud = DR.IsDBNull(3) ? null : DR.GetString(3), Fecha = DR.IsDBNull(4) ? default : DR.GetDateTime(4) };
+            {
+                Entidades.Base.UserPath BEPath = new Entidades.Base.UserPath();
+
+                BEPath.IdUserPath = DR.GetInt64(0);
+                if (!DR.IsDBNull(1)) BEPath.IdUsuarioImei = DR.GetInt64(1);
+                if (!DR.IsDBNull(2)) BEPath.Latitud = DR.GetString(2);
+                if (!DR.IsDBNull(3)) BEPath.Longitud = DR.GetString(3);
+                if (!DR.IsDBNull(4)) BEPath.Fecha = DR.GetDateTime(4);
+
+                return (T)(object)BEPath;
+            }
             Entidades.Base.User BEObject = new Entidades.Base.User();
 
             BEObject.IdUsuario = DR.GetString(0);

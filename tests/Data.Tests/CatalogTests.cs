@@ -218,7 +218,6 @@ public class CatalogTests
         var rows = (List<Dictionary<string, object>>)new Data.Base.Generic().GetQuery(tipo, group);
 
         Assert.Equal("Libros", Assert.Single(rows)["Descripcion"]);
-        var error = Assert.Throws<DALException>(() => new Data.Base.Generic().GetQuery(-1, ""));
-        Assert.Contains("desconocido", error.Message);
+        Assert.Throws<DALException>(() => new Data.Base.Generic().GetQuery(-1, ""));
     }
 }

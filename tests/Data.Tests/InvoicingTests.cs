@@ -182,4 +182,17 @@ public class InvoicingTests
         Assert.Equal(3, delivered.Comanda);
         Assert.NotEqual(default, delivered.Entrega);
     }
+
+    [Fact]
+    public void Deliveries_are_saved_found_by_id_and_listed_by_seller()
+    {
+        string vendedor = "V" + Db.NewId();
+        int first = Db.NewInt(), second = Db.NewInt();
+        foreach (int id in new[] { first, second })
+            new Data.Base.EnvioFood().Save(new EnvioFood { statusType = StatusType.New, IdEnvio = id, IdPedido = 5, IdSucursal = "S1", IdCliente = "C1", IdVendedor = vendedor, fecha = new DateTime(2026, 3, 2), pagar = 40.5, pagado = 50, devuelto = 9.5, Estado = 1, IdUsuario = "U1", IdFecha = new DateTime(2026, 3, 2) });
+
+        var found = new Data.Base.EnvioFood().Search(first);
+        Assert.Equal((vendedor, 40.5, 9.5), (found.IdVendedor, found.pagar, found.devuelto));
+        Assert.Equal(new[] { first, second }, new Data.Base.EnvioFood().List(vendedor, "").Select(e => e.IdEnvio).Order());
+    }
 }
