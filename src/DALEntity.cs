@@ -206,7 +206,8 @@ namespace Data
             T obj = default(T);
             try
             {
-
+                if (dbConnection == null)
+                    dbConnection = new MySql.Data.MySqlClient.MySqlConnection(strConnection);
                 if (dbConnection.State != ConnectionState.Open)
                     dbConnection.Open();
 
@@ -240,7 +241,8 @@ namespace Data
             MySql.Data.MySqlClient.MySqlDataReader drReader = null;
             try
             {
-
+                if (dbConnection == null)
+                    dbConnection = new MySql.Data.MySqlClient.MySqlConnection(strConnection);
                 if (dbConnection.State != ConnectionState.Open)
                     dbConnection.Open();
 
@@ -276,9 +278,12 @@ namespace Data
             MySql.Data.MySqlClient.MySqlDataReader drReader = null;
             try
             {
-                dbConnection.Open();
+                if (dbConnection == null)
+                    dbConnection = new MySql.Data.MySqlClient.MySqlConnection(strConnection);
+                if (dbConnection.State != ConnectionState.Open)
+                    dbConnection.Open();
 
-                strQuery += string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY ", lngPage, lngRecordsPerPage);
+                strQuery += string.Format(" LIMIT {1} OFFSET {0} ", lngPage * lngRecordsPerPage, lngRecordsPerPage);
                 drReader = GenericList(strQuery);
 
                 while (drReader.Read())
@@ -306,6 +311,8 @@ namespace Data
         {
             object Agruement = null;
 
+            if (dbConnection == null)
+                dbConnection = new MySql.Data.MySqlClient.MySqlConnection(strConnection);
             if (dbConnection.State != ConnectionState.Open)
                 dbConnection.Open();
 
@@ -330,6 +337,8 @@ namespace Data
             try
             {
                 if (dbConnection == null)
+                    dbConnection = new MySql.Data.MySqlClient.MySqlConnection(strConnection);
+                if (dbConnection.State != ConnectionState.Open)
                     dbConnection.Open();
 
                 dbTransaction = dbConnection.BeginTransaction(IsolationLevel.Serializable);
@@ -418,13 +427,12 @@ namespace Data
         }
 
         /// <summary>
-        /// Initializes this object with a connection string name
+        /// Initializes this object with a connection string
         /// </summary>
-        /// <param name="ConnectionName">Connection name database</param>
+        /// <param name="ConnectionName">Connection string of the database; null for the app setting CadenaConexion</param>
         public DALEntity(string ConnectionName)
-            : this()
         {
-            strConnection = ConfigurationManager.AppSettings["CadenaConexion"];
+            strConnection = ConnectionName ?? ConfigurationManager.AppSettings["CadenaConexion"];
             dbConnection = new MySql.Data.MySqlClient.MySqlConnection();
             dbConnection.ConnectionString = strConnection;
             dbConnection.Open();

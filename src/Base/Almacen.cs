@@ -62,7 +62,7 @@ namespace Data.Base
         internal Almacen(string ConnectionName, Object Factory) : base(ConnectionName, Factory) { }
         public Almacen(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public Almacen(String strConnection)
+        public Almacen(String strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -26,7 +26,7 @@ namespace Data.Base
         public ClienteVenta(Object Factory, Object Transaction)
             : base(Factory, Transaction) { }
 
-        public ClienteVenta(string strConnection)
+        public ClienteVenta(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -44,14 +44,13 @@ namespace Data.Base
     /// <returns></returns>
     public Entidades.Base.ClienteVenta searchByNit(string id, params Enum[] Relations)
         {
-            // Rows are grouped by Nit so each tax number yields one row. NOMBRE is taken from one
-            // of the grouped rows, which MySQL picks arbitrarily, and strict ONLY_FULL_GROUP_BY
-            // mode rejects the query.
+            // Rows are grouped by Nit so each tax number yields one row, with the greatest NOMBRE
+            // of its rows.
             string _query = "SELECT " +
                      "sq.* " +
      "FROM(" +
      "select " +
-             "NIT, NOMBRE " + 
+             "NIT, MAX(NOMBRE) AS NOMBRE " + 
              "from tblfacturavarios " +
              "group by Nit" +
             ") sq where NIT ='" + MySqlHelper.EscapeString(id ?? "") + "'";

@@ -330,12 +330,12 @@ namespace Data.Base
             }
 
             // Only strFechaIni switches the date filter on. If strFechaFin is "null" or null, the
-            // upper bound becomes 'null 23:59' or ' 23:59'.
+            // range has no end.
             if (strFechaIni != "null")
             {
                 // Times are added as text, so "2020-01-31" becomes the range up to '2020-01-31
                 // 23:59'. Rows in the last minute of the day, after 23:59:00, fall outside it.
-                _query = _query + " AND IdFecha between '"+ MySqlHelper.EscapeString(strFechaIni ?? "") + " 00:00' and '"+ MySqlHelper.EscapeString(strFechaFin ?? "") + " 23:59' ";
+                _query = _query + " AND IdFecha between '"+ MySqlHelper.EscapeString(strFechaIni ?? "") + " 00:00' and '"+ MySqlHelper.EscapeString(strFechaFin == null || strFechaFin == "null" ? "9999-12-31" : strFechaFin) + " 23:59' ";
             }
 
             clientes = this.SqlList<Entidades.Base.Clientes>(_query);
@@ -371,7 +371,7 @@ namespace Data.Base
         public Clientes(Object Factory, Object Transaction)
             : base(Factory, Transaction) { }
 
-        public Clientes(string strConnection)
+        public Clientes(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

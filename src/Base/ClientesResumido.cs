@@ -243,7 +243,7 @@ namespace Data.Base
             : base(Factory, Transaction)
         { }
 
-        public ClientesResumido(string strConnection)
+        public ClientesResumido(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

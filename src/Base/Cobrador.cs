@@ -45,7 +45,7 @@ namespace Data.Base
             }
             try
             {
-                if (BEObj.statusType != StatusType.None && BEObj.statusType == StatusType.Insert)
+                if (BEObj.statusType != StatusType.None)
                 {
                     Command = GetQueryCommand(strQuery);
                 	
@@ -154,7 +154,7 @@ AddInParameter(Command, "@Estado", DbType.Int64, BEObj.estado > 0 ? BEObj.estado
 
 		public Cobrador (object Factory, object Transaction): base(Factory, Transaction) {}
 
-		public Cobrador(string strConnection)
+		public Cobrador(string strConnection) : base(strConnection)
 		{
 			this.strConnection = strConnection;
 		}

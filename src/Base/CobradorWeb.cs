@@ -20,7 +20,7 @@ namespace Data.Base
 
 		public CobradorWeb (object Factory, object Transaction): base(Factory, Transaction) {}
 
-		public CobradorWeb(string strConnection)
+		public CobradorWeb(string strConnection) : base(strConnection)
 		{
 			this.strConnection = strConnection;
 		}
@@ -55,7 +55,7 @@ namespace Data.Base
             }
             try
             {
-                if (BEObj.statusType != StatusType.None && BEObj.statusType == StatusType.Insert)
+                if (BEObj.statusType != StatusType.None)
                 {
                     Command = GetQueryCommand(strQuery);
                 							

@@ -20,7 +20,7 @@ namespace Data.Base
 
 		public CobrosPendientes (object Factory, object Transaction): base(Factory, Transaction) {}
 
-		public CobrosPendientes(string strConnection)
+		public CobrosPendientes(string strConnection) : base(strConnection)
 		{
 			this.strConnection = strConnection;
 		}
@@ -63,7 +63,7 @@ namespace Data.Base
             }
             try
             {
-                if (BEObj.statusType != StatusType.None && BEObj.statusType == StatusType.Insert)
+                if (BEObj.statusType != StatusType.None)
                 {
                     Command = GetQueryCommand(strQuery);
                 	

@@ -109,7 +109,7 @@ namespace Data.Base
 
         #region Constractos
 
-        public ComandaLocal(string strConnection)
+        public ComandaLocal(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

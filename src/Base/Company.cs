@@ -17,7 +17,7 @@ namespace Data.Base
 
         public Company(object Factory, object Transaction) : base(Factory, Transaction) { }
 
-        public Company(string strConnection)
+        public Company(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -52,7 +52,7 @@ namespace Data.Base
             }
             try
             {
-                if (BEObj.statusType != StatusType.None && BEObj.statusType == StatusType.Insert)
+                if (BEObj.statusType != StatusType.None)
                 {
                     Command = GetQueryCommand(strQuery);
 

@@ -36,7 +36,7 @@ namespace Data.Base
 
         public Cuentas(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public Cuentas(string strConnection)
+        public Cuentas(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

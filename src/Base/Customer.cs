@@ -26,7 +26,7 @@ namespace Data.Base
             : base(Factory, Transaction)
         { }
 
-        public Customer(string strConnection)
+        public Customer(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -65,8 +65,7 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == StatusType.New &&
-                    BEObj.statusType != StatusType.NonModified)
+                if (BEObj.statusType != StatusType.NonModified)
                 {
                     Command = GetQueryCommand(strSqlStm);
                     AddInParameter(Command, "@IdCliente", DbType.Int64, BEObj.IdCliente);

@@ -26,7 +26,7 @@ namespace Data.Base
             : base(Factory, Transaction)
         { }
 
-        public DetFacturaLocal(string strConnection)
+        public DetFacturaLocal(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -70,8 +70,7 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == StatusType.New &&
-                    BEObj.statusType != StatusType.NonModified)
+                if (BEObj.statusType != StatusType.NonModified)
                 {
                     Command = GetQueryCommand(strSqlStm);
                     AddInParameter(Command, "@IdDetFactura", DbType.Int64, BEObj.IdDetFactura);

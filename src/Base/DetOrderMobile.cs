@@ -26,7 +26,7 @@ namespace Data.Base
             : base(Factory, Transaction)
         { }
 
-        public DetOrderMobile(string strConnection)
+        public DetOrderMobile(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -62,8 +62,7 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == StatusType.New &&
-                    BEObj.statusType != StatusType.NonModified)
+                if (BEObj.statusType != StatusType.NonModified)
                 {
                     Command = GetQueryCommand(strSqlStm);
                     AddInParameter(Command, "@IdDetPedidoMobil", DbType.Int64, BEObj.IdDetPedidoMobil);

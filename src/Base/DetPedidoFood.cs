@@ -36,7 +36,7 @@ namespace Data.Base
         /// <param name="Transaction"></param>
         public DetPedidoFood(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public DetPedidoFood(String strConnection)
+        public DetPedidoFood(String strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -33,7 +33,7 @@ namespace Data.Base
         /// <param name="Transaction"></param>
         public DetPedidoMovil(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public DetPedidoMovil(String strConnection)
+        public DetPedidoMovil(String strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -18,7 +18,7 @@ namespace Data.Base
 
         public Dossage(object Factory, object Transaction) : base(Factory, Transaction) { }
 
-        public Dossage(string strConnection) { this.strConnection = strConnection; }
+        public Dossage(string strConnection) : base(strConnection) { this.strConnection = strConnection; }
 
         public void Save(Entidades.Base.Dossage BEObj, bool actionDisposeConection = true)
         {
@@ -39,7 +39,7 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == StatusType.Add && BEObj.statusType != StatusType.Get)
+                if (BEObj.statusType != StatusType.Get)
                 {
                     Command = GetQueryCommand(Sql);
                     AddInParameter(Command, "@IdDosificacion", DbType.String, BEObj.IdDosificacion);

@@ -24,7 +24,7 @@ namespace Data.Base
             : base(Factory, Transaction)
         { }
 
-        public EnvioFood(string strConnection)
+        public EnvioFood(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
 
@@ -53,7 +53,7 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == StatusType.Add && BEObj.statusType != StatusType.Get)
+                if (BEObj.statusType != StatusType.Get)
                 {
                     Command = GetQueryCommand(Sql);
                     AddInParameter(Command, "@IdEnvio", DbType.Int64, BEObj.IdEnvio);

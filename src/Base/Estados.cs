@@ -45,7 +45,7 @@ namespace Data.Base
             : base(Factory, Transaction)
         { }
 
-        public Estados(string strConnection)
+        public Estados(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -32,7 +32,7 @@ namespace Data.Base
         {
 
         }
-        public FacturaLocal(string strConnection)
+        public FacturaLocal(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -46,7 +46,7 @@ namespace Data.Base
             //Establece el query para cada tipo de accion save
             //==================================================
             var query = "";
-            if (BEObj.statusType == Entidades.StatusType.NEW) { query = " INSERT INTO tblfacturaslocal (IdFactura,IdEmpresa,IdDosificacion,IdSucursal,IdTurno,IdGestion,IdMes,Nit,Nombre,NroAutorizacion,FechaEmision,FechaLimite,Descripcion,CodigoControl,TotalFactura, Vuelto,Pagado,TotalICE,ImporteExento,ImporteNeto,DebitoFiscal,Costo,Estado,IdUsuario,IdFecha,migra,NroDoc,Bono,Descuento) VALUES(@IdFactura,@IdEmpresa,@IdDosificacion,@IdSucursal,@IdTurno,@IdGestion,@IdMes,@Nit,@Nombre,@NroAutorizacion,@FechaEmision,@FechaLimite,@Descripcion,@CodigoControl,@TotalFactura ,@Vuelto,@Pagado,@TotalICE,@ImporteExento,@ImporteNeto,@DebitoFiscal,@Costo ,@Estado,@IdUsuario,@IdFecha,@migra,@NroDoc,@Bono,@Descuento) "; }
+            if (BEObj.statusType == Entidades.StatusType.NEW) { query = " INSERT INTO tblfacturaslocal (IdFactura,IdEmpresa,IdDosificacion,IdSucursal,IdTurno,IdGestion,IdMes,Nit,Nombre,NroAutorizacion,FechaEmision,FechaLimite,Descripcion,CodigoControl,TotalFactura, Vuelto,Pagado,TotalICE,ImporteExento,ImporteNeto,DebitoFiscal,Costo,Estado,IdUsuario,IdFecha,migra,NroDoc,Bono,Descuento,Ticket,Numero,Servicio,IdAlmacen,Tarjeta) VALUES(@IdFactura,@IdEmpresa,@IdDosificacion,@IdSucursal,@IdTurno,@IdGestion,@IdMes,@Nit,@Nombre,@NroAutorizacion,@FechaEmision,@FechaLimite,@Descripcion,@CodigoControl,@TotalFactura ,@Vuelto,@Pagado,@TotalICE,@ImporteExento,@ImporteNeto,@DebitoFiscal,@Costo ,@Estado,@IdUsuario,@IdFecha,@migra,@NroDoc,@Bono,@Descuento,@Ticket,@Numero,@Servicio,@IdAlmacen,@Tarjeta) "; }
             if (BEObj.statusType == Entidades.StatusType.EDIT) { query = "UPDATE tblfacturaslocal SET  IdEmpresa = @IdEmpresa,IdDosificacion = @IdDosificacion,IdSucursal = @IdSucursal,IdTurno = @IdTurno,IdGestion = @IdGestion,IdMes = @IdMes,Nit = @Nit,Nombre = @Nombre,NroAutorizacion = @NroAutorizacion,FechaEmision = FechaEmision,FechaLimite = FechaLimite,Descripcion = Descripcion,CodigoControl = CodigoControl,TotalFactura = TotalFactura,Vuelto = @Vuelto ,Pagado = @Pagado ,TotalICE = @TotalICE ,ImporteExento = @ImporteExento,ImporteNeto = @ImporteNeto,DebitoFiscal = @DebitoFiscal,Costo = @Costo ,Estado = @Estado ,IdUsuario = @IdUsuario,IdFecha = @IdFecha,migra = @migra,NroDoc = @NroDoc,Bono = @Bono,Descuento = @Descuento  WHERE IdFactura = @IdFactura "; }
             if (BEObj.statusType == Entidades.StatusType.DELETE) { query = "DELETE FROM tblfacturaslocal WHERE IdFactura = @IdFactura"; }
             //==================================================
@@ -56,7 +56,7 @@ namespace Data.Base
                 //==================================================
                 //  Ejecutando command
                 //==================================================
-                if (BEObj.statusType != Entidades.StatusType.SAVED && BEObj.statusType == Entidades.StatusType.NEW)
+                if (BEObj.statusType != Entidades.StatusType.SAVED)
                 {
                     Command = GetQueryCommand(query);
                     
@@ -89,6 +89,11 @@ namespace Data.Base
                     AddInParameter(Command, "@NroDoc", System.Data.DbType.Int64, BEObj.NroDoc);
                     AddInParameter(Command, "@Bono", System.Data.DbType.Decimal, BEObj.Bono);
                     AddInParameter(Command, "@Descuento", System.Data.DbType.Decimal, BEObj.Descuento);
+                    AddInParameter(Command, "@Ticket", System.Data.DbType.Int32, BEObj.Ticket);
+                    AddInParameter(Command, "@Numero", System.Data.DbType.Int32, BEObj.Numero);
+                    AddInParameter(Command, "@Servicio", System.Data.DbType.Decimal, BEObj.Servicio);
+                    AddInParameter(Command, "@IdAlmacen", System.Data.DbType.String, BEObj.IdAlmacen);
+                    AddInParameter(Command, "@Tarjeta", System.Data.DbType.Decimal, BEObj.Tarjeta);
 
                     Command.ExecuteNonQuery();
                     BEObj.statusType = Entidades.StatusType.SAVED;

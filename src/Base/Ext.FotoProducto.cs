@@ -17,7 +17,7 @@ namespace Data.Base
 
 
         
-        public FotoProducto(string strConnection)
+        public FotoProducto(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -30,7 +30,7 @@ namespace Data.Base
         {
 
         }
-        public GrupoLocal(string strConnection)
+        public GrupoLocal(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -54,7 +54,7 @@ namespace Data.Base
                 //==================================================
                 //  Ejecutando command
                 //==================================================
-                if (BEObj.statusType != Entidades.StatusType.SAVED && BEObj.statusType == Entidades.StatusType.NEW)
+                if (BEObj.statusType != Entidades.StatusType.SAVED)
                 {
                     Command = GetQueryCommand(query);
 

@@ -21,7 +21,7 @@ namespace Data.Base
                 
                 string cmd = "";
 
-                String cadenaConexion = System.Configuration.ConfigurationManager.AppSettings["CadenaConexion"];
+                String cadenaConexion = strConnection ?? System.Configuration.ConfigurationManager.AppSettings["CadenaConexion"];
 
                 dbConnection = new MySqlConnection();
                 dbConnection.ConnectionString = cadenaConexion;

@@ -35,7 +35,7 @@ namespace Data.Base
 
         public GrupoCliente(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public GrupoCliente(string strConnection)
+        public GrupoCliente(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

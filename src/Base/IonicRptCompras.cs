@@ -19,7 +19,7 @@ namespace Data.Base
         public IonicRptCompras() { }
         internal IonicRptCompras(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public IonicRptCompras(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public IonicRptCompras(string strConnection)
+        public IonicRptCompras(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -98,7 +98,7 @@ namespace Data.Base
         internal IonicRptFacturas(string ConnectionName, Object Factory) : base(ConnectionName, Factory) { }
         public IonicRptFacturas(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public IonicRptFacturas(String strConnection)
+        public IonicRptFacturas(String strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

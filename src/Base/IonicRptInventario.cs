@@ -68,7 +68,7 @@ namespace Data.Base
         internal IonicRptInventario(string ConnectionName, Object Factory) : base(ConnectionName, Factory) { }
         public IonicRptInventario(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public IonicRptInventario(String strConnection)
+        public IonicRptInventario(String strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -17,7 +17,7 @@ namespace Data.Base
         public IonicRptResumen() { }
         internal IonicRptResumen(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public IonicRptResumen(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public IonicRptResumen(string strConnection)
+        public IonicRptResumen(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -18,7 +18,7 @@ namespace Data.Base
         public IonicRptTotales() { }
         internal IonicRptTotales(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public IonicRptTotales(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public IonicRptTotales(string strConnection)
+        public IonicRptTotales(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

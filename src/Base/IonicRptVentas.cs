@@ -306,7 +306,7 @@ namespace Data.Base
 		/// The connection string is only stored here. The base-class constructor that runs is the
 		/// parameterless one.
 		/// </summary>
-		public IonicRptVentas(string strConnection)
+		public IonicRptVentas(string strConnection) : base(strConnection)
 		{
 			this.strConnection = strConnection;
 		}

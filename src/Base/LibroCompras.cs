@@ -19,7 +19,7 @@ namespace Data.Base
         public LibroCompras() { }
         internal LibroCompras(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public LibroCompras(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public LibroCompras(string strConnection)
+        public LibroCompras(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -177,7 +177,7 @@ namespace Data.Base
         internal LibroVentas(string ConnectionName, Object Factory) : base(ConnectionName, Factory) { }
         public LibroVentas(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public LibroVentas(String strConnection)
+        public LibroVentas(String strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -18,7 +18,7 @@ namespace Data.Base
 
         public ListaPrecio(object Factory, object Transaction) : base(Factory, Transaction) { }           
 
-        public ListaPrecio(string strConnection)
+        public ListaPrecio(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -41,7 +41,7 @@ namespace Data.Base
             }
             try
             {
-                if (BEObj.statusType == StatusType.Create && BEObj.statusType != StatusType.Standby)
+                if (BEObj.statusType != StatusType.Standby)
                 {
                     Command = this.GetQueryCommand(SqlSentence);
                     AddInParameter(Command, "@IdTabla", DbType.Int32, BEObj.IdTabla);

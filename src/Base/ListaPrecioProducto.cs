@@ -17,7 +17,7 @@ namespace Data.Base
 
         public ListaPrecioProducto(object Factory, object Transaction) : base(Factory, Transaction) { }
 
-        public ListaPrecioProducto(string strConnection)
+        public ListaPrecioProducto(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -40,7 +40,7 @@ namespace Data.Base
             }
             try
             {
-                if (BEObj.statusType == StatusType.Create && BEObj.statusType != StatusType.Standby)
+                if (BEObj.statusType != StatusType.Standby)
                 {
                     Command = this.GetQueryCommand(SqlSentence);
                     AddInParameter(Command, "@IdTipo", DbType.Int32, BEObj.idTipo);

@@ -35,9 +35,7 @@ namespace Data.Base
             }
             if (BEObj.statusType == StatusType.Delete)
             {
-                // No command is ever run for Delete, because only the New and Edited branches
-                // below execute SQL.
-                sqlServer = @"DELETE FROM IdNotificacionLocal WHERE IdNotificacionLocal = @IdNotificacionLocal";
+                sqlServer = @"DELETE FROM tblnotificacionlocal WHERE IdNotificacionLocal = @IdNotificacionLocal";
             }
 
 
@@ -69,7 +67,7 @@ namespace Data.Base
                     BEObj.statusType = StatusType.Nothing;
                 }
                 //Update a row to the main table
-                if (BEObj.statusType == StatusType.Edited && BEObj.statusType != StatusType.Nothing)
+                if ((BEObj.statusType == StatusType.Edited || BEObj.statusType == StatusType.Delete) && BEObj.statusType != StatusType.Nothing)
                 {
                     this.Command = GetQueryCommand(sqlServer);
                     // The UPDATE only uses Estado, Leido, Entregado and the id. The other
@@ -268,7 +266,7 @@ namespace Data.Base
 
 		#region Constractos
 
-		public NotificacionLocal(string strConnection)
+		public NotificacionLocal(string strConnection) : base(strConnection)
 		{
 			this.strConnection = strConnection;
 		}

@@ -16,7 +16,7 @@ namespace Data.Base
 		public OrderMobile() : base() { }
 		internal OrderMobile(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
 		public OrderMobile(object Factory, object Transaction) : base(Factory, Transaction) { }
-		public OrderMobile(String strConnection) : base()
+		public OrderMobile(String strConnection) : base(strConnection)
 		{
 			this.strConnection = strConnection;
 		}
@@ -46,7 +46,7 @@ namespace Data.Base
 			{
 				if (BEObj.statusType != StatusType.None)
 				{
-					if (BEObj.statusType == StatusType.New)
+					if (SQL != "")
 					{
 						Command = GetQueryCommand(SQL);
                         AddInParameter(Command, "@IdPedido", DbType.Int64, BEObj.IdPedido);

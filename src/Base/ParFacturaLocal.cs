@@ -22,7 +22,7 @@ namespace Data.Base
             : base(Factory, Transaction)
         { }
 
-        public ParFacturaLocal(string strConnection)
+        public ParFacturaLocal(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

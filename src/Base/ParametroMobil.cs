@@ -16,7 +16,7 @@ namespace Data.Base
 		public ParametroMobil() : base() { }
 		internal ParametroMobil(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
 		public ParametroMobil(object Factory, object Transaction) : base(Factory, Transaction) { }
-		public ParametroMobil(String strConnection) : base()
+		public ParametroMobil(String strConnection) : base(strConnection)
 		{
 			this.strConnection = strConnection;
 		}
@@ -69,7 +69,7 @@ namespace Data.Base
 
 						BEObj.statusType = StatusType.None;
 					}
-					if (BEObj.statusType == StatusType.Changed)
+					if (BEObj.statusType == StatusType.Changed || BEObj.statusType == StatusType.Delete)
 					{
 
 					    Command = GetQueryCommand(SQL);

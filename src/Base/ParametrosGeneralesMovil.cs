@@ -21,7 +21,7 @@ namespace Data.Base
         internal ParametrosGeneralesMovil(string ConnectionName, Object Factory) : base(ConnectionName, Factory) { }
         public ParametrosGeneralesMovil(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public ParametrosGeneralesMovil(String strConnection)
+        public ParametrosGeneralesMovil(String strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -66,7 +66,7 @@ namespace Data.Base
                     BEObj.statusType = Entidades.StatusType.None;
                 }
 
-                if (BEObj.statusType == Entidades.StatusType.Edit && BEObj.statusType != Entidades.StatusType.None)
+                if ((BEObj.statusType == Entidades.StatusType.Edit || BEObj.statusType == Entidades.StatusType.Delete) && BEObj.statusType != Entidades.StatusType.None)
                 {
                     Command = GetQueryCommand(sqlCommand);
                     AddInParameter(Command, "@IdCodigo", DbType.Int64, BEObj.IdCodigo);

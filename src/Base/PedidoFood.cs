@@ -13,7 +13,7 @@ namespace Data.Base
         public PedidoFood() { }
         internal PedidoFood(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public PedidoFood(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public PedidoFood(string strConnection)
+        public PedidoFood(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -13,7 +13,7 @@ namespace Data.Base
         public Print() { }
         internal Print(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public Print(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public Print(string strConnection)
+        public Print(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -24,7 +24,7 @@ namespace Data.Base
         public Product(object Factory, object Transaction)
             : base(Factory, Transaction) { }
 
-        public Product(string strConnection) {
+        public Product(string strConnection) : base(strConnection) {
             this.strConnection = strConnection;
          }
 

@@ -25,7 +25,7 @@ namespace Data.Base
         public ProductLocal(object Factory, object Transaction)
             : base(Factory, Transaction) { }
 
-        public ProductLocal(string strConnection) {
+        public ProductLocal(string strConnection) : base(strConnection) {
             this.strConnection = strConnection;
          }
 
@@ -75,7 +75,7 @@ namespace Data.Base
                     }
                 }
 
-                else if (BEObj.statusType == Entidades.StatusType.EDITED)
+                else if (BEObj.statusType == Entidades.StatusType.EDITED || BEObj.statusType == Entidades.StatusType.DELETED)
                 {
                     //Ejecutar comando
                     if (BEObj.statusType != Entidades.StatusType.UNCHANGED)

@@ -24,7 +24,7 @@ namespace Data.Base
         public ProductoFoto(object Factory, object Transaction)
             : base(Factory, Transaction) { }
 
-        public ProductoFoto(string strConnection) {
+        public ProductoFoto(string strConnection) : base(strConnection) {
             this.strConnection = strConnection;
          }
 
@@ -50,7 +50,7 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == Entidades.StatusType.NEW)
+                if (strComando != "")
                 {
                     //Ejecutar comando
                     if (BEObj.statusType != Entidades.StatusType.UNCHANGED)

@@ -279,7 +279,7 @@ namespace Data.Base
         public Proveedores(Object Factory, Object Transaction)
             : base(Factory, Transaction) { }
 
-        public Proveedores(string strConnection)
+        public Proveedores(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -16,7 +16,7 @@ namespace Data.Base
 		public QuasadexCobros() : base() { }
 		internal QuasadexCobros(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
 		public QuasadexCobros(object Factory, object Transaction) : base(Factory, Transaction) { }
-		public QuasadexCobros(String strConnection) : base()
+		public QuasadexCobros(String strConnection) : base(strConnection)
 		{
 			this.strConnection = strConnection;
 		}
@@ -35,7 +35,7 @@ namespace Data.Base
 			}
 			else if (BEObj.statusType == StatusType.Changed)
 			{
-				SQL = @"UPDATE tblpaurocobros SET FechaVenta = @FechaVenta,MontoVenta = @MontoVenta,MontoPagado = @MontoPagado,MontoSaldo = @MontoSaldo,MontoDevuelto = @MontoDevuelto,IdVendedor = @IdVendedor,NombreVendedor = @NombreVendedor,IdCliente = @IdCliente,NombreCliente = @NombreCliente,IdGrupoCliente = @IdGrupoCliente,Colegio = @Colegio,IdSucursal = @IdSucursalWHERE IdVenta = @IdVenta ";								
+				SQL = @"UPDATE tblpaurocobros SET FechaVenta = @FechaVenta,MontoVenta = @MontoVenta,MontoPagado = @MontoPagado,MontoSaldo = @MontoSaldo,MontoDevuelto = @MontoDevuelto,IdVendedor = @IdVendedor,NombreVendedor = @NombreVendedor,IdCliente = @IdCliente,NombreCliente = @NombreCliente,IdGrupoCliente = @IdGrupoCliente,Colegio = @Colegio,IdSucursal = @IdSucursal WHERE IdVenta = @IdVenta ";								
 			}
 			else if (BEObj.statusType == StatusType.Delete)
 			{
@@ -46,7 +46,7 @@ namespace Data.Base
 			{
 				if (BEObj.statusType != StatusType.None)
 				{
-					if (BEObj.statusType == StatusType.New)
+					if (SQL != "")
 					{
 						Command = GetQueryCommand(SQL);
 						AddInParameter(Command, "@IdVenta",  DbType.Int64, BEObj.IdVenta);

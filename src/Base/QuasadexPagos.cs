@@ -13,7 +13,7 @@ namespace Data.Base
         public QuasadexPagos() { }
         internal QuasadexPagos(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public QuasadexPagos(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public QuasadexPagos(string strConnection)
+        public QuasadexPagos(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -30,7 +30,7 @@ namespace Data.Base
                 strSQL = @"DELETE FROM tblpauropagos WHERE IdCobrador = @IdCobrador";
             try
             {
-                if ((BEObj.statusType == StatusType.New) && BEObj.statusType != StatusType.UnChanged)
+                if (BEObj.statusType != StatusType.UnChanged)
                 {
                     Command = GetQueryCommand(strSQL);
                     AddInParameter(Command, "@IdCobrador", DbType.Int64, BEObj.IdCobrador);

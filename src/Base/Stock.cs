@@ -24,7 +24,7 @@ namespace Data.Base
         public Stock(object Factory, object Transaction)
             : base(Factory, Transaction) { }
 
-        public Stock(string strConnection) {
+        public Stock(string strConnection) : base(strConnection) {
             this.strConnection = strConnection;
          }
 
@@ -50,7 +50,7 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == Entidades.StatusType.NEW)
+                if (strComando != "")
                 {
                     //Ejecutar comando
                     if (BEObj.statusType != Entidades.StatusType.UNCHANGED)

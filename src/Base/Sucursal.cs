@@ -54,7 +54,7 @@ namespace Data.Base
         internal Sucursal(string ConnectionName, Object Factory) : base(ConnectionName, Factory) { }
         public Sucursal(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public Sucursal(String strConnection)
+        public Sucursal(String strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

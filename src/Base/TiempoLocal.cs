@@ -111,7 +111,7 @@ namespace Data.Base
 
 		#region Constractos
 
-		public TiempoLocal(string strConnection)
+		public TiempoLocal(string strConnection) : base(strConnection)
 		{
 			this.strConnection = strConnection;
 		}

@@ -95,7 +95,7 @@ namespace Data.Base
 
         public TurnoLocal(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public TurnoLocal(string strConnection)
+        public TurnoLocal(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

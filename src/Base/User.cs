@@ -23,7 +23,7 @@ namespace Data.Base
         internal User(string ConnectionName, Object Factory) : base(ConnectionName, Factory) { }
         public User(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public User(string strConnection)
+        public User(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -58,7 +58,7 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == StatusType.Insert && BEObj.statusType != StatusType.None)
+                if (BEObj.statusType != StatusType.None)
                 {
                     this.Command = this.GetQueryCommand(StrQuery);
                     this.AddInParameter(this.Command, "@IdUsuario", DbType.String, BEObj.IdUsuario);

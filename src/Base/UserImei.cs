@@ -23,7 +23,7 @@ namespace Data.Base
         internal UserImei(string ConnectionName, Object Factory) : base(ConnectionName, Factory) { }
         public UserImei(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public UserImei(string strConnection)
+        public UserImei(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -59,7 +59,7 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == StatusType.Insert && BEObj.statusType != StatusType.None)
+                if (BEObj.statusType != StatusType.None)
                 {
                     this.Command = this.GetQueryCommand(StrQuery);
                     this.AddInParameter(this.Command, "@IdRegistro", DbType.String, BEObj.IdRegistro);

@@ -24,7 +24,7 @@ namespace Data.Base
 
         public UserPath(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public UserPath(string strConnection)
+        public UserPath(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -59,7 +59,7 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == StatusType.Insert && BEObj.statusType != StatusType.None)
+                if (BEObj.statusType != StatusType.None)
                 {
                     this.Command = this.GetQueryCommand(StrQuery);
                     this.AddInParameter(this.Command, "@IdUserPath", DbType.Int64, BEObj.IdUserPath);

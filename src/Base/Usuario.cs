@@ -20,7 +20,7 @@ namespace Data.Base
 
         public Usuario(object Factory, object Transaction) : base(Factory, Transaction) { }
 
-        public Usuario(string strConnection)
+        public Usuario(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -49,7 +49,7 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == StatusType.Add && BEObj.statusType != StatusType.None)
+                if (BEObj.statusType != StatusType.None)
                 {
                     Command = GetQueryCommand(strCommand);
 

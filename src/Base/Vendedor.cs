@@ -23,7 +23,7 @@ namespace Data.Base
         internal Vendedor(string ConnectionName, Object Factory) : base(ConnectionName, Factory) { }
         public Vendedor(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public Vendedor(string strConnection)
+        public Vendedor(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -29,7 +29,7 @@ namespace Data.Base
         {
         }
 
-        public WebModulos(string strConnection)
+        public WebModulos(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -29,7 +29,7 @@ namespace Data.Base
         {
         }
 
-        public WebOption(string strConnection)
+        public WebOption(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -36,7 +36,7 @@ namespace Data.Base
 
         public Zonas(Object Factory, Object Transaction) : base(Factory, Transaction) { }
 
-        public Zonas(string strConnection)
+        public Zonas(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

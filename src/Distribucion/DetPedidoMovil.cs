@@ -29,7 +29,7 @@ public class DetPedidoMovil : DALEntity
 
 	}
 	 
-	 public DetPedidoMovil(string strConnection)
+	 public DetPedidoMovil(string strConnection) : base(strConnection)
 	{
 		this.strConnection = strConnection;
 	}

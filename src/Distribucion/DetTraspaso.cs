@@ -22,7 +22,7 @@ namespace Data.Distribucion
         public DetTraspaso() { }
         internal DetTraspaso(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public DetTraspaso(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public DetTraspaso(string strConnection) { this.strConnection = strConnection; }
+        public DetTraspaso(string strConnection) : base(strConnection) { this.strConnection = strConnection; }
 
         public void Save(Entidades.Distribucion.Traspaso BEObjTraspaso,
             Entidades.Distribucion.DetailTraspaso BEObj,

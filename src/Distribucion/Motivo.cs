@@ -29,7 +29,7 @@ public class Motivo : DALEntity
 
 	}
 	 
-	 public Motivo(string strConnection)
+	 public Motivo(string strConnection) : base(strConnection)
 	{
 		this.strConnection = strConnection;
 	}

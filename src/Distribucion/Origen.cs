@@ -32,6 +32,6 @@ namespace Data.Distribucion
         public Origen() { }
         internal Origen(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public Origen(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public Origen(string strConnection) { this.strConnection = strConnection; }
+        public Origen(string strConnection) : base(strConnection) { this.strConnection = strConnection; }
     }
 }

@@ -29,7 +29,7 @@ public class PagoCliente : DALEntity
 
 	}
 	 
-	 public PagoCliente(string strConnection)
+	 public PagoCliente(string strConnection) : base(strConnection)
 	{
 		this.strConnection = strConnection;
 	}
@@ -96,6 +96,22 @@ public class PagoCliente : DALEntity
 				Command.ExecuteNonQuery();
 				BEObj.statusType = StatusType.None;
 				BEObj.IdPago = (long)Command.Parameters["_IDPAGO"].Value;
+			}
+			else if (BEObj.statusType != StatusType.None)
+			{
+				Command = GetQueryCommand(strSQL);
+				AddInParameter(Command, "@IdPago", DbType.Int64, BEObj.IdPago);
+				AddInParameter(Command, "@IdCodigo", DbType.String, BEObj.IdCodigo);
+				AddInParameter(Command, "@IdVenta", DbType.Int64, BEObj.IdVenta);
+				AddInParameter(Command, "@NroDoc", DbType.Int64, BEObj.NroDoc);
+				AddInParameter(Command, "@Numero", DbType.Int64, BEObj.Numero);
+				AddInParameter(Command, "@Fecha", DbType.DateTime, BEObj.Fecha);
+				AddInParameter(Command, "@Descripcion", DbType.String, BEObj.Descripcion);
+				AddInParameter(Command, "@Monto", DbType.Double, BEObj.Monto);
+				AddInParameter(Command, "@Estado", DbType.Int64, BEObj.Estado);
+				AddInParameter(Command, "@IdUsuario", DbType.String, BEObj.IdUsuario);
+				Command.ExecuteNonQuery();
+				BEObj.statusType = StatusType.None;
 			}
 		}
 		catch (Exception th)

@@ -23,7 +23,7 @@ namespace Data.Distribucion
 		internal PedidoMovil(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
 		public PedidoMovil(object Factory, object Transaction) : base(Factory, Transaction) { }
 
-		public PedidoMovil(string strConnection)
+		public PedidoMovil(string strConnection) : base(strConnection)
 		{
 			this.strConnection = strConnection;
 		}

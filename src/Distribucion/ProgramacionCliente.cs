@@ -32,6 +32,6 @@ namespace Data.Distribucion
         public ProgramacionCliente() { }
         internal ProgramacionCliente(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public ProgramacionCliente(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public ProgramacionCliente(string strConnection) { this.strConnection = strConnection; }
+        public ProgramacionCliente(string strConnection) : base(strConnection) { this.strConnection = strConnection; }
     }
 }

@@ -33,6 +33,6 @@ namespace Data.Distribucion
         public Rutas() { }
         internal Rutas(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public Rutas(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public Rutas(string strConnection) { this.strConnection = strConnection; }
+        public Rutas(string strConnection) : base(strConnection) { this.strConnection = strConnection; }
     }
 }

@@ -14,7 +14,7 @@ namespace Data.Distribucion
         public SeguimientoMovil() { }
         internal SeguimientoMovil(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public SeguimientoMovil(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public SeguimientoMovil(string strConnection) { this.strConnection = strConnection; }
+        public SeguimientoMovil(string strConnection) : base(strConnection) { this.strConnection = strConnection; }
 
         public void Save(Entidades.Base.SeguimientoMovil BEObj, bool actionDisposeConection = true)
         {

@@ -44,6 +44,6 @@ namespace Data.Distribucion
         public Stock() { }
         internal Stock(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public Stock(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public Stock(string strConnection) { this.strConnection = strConnection; }
+        public Stock(string strConnection) : base(strConnection) { this.strConnection = strConnection; }
     }
 }

@@ -33,6 +33,6 @@ namespace Data.Distribucion
         public TipoNegocio() { }
         internal TipoNegocio(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public TipoNegocio(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public TipoNegocio(string strConnection) { this.strConnection = strConnection; }
+        public TipoNegocio(string strConnection) : base(strConnection) { this.strConnection = strConnection; }
     }
 }

@@ -21,7 +21,7 @@ namespace Data.Distribucion
 		internal Transportista(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
 		public Transportista(object Factory, object Transaction) : base(Factory, Transaction) { }
 
-        public Transportista(string strConnection)
+        public Transportista(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

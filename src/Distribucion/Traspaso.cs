@@ -23,7 +23,7 @@ namespace Data.Distribucion
         public Traspaso() { }
         internal Traspaso(string ConnectionName, object Factory) : base(ConnectionName, Factory) { }
         public Traspaso(object Factory, object Transaction) : base(Factory, Transaction) { }
-        public Traspaso(string strConnection) { this.strConnection = strConnection; }
+        public Traspaso(string strConnection) : base(strConnection) { this.strConnection = strConnection; }
 
         public void Save(Entidades.Distribucion.Traspaso BEObj, Entidades.Base.Company BEObjUser, bool actionDisposeConection = true)
         {

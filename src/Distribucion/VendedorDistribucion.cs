@@ -23,7 +23,7 @@ namespace Data.Distribucion
             : base(Factory, Transaction)
         { }
 
-        public VendedorDistribucion(string strConnection)
+        public VendedorDistribucion(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

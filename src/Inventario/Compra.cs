@@ -46,7 +46,7 @@ namespace Data.Inventario
         /// Compra class constructor
         /// </summary>
         /// <param name="strConnection">Data connection string</param>
-        public Compra(string strConnection)
+        public Compra(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -46,7 +46,7 @@ namespace Data.Inventario
         /// DetCompra class constructor
         /// </summary>
         /// <param name="strConnection">Data connection string</param>
-        public DetCompra(string strConnection)
+        public DetCompra(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

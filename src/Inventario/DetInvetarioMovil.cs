@@ -24,7 +24,7 @@ namespace Data.Inventario
         {
         }
 
-        public DetInvetarioMovil(string strConnection)
+        public DetInvetarioMovil(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -52,7 +52,7 @@ namespace Data.Inventario
 
             try
             {
-                if ((BEObj.statusType == Entidades.StatusType.New) && (BEObj.statusType != Entidades.StatusType.Nothing))
+                if (BEObj.statusType != Entidades.StatusType.Nothing)
                 {
                     Command = GetQueryCommand(strQuery);
                     AddInParameter(Command, "@IdDetRegistro", DbType.Int64, BEObj.IdDetRegistro);

@@ -46,7 +46,7 @@ namespace Data.Inventario
         /// DetProformas class constructor
         /// </summary>
         /// <param name="strConnection">Data connection string</param>
-        public DetProformas(string strConnection)
+        public DetProformas(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

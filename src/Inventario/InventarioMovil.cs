@@ -46,7 +46,7 @@ namespace Data.Inventario
         /// InventarioMovil class constructor
         /// </summary>
         /// <param name="strConnection">Data connection string</param>
-        public InventarioMovil(string strConnection)
+        public InventarioMovil(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

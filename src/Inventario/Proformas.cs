@@ -46,7 +46,7 @@ namespace Data.Inventario
         /// Proformas class constructor
         /// </summary>
         /// <param name="strConnection">Data connection string</param>
-        public Proformas(string strConnection)
+        public Proformas(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -24,7 +24,7 @@ namespace Data.Reports
         {
         }
 
-        public CantVentas(string strConnection)
+        public CantVentas(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }
@@ -52,7 +52,7 @@ namespace Data.Reports
 
             try
             {
-                if ((BEObj.statusType == Entidades.StatusType.New) && (BEObj.statusType != Entidades.StatusType.Nothing))
+                if (BEObj.statusType != Entidades.StatusType.Nothing)
                 {
                     Command = GetQueryCommand(strQuery);
                     AddInParameter(Command, "@IdProducto", DbType.String, BEObj.IdProducto);

@@ -23,7 +23,7 @@ namespace Data.Siat
         {
         }
 
-        public ParametroSiat(string strConnection)
+        public ParametroSiat(string strConnection) : base(strConnection)
         {
             this.strConnection = strConnection;
         }

@@ -1,3 +1,4 @@
+using System.Configuration;
 using Entidades;
 using Entidades.Base;
 
@@ -32,6 +33,10 @@ public class CatalogTests
         Assert.Equal("BARRA", searched.Impresora);
         Assert.Null(searched.Foto);
         Assert.Equal("Pique", Assert.Single(all).Descripcion);
+
+        product.statusType = StatusType.DELETED;
+        new Data.Base.ProductLocal().Save(product);
+        Assert.Null(new Data.Base.ProductLocal().SearchById(id));
     }
 
     [Fact]
@@ -39,7 +44,8 @@ public class CatalogTests
     {
         int id = Db.NewInt();
         string product = Db.NewId();
-        new Data.Base.ProductoFoto().Save(new ProductoFoto { statusType = StatusType.NEW, Id = id, IdProducto = product, Foto = "aGVsbG8=" });
+        var saved = new ProductoFoto { statusType = StatusType.NEW, Id = id, IdProducto = product, Foto = "aGVsbG8=" };
+        new Data.Base.ProductoFoto().Save(saved);
         Db.Execute("INSERT INTO tblproductos (IdProducto, Descripcion, Estado) VALUES (@p, 'Foto', 10)", ("@p", product));
         Db.Execute("INSERT INTO tblfotoproducto (Id, IdProducto, Foto, Descripcion, Estado) VALUES (@p, @p, 'Zm90bw==', 'frente', 1)", ("@p", product));
 
@@ -47,13 +53,22 @@ public class CatalogTests
         Assert.Equal(product, Assert.Single(new Data.Base.ProductoFoto().List("Id", "Id = " + id)).IdProducto);
         var photo = new Data.Base.FotoProducto().listAll().Single(f => f.idProducto == product);
         Assert.Equal(("Zm90bw==", "frente", 1L), (photo.foto, photo.descripcion, photo.estado));
+
+        saved.statusType = StatusType.EDITED;
+        saved.Foto = "b3Rybw==";
+        new Data.Base.ProductoFoto().Save(saved);
+        Assert.Equal("b3Rybw==", new Data.Base.ProductoFoto().Search(id).Foto);
+        saved.statusType = StatusType.DELETED;
+        new Data.Base.ProductoFoto().Save(saved);
+        Assert.Null(new Data.Base.ProductoFoto().Search(id));
     }
 
     [Fact]
     public void Stock_saved_is_the_stock_read_back_and_warehouse_stock_comes_from_inventory()
     {
         string almacen = Db.NewId(), product = Db.NewId();
-        new Data.Base.Stock().Save(new Entidades.Base.Stock { statusType = StatusType.NEW, IdAlmacen = almacen, nombre = "Central", IdProducto = product, stock = 9 });
+        var saved = new Entidades.Base.Stock { statusType = StatusType.NEW, IdAlmacen = almacen, nombre = "Central", IdProducto = product, stock = 9 };
+        new Data.Base.Stock().Save(saved);
         Db.Execute("INSERT INTO tblalmacenes (IdAlmacen, Nombre) VALUES (@a, 'Central')", ("@a", almacen));
         Db.Execute("INSERT INTO tblinventarioeditorial (IdProducto, IdAlmacen, Disponibilidad) VALUES (@p, @a, 4)", ("@p", product), ("@a", almacen));
 
@@ -61,6 +76,14 @@ public class CatalogTests
         Assert.Equal(9, Assert.Single(new Data.Base.Stock().List("Id", "IdAlmacen = '" + almacen + "'")).stock);
         var inventory = Assert.Single(new Data.Distribucion.Stock().getStock(almacen));
         Assert.Equal((product, "Central", 4.0), (inventory.IdProducto, inventory.nombre, inventory.stock));
+
+        saved.statusType = StatusType.EDITED;
+        saved.stock = 7;
+        new Data.Base.Stock().Save(saved);
+        Assert.Equal(7, new Data.Base.Stock().Search(long.Parse(almacen)).stock);
+        saved.statusType = StatusType.DELETED;
+        new Data.Base.Stock().Save(saved);
+        Assert.Null(new Data.Base.Stock().Search(long.Parse(almacen)));
     }
 
     [Fact]
@@ -68,7 +91,8 @@ public class CatalogTests
     {
         int tabla = Db.NewInt(), tipo = Db.NewInt();
         string almacen = "A" + Db.NewId();
-        new Data.Base.ListaPrecio().Save(new ListaPrecio { statusType = StatusType.Create, IdTabla = tabla, Descripcion = "Mayorista", Estado = 1 });
+        var list = new ListaPrecio { statusType = StatusType.Create, IdTabla = tabla, Descripcion = "Mayorista", Estado = 1 };
+        new Data.Base.ListaPrecio().Save(list);
         var price = new ListaPrecioProducto { statusType = StatusType.Create, idTipo = tipo, idAlmacen = almacen, idProducto = "P1", tipo = 2, descripcion = "Caja", cantidad = 12, precio = 99.5m, estado = 1 };
         new Data.Base.ListaPrecioProducto().Save(price);
         new Data.Base.ListaPrecioProducto().Save(new ListaPrecioProducto { statusType = StatusType.Create, idTipo = Db.NewInt(), idAlmacen = almacen, idProducto = "P1", estado = 0 });
@@ -79,6 +103,19 @@ public class CatalogTests
         Assert.Equal(2, Assert.Single(new Data.Base.ListaPrecioProducto().List("IdTipo", "IdTipo = " + tipo)).tipo);
         Assert.Contains(new Data.Base.ListaPrecioProducto().ListAll(), p => p.idTipo == tipo);
         Assert.Equal(tipo, Assert.Single(new Data.Base.ListaPrecioProducto().listAllByIdAlmacen(almacen)).idTipo);
+
+        list.statusType = price.statusType = StatusType.Update;
+        list.Descripcion = "Minorista";
+        price.precio = 101.5m;
+        new Data.Base.ListaPrecio().Save(list);
+        new Data.Base.ListaPrecioProducto().Save(price);
+        Assert.Equal("Minorista", new Data.Base.ListaPrecio().Search(tabla).Descripcion);
+        Assert.Equal(101.5m, new Data.Base.ListaPrecioProducto().Search(tipo).precio);
+        list.statusType = price.statusType = StatusType.Delete;
+        new Data.Base.ListaPrecio().Save(list);
+        new Data.Base.ListaPrecioProducto().Save(price);
+        Assert.Null(new Data.Base.ListaPrecio().Search(tabla));
+        Assert.Null(new Data.Base.ListaPrecioProducto().Search(tipo));
     }
 
     [Fact]
@@ -102,6 +139,25 @@ public class CatalogTests
     }
 
     [Fact]
+    public void An_instance_uses_the_connection_string_given_and_serves_calls_and_a_transaction_one_after_another()
+    {
+        int number = Db.NewInt();
+        long id = Db.NewInt();
+        Db.Execute("INSERT INTO tblzonas VALUES (@n, 'Zona Sur')", ("@n", number));
+        var zonas = new Data.Base.Zonas(ConfigurationManager.AppSettings["CadenaConexion"]);
+        Assert.Contains(zonas.GetZonas(), z => z.IdZona == number);
+        Assert.Contains(zonas.GetZonas(), z => z.IdZona == number);
+        Assert.ThrowsAny<Exception>(() => new Data.Base.Zonas("Server=localhost;Database=erp;Uid=erp;Pwd=wrong;"));
+
+        var motivos = new Data.Base.Motivo();
+        Assert.Null(motivos.Search(id));
+        motivos.OpenTransaction();
+        motivos.Save(new Motivo { statusType = StatusType.Create, IdMotivo = id, Descripcion = "En curso" }, false);
+        motivos.CommitTransaction();
+        Assert.Equal("En curso", new Data.Base.Motivo().Search(id).Descripcion);
+    }
+
+    [Fact]
     public void Company_saved_is_searched_with_its_logo_and_listed()
     {
         Db.Execute("DELETE FROM tblempresas");
@@ -113,24 +169,43 @@ public class CatalogTests
 
         Assert.Equal(("Librería", "libreria.bo", Convert.ToBase64String(new byte[] { 9, 8 })), (found.Nombre, found.www, found.Logo));
         Assert.Equal("1020", Assert.Single(new Data.Base.Company().List("IdEmpresa", "")).Nit);
+
+        company.statusType = StatusType.Update;
+        company.Nombre = "Editorial";
+        new Data.Base.Company().Save(company);
+        Assert.Equal("Editorial", new Data.Base.Company().Search().Nombre);
+        company.statusType = StatusType.Delete;
+        new Data.Base.Company().Save(company);
+        Assert.Null(new Data.Base.Company().Search());
     }
 
     [Fact]
     public void Motivo_is_saved_and_read()
     {
         long id = Db.NewInt();
-        new Data.Base.Motivo().Save(new Motivo { statusType = StatusType.Create, IdMotivo = id, Descripcion = "Cerrado" });
+        var motivo = new Motivo { statusType = StatusType.Create, IdMotivo = id, Descripcion = "Cerrado" };
+        new Data.Base.Motivo().Save(motivo);
 
         Assert.Equal("Cerrado", new Data.Base.Motivo().Search(id).Descripcion);
         Assert.Single(new Data.Base.Motivo().List("IdMotivo", "IdMotivo = " + id));
+
+        motivo.statusType = StatusType.Update;
+        motivo.Descripcion = "Ausente";
+        new Data.Base.Motivo().Save(motivo);
+        Assert.Equal("Ausente", new Data.Base.Motivo().Search(id).Descripcion);
+        motivo.statusType = StatusType.Delete;
+        new Data.Base.Motivo().Save(motivo);
+        Assert.Null(new Data.Base.Motivo().Search(id));
     }
 
     [Fact]
     public void Product_groups_are_saved_and_read_through_GrupoLocal_and_MsGrupos()
     {
         string first = "G" + Db.NewId(), second = "G" + Db.NewId(), local = "L" + Db.NewId();
-        new Data.Base.GrupoLocal().Save(new GrupoLocal { statusType = StatusType.NEW, IdGrupo = first, descripcion = "Bebidas", estado = 1 });
-        new Data.Base.MsGrupos().Save(new GrupoLocal { statusType = StatusType.Add, IdGrupo = second, descripcion = "Postres", estado = 3 });
+        var drinks = new GrupoLocal { statusType = StatusType.NEW, IdGrupo = first, descripcion = "Bebidas", estado = 1 };
+        var desserts = new GrupoLocal { statusType = StatusType.Add, IdGrupo = second, descripcion = "Postres", estado = 3 };
+        new Data.Base.GrupoLocal().Save(drinks);
+        new Data.Base.MsGrupos().Save(desserts);
         int estado = Db.NewInt();
         Db.Execute("INSERT INTO tblgrupolocal VALUES (@g, 'Cafetería', @e)", ("@g", local), ("@e", estado));
 
@@ -139,6 +214,18 @@ public class CatalogTests
         Assert.Equal(local, Assert.Single(new Data.Base.GrupoLocal().lstGrupoLocal(estado.ToString())).IdGrupo);
         Assert.Equal(1, new Data.Base.MsGrupos().Search(first).estado);
         Assert.Equal("Postres", Assert.Single(new Data.Base.MsGrupos().List("IdGrupo", "IdGrupo = '" + second + "'")).descripcion);
+
+        drinks.statusType = desserts.statusType = StatusType.EDIT;
+        drinks.descripcion = "Jugos";
+        desserts.descripcion = "Helados";
+        new Data.Base.GrupoLocal().Save(drinks);
+        new Data.Base.MsGrupos().Save(desserts);
+        Assert.Equal(("Jugos", "Helados"), (new Data.Base.GrupoLocal().Search(first).descripcion, new Data.Base.MsGrupos().Search(second).descripcion));
+        drinks.statusType = desserts.statusType = StatusType.DELETE;
+        new Data.Base.GrupoLocal().Save(drinks);
+        new Data.Base.MsGrupos().Save(desserts);
+        Assert.Null(new Data.Base.GrupoLocal().Search(first));
+        Assert.Null(new Data.Base.MsGrupos().Search(second));
     }
 
     [Fact]

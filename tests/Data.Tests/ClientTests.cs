@@ -56,6 +56,8 @@ public class ClientTests
         Assert.Equal(new[] { inZone.IdCliente }, Track("2", "7", "LPZ", "4", "null", "null"));
         Assert.Empty(Track("3", "null", "null", "null", "null", "null"));
         Assert.Equal(new[] { otherZone.IdCliente }, Track("null", "null", "null", "null", "2026-04-01", "2026-04-30"));
+        Assert.Equal(new[] { otherZone.IdCliente }, Track("null", "null", "null", "null", "2026-04-01", "null"));
+        Assert.Equal(new[] { otherZone.IdCliente }, Track("null", "null", "null", "null", "2026-04-01", null));
     }
 
     [Fact]
@@ -111,12 +113,21 @@ public class ClientTests
     public void Customer_is_saved_searched_and_listed()
     {
         string id = Db.NewId();
-        new Data.Base.Customer().Save(new Customer { statusType = StatusType.New, IdCliente = id, Nombre = "Eva", Telefono1 = "555", Direccion = "Calle 3", Dia = "14", Mes = "12", Latitud = "-16.5" });
+        var customer = new Customer { statusType = StatusType.New, IdCliente = id, Nombre = "Eva", Telefono1 = "555", Direccion = "Calle 3", Dia = "14", Mes = "12", Latitud = "-16.5" };
+        new Data.Base.Customer().Save(customer);
 
         var found = new Data.Base.Customer().Search(long.Parse(id));
 
         Assert.Equal(("Eva", "14", "12", "-16.5"), (found.Nombre, found.Dia, found.Mes, found.Latitud));
         Assert.Equal(id, Assert.Single(new Data.Base.Customer().List("IdCliente", "IdCliente = " + id)).IdCliente);
+
+        customer.statusType = StatusType.Modified;
+        customer.Nombre = "Eva Ríos";
+        new Data.Base.Customer().Save(customer);
+        Assert.Equal("Eva Ríos", new Data.Base.Customer().Search(long.Parse(id)).Nombre);
+        customer.statusType = StatusType.Erased;
+        new Data.Base.Customer().Save(customer);
+        Assert.Null(new Data.Base.Customer().Search(long.Parse(id)));
     }
 
     [Fact]
@@ -133,21 +144,37 @@ public class ClientTests
     public void Collectors_are_saved_searched_and_listed()
     {
         string id = "C" + Db.NewId();
-        new Data.Base.Cobrador().Save(new Cobrador { statusType = StatusType.Insert, idCobrador = id, nombre = "Raúl", idSucursal = "S1", idGestion = "2026", imei = "111", initDate = "2026-01-01 08:00:00", closeDate = "2026-12-31 18:00:00", estado = 1 });
-        new Data.Base.CobradorWeb().Save(new CobradorWeb { statusType = StatusType.Insert, IdVendecdor = id, nombre = "Raúl", telefono = "555", email = "r@x.bo" });
+        var collector = new Cobrador { statusType = StatusType.Insert, idCobrador = id, nombre = "Raúl", idSucursal = "S1", idGestion = "2026", imei = "111", initDate = "2026-01-01 08:00:00", closeDate = "2026-12-31 18:00:00", estado = 1 };
+        var webCollector = new CobradorWeb { statusType = StatusType.Insert, IdVendecdor = id, nombre = "Raúl", telefono = "555", email = "r@x.bo" };
+        new Data.Base.Cobrador().Save(collector);
+        new Data.Base.CobradorWeb().Save(webCollector);
 
         Assert.Equal("Raúl", new Data.Base.Cobrador().Search(id).nombre);
         Assert.Single(new Data.Base.Cobrador().List("IdCobrador", "IdCobrador = '" + id + "'"));
         Assert.Equal("r@x.bo", new Data.Base.CobradorWeb().Search(id).email);
         Assert.Equal("555", Assert.Single(new Data.Base.CobradorWeb().List("IdVendedor", "IdVendedor = '" + id + "'")).telefono);
+
+        collector.statusType = webCollector.statusType = StatusType.Update;
+        collector.nombre = webCollector.nombre = "Raúl Paz";
+        webCollector.email = "rp@x.bo";
+        new Data.Base.Cobrador().Save(collector);
+        new Data.Base.CobradorWeb().Save(webCollector);
+        Assert.Equal(("Raúl Paz", "rp@x.bo"), (new Data.Base.Cobrador().Search(id).nombre, new Data.Base.CobradorWeb().Search(id).email));
+        collector.statusType = webCollector.statusType = StatusType.Delete;
+        new Data.Base.Cobrador().Save(collector);
+        new Data.Base.CobradorWeb().Save(webCollector);
+        Assert.Null(new Data.Base.Cobrador().Search(id));
+        Assert.Null(new Data.Base.CobradorWeb().Search(id));
     }
 
     [Fact]
     public void Pending_collections_and_cash_sessions_are_saved_and_read()
     {
         long id = Db.NewInt();
-        new Data.Base.CobrosPendientes().Save(new CobrosPendientes { statusType = StatusType.Insert, idCobroPendiente = id, idRegistro = 5, idCliente = "CL1", fecha = new DateTime(2026, 5, 4), monto = 120.5, descripcion = "Factura 10", estado = 1 });
-        new Data.Base.MCobrosPendientes().Save(new MCobrosPendientes { statusType = StatusType.Create, IdRegistro = id, IdCobrador = "C1", Fecha = new DateTime(2026, 5, 4), Apertura = new DateTime(2026, 5, 4, 8, 0, 0), Cierre = new DateTime(2026, 5, 4, 18, 0, 0), SaldoInicial = 100, Cobrado = 50, Estado = 1 });
+        var collection = new CobrosPendientes { statusType = StatusType.Insert, idCobroPendiente = id, idRegistro = 5, idCliente = "CL1", fecha = new DateTime(2026, 5, 4), monto = 120.5, descripcion = "Factura 10", estado = 1 };
+        var cash = new MCobrosPendientes { statusType = StatusType.Create, IdRegistro = id, IdCobrador = "C1", Fecha = new DateTime(2026, 5, 4), Apertura = new DateTime(2026, 5, 4, 8, 0, 0), Cierre = new DateTime(2026, 5, 4, 18, 0, 0), SaldoInicial = 100, Cobrado = 50, Estado = 1 };
+        new Data.Base.CobrosPendientes().Save(collection);
+        new Data.Base.MCobrosPendientes().Save(cash);
 
         var pending = new Data.Base.CobrosPendientes().Search(id);
         Assert.Equal((120.5, "CL1", new DateTime(2026, 5, 4)), (pending.monto, pending.idCliente, pending.fecha));
@@ -155,6 +182,18 @@ public class ClientTests
         var session = new Data.Base.MCobrosPendientes().Search(id);
         Assert.Equal((new DateTime(2026, 5, 4, 18, 0, 0), 50.0), (session.Cierre, session.Cobrado));
         Assert.Single(new Data.Base.MCobrosPendientes().List("IdRegistro", "IdRegistro = " + id));
+
+        collection.statusType = cash.statusType = StatusType.Update;
+        collection.monto = 99.5;
+        cash.Cobrado = 80;
+        new Data.Base.CobrosPendientes().Save(collection);
+        new Data.Base.MCobrosPendientes().Save(cash);
+        Assert.Equal((99.5, 80.0), (new Data.Base.CobrosPendientes().Search(id).monto, new Data.Base.MCobrosPendientes().Search(id).Cobrado));
+        collection.statusType = cash.statusType = StatusType.Delete;
+        new Data.Base.CobrosPendientes().Save(collection);
+        new Data.Base.MCobrosPendientes().Save(cash);
+        Assert.Null(new Data.Base.CobrosPendientes().Search(id));
+        Assert.Null(new Data.Base.MCobrosPendientes().Search(id));
     }
 
     [Fact]
@@ -162,8 +201,10 @@ public class ClientTests
     {
         long id = 3_000_000_000L + Db.NewInt();
         var sold = new DateTime(2024, 1, 31, 10, 5, 0);
-        new Data.Base.QuasadexCobros().Save(new QuasadexCobros { statusType = StatusType.New, IdVenta = id, FechaVenta = sold, MontoVenta = 99.75, MontoPagado = 50.5, IdVendedor = "V1", NombreVendedor = "Vera", IdCliente = "C1", NombreCliente = "Colegio Sur", Colegio = "Sur", IdSucursal = "S1" });
-        new Data.Base.QuasadexPagos().Save(new QuasadexPagos { statusType = StatusType.New, IdCobrador = id, Fecha = sold, Descripcion = "Cuota", IdCliente = "C1", Cliente = "Colegio Sur", Monto = 20.25 });
+        var newSale = new QuasadexCobros { statusType = StatusType.New, IdVenta = id, FechaVenta = sold, MontoVenta = 99.75, MontoPagado = 50.5, IdVendedor = "V1", NombreVendedor = "Vera", IdCliente = "C1", NombreCliente = "Colegio Sur", Colegio = "Sur", IdSucursal = "S1" };
+        var newPayment = new QuasadexPagos { statusType = StatusType.New, IdCobrador = id, Fecha = sold, Descripcion = "Cuota", IdCliente = "C1", Cliente = "Colegio Sur", Monto = 20.25 };
+        new Data.Base.QuasadexCobros().Save(newSale);
+        new Data.Base.QuasadexPagos().Save(newPayment);
 
         var sale = new Data.Base.QuasadexCobros().Search(id);
         Assert.Equal((sold, 99.75, 50.5, "Vera", "Colegio Sur"), (sale.FechaVenta, sale.MontoVenta, sale.MontoPagado, sale.NombreVendedor, sale.NombreCliente));
@@ -171,6 +212,18 @@ public class ClientTests
         var payment = new Data.Base.QuasadexPagos().Search(id);
         Assert.Equal((sold, 20.25, "Colegio Sur"), (payment.Fecha, payment.Monto, payment.Cliente));
         Assert.Single(new Data.Base.QuasadexPagos().List("IdCobrador", "IdCobrador = " + id));
+
+        newSale.statusType = newPayment.statusType = StatusType.Changed;
+        newSale.MontoPagado = 99.75;
+        newPayment.Monto = 49.25;
+        new Data.Base.QuasadexCobros().Save(newSale);
+        new Data.Base.QuasadexPagos().Save(newPayment);
+        Assert.Equal((99.75, 49.25), (new Data.Base.QuasadexCobros().Search(id).MontoPagado, new Data.Base.QuasadexPagos().Search(id).Monto));
+        newSale.statusType = newPayment.statusType = StatusType.Delete;
+        new Data.Base.QuasadexCobros().Save(newSale);
+        new Data.Base.QuasadexPagos().Save(newPayment);
+        Assert.Null(new Data.Base.QuasadexCobros().Search(id));
+        Assert.Null(new Data.Base.QuasadexPagos().Search(id));
     }
 
     [Fact]
@@ -184,5 +237,13 @@ public class ClientTests
         Assert.True(payment.IdPago > 0);
         Assert.Equal((44L, 75.5, "Abono", 1L, "U1"), (found.IdVenta, found.Monto, found.Descripcion, found.Estado, found.IdUsuario));
         Assert.Single(new Data.Distribucion.PagoCliente().List("IdPago", "IdPago = " + payment.IdPago));
+
+        payment.statusType = StatusType.Modified;
+        payment.Monto = 80;
+        new Data.Distribucion.PagoCliente().Save(payment);
+        Assert.Equal(80, new Data.Distribucion.PagoCliente().Search(payment.IdPago).Monto);
+        payment.statusType = StatusType.Delete;
+        new Data.Distribucion.PagoCliente().Save(payment);
+        Assert.Null(new Data.Distribucion.PagoCliente().Search(payment.IdPago));
     }
 }

@@ -9,16 +9,26 @@ public class InvoicingTests
     {
         statusType = StatusType.NEW, IdFactura = id, IdEmpresa = "E1", IdDosificacion = 7, IdSucursal = "S1", IdTurno = 3, Nit = "1020", Nombre = "Ana",
         NroAutorizacion = 4001, FechaEmision = new DateTime(2026, 3, 2, 10, 0, 0), FechaLimite = new DateTime(2026, 12, 31), TotalFactura = 150.5m,
-        ImporteNeto = 150.5m, Estado = 1, IdUsuario = "U1", IdFecha = new DateTime(2026, 3, 2)
+        ImporteNeto = 150.5m, Estado = 1, IdUsuario = "U1", IdFecha = new DateTime(2026, 3, 2), Ticket = 12, Numero = 34, Servicio = 5.5m, IdAlmacen = "A1", Tarjeta = 20m
     };
 
     [Fact]
     public void Local_invoices_are_saved_read_copied_for_sync_and_marked_synced()
     {
-        long id = Db.NewInt();
+        long id = Db.NewInt(), other = Db.NewInt();
         new Data.Base.FacturaLocal().Save(NewInvoice(id));
+        var invoice = NewInvoice(other);
+        new Data.Base.FacturaLocal().Save(invoice);
 
-        Assert.Equal(150.5m, new Data.Base.FacturaLocal().Search(id).TotalFactura);
+        var saved = new Data.Base.FacturaLocal().Search(id);
+        Assert.Equal((150.5m, 12, 34, 5.5m, "A1", 20m), (saved.TotalFactura, saved.Ticket, saved.Numero, saved.Servicio, saved.IdAlmacen, saved.Tarjeta));
+        invoice.statusType = StatusType.EDIT;
+        invoice.Nombre = "Ana Paz";
+        new Data.Base.FacturaLocal().Save(invoice);
+        Assert.Equal("Ana Paz", new Data.Base.FacturaLocal().Search(other).Nombre);
+        invoice.statusType = StatusType.DELETE;
+        new Data.Base.FacturaLocal().Save(invoice);
+        Assert.Null(new Data.Base.FacturaLocal().Search(other));
         Assert.Equal("Ana", Assert.Single(new Data.Base.FacturaLocal().List("IdFactura", "IdFactura = " + id)).Nombre);
         var pending = new Data.Base.FacturaLocal().GetFacturasLocalForSync().Single(f => f.IdFactura == id);
 
@@ -37,7 +47,8 @@ public class InvoicingTests
     public void Invoice_lines_with_text_codes_are_saved_read_and_copied_for_sync()
     {
         long id = Db.NewInt(), factura = Db.NewInt();
-        new Data.Base.DetFacturaLocal().Save(new DetFacturaLocal { statusType = StatusType.New, IdDetFactura = id, IdFactura = factura, IdEmpresa = "E1", IdDosificacion = 7, IdSucursal = "SUC-A", IdProducto = "LIB-001", Precio = 20, Cantidad = 3, SubTotal = 60 });
+        var line = new DetFacturaLocal { statusType = StatusType.New, IdDetFactura = id, IdFactura = factura, IdEmpresa = "E1", IdDosificacion = 7, IdSucursal = "SUC-A", IdProducto = "LIB-001", Precio = 20, Cantidad = 3, SubTotal = 60 };
+        new Data.Base.DetFacturaLocal().Save(line);
 
         Assert.Equal(("SUC-A", "LIB-001", 60m), (new Data.Base.DetFacturaLocal().Search(id).IdSucursal, new Data.Base.DetFacturaLocal().Search(id).IdProducto, new Data.Base.DetFacturaLocal().Search(id).SubTotal));
         Assert.Single(new Data.Base.DetFacturaLocal().List("IdDetFactura", "IdFactura = " + factura));
@@ -48,6 +59,14 @@ public class InvoicingTests
         pending.Descripcion = "copia";
         new Data.Base.DetFacturaLocal().SyncDetFacturaLocal(pending);
         Assert.Equal("copia", new Data.Base.DetFacturaLocal().Search(pending.IdDetFactura).Descripcion);
+
+        line.statusType = StatusType.Modified;
+        line.SubTotal = 40;
+        new Data.Base.DetFacturaLocal().Save(line);
+        Assert.Equal(40m, new Data.Base.DetFacturaLocal().Search(id).SubTotal);
+        line.statusType = StatusType.Erased;
+        new Data.Base.DetFacturaLocal().Save(line);
+        Assert.Null(new Data.Base.DetFacturaLocal().Search(id));
     }
 
     [Fact]
@@ -106,6 +125,14 @@ public class InvoicingTests
         new Data.Base.Dossage().SyncDossage(pending);
         Assert.NotEqual(id, pending.IdDosificacion);
         Assert.Equal("Caja 1", new Data.Base.Dossage().GetByIdDosificacion(pending.IdDosificacion).Descripcion);
+
+        dossage.statusType = StatusType.Edit;
+        dossage.Descripcion = "Caja 2";
+        new Data.Base.Dossage().Save(dossage);
+        Assert.Equal("Caja 2", new Data.Base.Dossage().GetByIdDosificacion(id).Descripcion);
+        dossage.statusType = StatusType.Delete;
+        new Data.Base.Dossage().Save(dossage);
+        Assert.Null(new Data.Base.Dossage().GetByIdDosificacion(id));
     }
 
     [Fact]
@@ -127,6 +154,10 @@ public class InvoicingTests
         Assert.Equal((2, new DateTime(2026, 3, 2, 12, 5, 0), "Listo"), (read.Estado, read.Leido, read.Descripcion));
         Assert.Single(new Data.Base.NotificacionLocal().GetNotificacionesByUsuario(user));
         Assert.Contains(new Data.Base.NotificacionLocal().GetNotificaciones(), n => n.IdNotificacionLocal == found.IdNotificacionLocal);
+
+        found.statusType = StatusType.Delete;
+        new Data.Base.NotificacionLocal().Save(found);
+        Assert.Null(new Data.Base.NotificacionLocal().GetNotificacionLocal(pedido, detalle, product));
     }
 
     [Fact]
@@ -188,11 +219,20 @@ public class InvoicingTests
     {
         string vendedor = "V" + Db.NewId();
         int first = Db.NewInt(), second = Db.NewInt();
-        foreach (int id in new[] { first, second })
-            new Data.Base.EnvioFood().Save(new EnvioFood { statusType = StatusType.New, IdEnvio = id, IdPedido = 5, IdSucursal = "S1", IdCliente = "C1", IdVendedor = vendedor, fecha = new DateTime(2026, 3, 2), pagar = 40.5, pagado = 50, devuelto = 9.5, Estado = 1, IdUsuario = "U1", IdFecha = new DateTime(2026, 3, 2) });
+        var deliveries = new[] { first, second }.Select(id => new EnvioFood { statusType = StatusType.New, IdEnvio = id, IdPedido = 5, IdSucursal = "S1", IdCliente = "C1", IdVendedor = vendedor, fecha = new DateTime(2026, 3, 2), pagar = 40.5, pagado = 50, devuelto = 9.5, Estado = 1, IdUsuario = "U1", IdFecha = new DateTime(2026, 3, 2) }).ToList();
+        foreach (var delivery in deliveries)
+            new Data.Base.EnvioFood().Save(delivery);
 
         var found = new Data.Base.EnvioFood().Search(first);
         Assert.Equal((vendedor, 40.5, 9.5), (found.IdVendedor, found.pagar, found.devuelto));
         Assert.Equal(new[] { first, second }, new Data.Base.EnvioFood().List(vendedor, "").Select(e => e.IdEnvio).Order());
+
+        deliveries[0].statusType = StatusType.Edit;
+        deliveries[0].pagado = 45;
+        new Data.Base.EnvioFood().Save(deliveries[0]);
+        Assert.Equal(45, new Data.Base.EnvioFood().Search(first).pagado);
+        deliveries[1].statusType = StatusType.Delete;
+        new Data.Base.EnvioFood().Save(deliveries[1]);
+        Assert.Null(new Data.Base.EnvioFood().Search(second));
     }
 }
