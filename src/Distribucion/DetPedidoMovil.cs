@@ -74,7 +74,7 @@ public class DetPedidoMovil : DALEntity
 
 		try
 		{
-			if (BEObj.statusType == StatusType.New)
+			if (strSQL != "")
 			{
 
 				if (BEObj.statusType != StatusType.None)

@@ -69,7 +69,7 @@ public class Motivo : DALEntity
 
 		try
 		{
-			if (BEObj.statusType == StatusType.New)
+			if (strSQL != "")
 			{
 
 				if (BEObj.statusType != StatusType.None)

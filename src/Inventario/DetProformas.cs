@@ -103,6 +103,21 @@ namespace Data.Inventario
                     Command.ExecuteNonQuery();
                     BEObj.statusType = Entidades.StatusType.Reset;
                 }
+                else if (BEObj.statusType != Entidades.StatusType.Reset)
+                {
+                    Command = GetQueryCommand(Sentencia);
+                    AddInParameter(Command, "@IdDetProforma", DbType.Int64, BEObj.IdDetProforma);
+                    AddInParameter(Command, "@IdProforma", DbType.Int64, BEObj.IdProforma);
+                    AddInParameter(Command, "@IdProducto", DbType.String, BEObj.IdProducto);
+                    AddInParameter(Command, "@Enviado", DbType.Double, BEObj.Enviado);
+                    AddInParameter(Command, "@Recibido", DbType.Double, BEObj.Recibido);
+                    AddInParameter(Command, "@Diferencia", DbType.Double, BEObj.Diferencia);
+                    AddInParameter(Command, "@Cantidad", DbType.Double, BEObj.Cantidad);
+                    AddInParameter(Command, "@Precio", DbType.Double, BEObj.Precio);
+                    AddInParameter(Command, "@Descuento", DbType.Double, BEObj.Descuento);
+                    Command.ExecuteNonQuery();
+                    BEObj.statusType = Entidades.StatusType.Reset;
+                }
             }
             catch (Exception ex)
             {

@@ -108,6 +108,21 @@ namespace Data.Inventario
                     BEObj.statusType = Entidades.StatusType.Reset;
                     BEObj.IdRegistro = this.Command.LastInsertedId;
                 }
+                else if (BEObj.statusType != Entidades.StatusType.Reset)
+                {
+                    Command = GetQueryCommand(Sentencia);
+                    this.AddInParameter(this.Command, "@IdRegistro", DbType.Int64, BEObj.IdRegistro);
+                    this.AddInParameter(this.Command, "@IdAlmacen", DbType.String, BEObj.IdAlmacen);
+                    this.AddInParameter(this.Command, "@Fecha", DbType.DateTime, BEObj.Fecha);
+                    this.AddInParameter(this.Command, "@NroDoc", DbType.Int64, BEObj.NroDoc);
+                    this.AddInParameter(this.Command, "@Tipo", DbType.Int64, BEObj.Tipo);
+                    this.AddInParameter(this.Command, "@Descripcion", DbType.String, BEObj.Descripcion);
+                    this.AddInParameter(this.Command, "@Estado", DbType.Int64, BEObj.Estado);
+                    this.AddInParameter(this.Command, "@IdUsuario", DbType.String, BEObj.IdUsuario);
+                    this.AddInParameter(this.Command, "@IdFecha", DbType.DateTime, DateTime.Now);
+                    Command.ExecuteNonQuery();
+                    BEObj.statusType = Entidades.StatusType.Reset;
+                }
             }
             catch (Exception ex)
             {
@@ -175,6 +190,8 @@ namespace Data.Inventario
             if (!DR.IsDBNull(6)) ObjEntity.Estado = DR.GetInt64( 6);
             if (!DR.IsDBNull(7)) ObjEntity.IdUsuario = DR.GetString(7);
             if (!DR.IsDBNull(8)) ObjEntity.IdFecha = DR.GetDateTime( 8);
+            if (!DR.IsDBNull(9)) ObjEntity.Apertura = DR.GetDateTime(9);
+            if (!DR.IsDBNull(10)) ObjEntity.Cierre = DR.GetDateTime(10);
 
             return (T)(object)ObjEntity;
 

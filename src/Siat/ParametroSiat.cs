@@ -62,7 +62,7 @@ namespace Data.Siat
         /// <returns>Objeto a retornar</returns>
         public Entidades.Siat.ParametroSiat SearchById(string id, params Enum[] Relations)
         {
-            string strQuery = "SELECT * FROM tblparametrosiat ";
+            string strQuery = "SELECT * FROM tblparametrosiat WHERE IdRegistro = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(id ?? "") + "'";
 
             Entidades.Siat.ParametroSiat obj = SqlSearch<Entidades.Siat.ParametroSiat>(strQuery);
             if (obj != null)

@@ -285,10 +285,11 @@ public class CatalogTests
     public void Invoice_and_siat_parameters_are_read()
     {
         Db.Execute("DELETE FROM tblparfacturalocal; INSERT INTO tblparfacturalocal VALUES ('P1', 1, 0, 2, 3, 10.5, 'a', 'b', 'c')");
-        Db.Execute("DELETE FROM tblparametrosiat; INSERT INTO tblparametrosiat VALUES (1, 2, 'SYS', 'E1', '1020', 'CUIS1')");
+        Db.Execute("DELETE FROM tblparametrosiat; INSERT INTO tblparametrosiat VALUES (1, 2, 'SYS', 'E1', '1020', 'CUIS1'), (2, 1, 'SYS2', 'E1', '1020', 'CUIS2')");
 
         var invoice = new Data.Base.ParFacturaLocal().Search();
         var siat = new Data.Siat.ParametroSiat().SearchById("1");
+        Assert.Equal("CUIS2", new Data.Siat.ParametroSiat().SearchById("2").Cuis);
 
         Assert.Equal(("P1", 10.5, "c"), (invoice.IdParametro, invoice.Servicio, invoice.Par5));
         Assert.Equal((2, "SYS", "CUIS1"), (siat.IdAmbiente, siat.IdSistema, siat.Cuis));

@@ -10,13 +10,27 @@ public class MobileTests
     public void Simple_mobile_orders_and_lines_are_saved_and_read()
     {
         int id = Db.NewInt();
-        new Data.Base.OrderMobile().Save(new OrderMobile { statusType = StatusType.New, IdPedido = id, TipoPago = "EFECTIVO", FechaPedido = new DateTime(2026, 3, 2), Total = 45.5m, Cliente = "Ana", Latitud = -16.5, Longitud = -68.1, Estado = 1, IdUsuario = "U1" });
-        new Data.Base.DetOrderMobile().Save(new DetOrderMobile { statusType = StatusType.New, IdDetPedidoMobil = id, IdPedido = id, IdProducto = "LIB-9", Cantidad = 3, Precio = 15.5m, SubTotal = 46.5 });
+        var order = new OrderMobile { statusType = StatusType.New, IdPedido = id, TipoPago = "EFECTIVO", FechaPedido = new DateTime(2026, 3, 2), Total = 45.5m, Cliente = "Ana", Latitud = -16.5, Longitud = -68.1, Estado = 1, IdUsuario = "U1" };
+        var line = new DetOrderMobile { statusType = StatusType.New, IdDetPedidoMobil = id, IdPedido = id, IdProducto = "LIB-9", Cantidad = 3, Precio = 15.5m, SubTotal = 46.5 };
+        new Data.Base.OrderMobile().Save(order);
+        new Data.Base.DetOrderMobile().Save(line);
 
         Assert.Equal((45.5m, -68.1), (new Data.Base.OrderMobile().Search(id).Total, new Data.Base.OrderMobile().Search(id).Longitud));
         Assert.Single(new Data.Base.OrderMobile().List("IdPedido", "IdPedido = " + id));
         Assert.Equal("LIB-9", new Data.Base.DetOrderMobile().Search(id).IdProducto);
         Assert.Equal(46.5, Assert.Single(new Data.Base.DetOrderMobile().List("IdDetPedidoMobil", "IdPedido = " + id)).SubTotal);
+
+        order.statusType = line.statusType = StatusType.Changed;
+        order.Total = 31m;
+        line.SubTotal = 31;
+        new Data.Base.OrderMobile().Save(order);
+        new Data.Base.DetOrderMobile().Save(line);
+        Assert.Equal((31m, 31.0), (new Data.Base.OrderMobile().Search(id).Total, new Data.Base.DetOrderMobile().Search(id).SubTotal));
+        order.statusType = line.statusType = StatusType.Delete;
+        new Data.Base.OrderMobile().Save(order);
+        new Data.Base.DetOrderMobile().Save(line);
+        Assert.Null(new Data.Base.OrderMobile().Search(id));
+        Assert.Null(new Data.Base.DetOrderMobile().Search(id));
     }
 
     static (string Almacen, string Cliente, string Producto, int Tipo) Catalog()
@@ -98,6 +112,15 @@ public class MobileTests
         var baseLines = new Data.Base.DetPedidoMovil().List("IdDetPedido", "IdPedido = " + pedido);
         Assert.Equal((producto, 2.5), (baseLines[1].IdProducto, baseLines[1].Precio));
         Assert.Equal(producto, new Data.Base.DetPedidoMovil().Search(baseLines[0].IdDetPedido).IdProducto);
+
+        var saved = lines[0];
+        saved.statusType = StatusType.Modified;
+        saved.SubTotal = 5;
+        new Data.Distribucion.DetPedidoMovil().Save(saved);
+        Assert.Equal(5, new Data.Distribucion.DetPedidoMovil().Search(saved.IdDetPedido).SubTotal);
+        saved.statusType = StatusType.Delete;
+        new Data.Distribucion.DetPedidoMovil().Save(saved);
+        Assert.Null(new Data.Distribucion.DetPedidoMovil().Search(saved.IdDetPedido));
     }
 
     [Fact]
@@ -144,10 +167,19 @@ public class MobileTests
     public void Reasons_are_saved_listed_and_searched()
     {
         long id = Db.NewInt();
-        new Data.Distribucion.Motivo().Save(new Entidades.Distribucion.Motivo { statusType = StatusType.New, IdMotivo = id, Descripcion = "Sin dinero" });
+        var reason = new Entidades.Distribucion.Motivo { statusType = StatusType.New, IdMotivo = id, Descripcion = "Sin dinero" };
+        new Data.Distribucion.Motivo().Save(reason);
 
         Assert.Equal("Sin dinero", new Data.Distribucion.Motivo().Search(id).Descripcion);
         Assert.Contains(new Data.Distribucion.Motivo().List(), m => m.IdMotivo == id);
+
+        reason.statusType = StatusType.Modified;
+        reason.Descripcion = "Cerrado";
+        new Data.Distribucion.Motivo().Save(reason);
+        Assert.Equal("Cerrado", new Data.Distribucion.Motivo().Search(id).Descripcion);
+        reason.statusType = StatusType.Delete;
+        new Data.Distribucion.Motivo().Save(reason);
+        Assert.Null(new Data.Distribucion.Motivo().Search(id));
     }
 
     [Fact]

@@ -181,10 +181,19 @@ public class ReportTests
     public void Sales_counts_are_saved_searched_and_listed()
     {
         string id = "P" + Db.NewId();
-        new Data.Reports.CantVentas().Save(new Entidades.Reports.CantVentas { statusType = StatusType.New, IdProducto = id, NombreProduct = "Cuaderno", PrecioProduct = 12.5m, Cantidad = 7 });
+        var count = new Entidades.Reports.CantVentas { statusType = StatusType.New, IdProducto = id, NombreProduct = "Cuaderno", PrecioProduct = 12.5m, Cantidad = 7 };
+        new Data.Reports.CantVentas().Save(count);
 
         var found = new Data.Reports.CantVentas().Search(id);
         Assert.Equal(("Cuaderno", 12.5m, 7), (found.NombreProduct, found.PrecioProduct, found.Cantidad));
         Assert.Single(new Data.Reports.CantVentas().List("IdProducto", "IdProducto = '" + id + "'"));
+
+        count.statusType = StatusType.Update;
+        count.Cantidad = 9;
+        new Data.Reports.CantVentas().Save(count);
+        Assert.Equal(9, new Data.Reports.CantVentas().Search(id).Cantidad);
+        count.statusType = StatusType.Delete;
+        new Data.Reports.CantVentas().Save(count);
+        Assert.Null(new Data.Reports.CantVentas().Search(id));
     }
 }
