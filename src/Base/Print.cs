@@ -30,7 +30,7 @@ namespace Data.Base
                 strSQL = @"DELETE FROM tblprint WHERE IdEmpresa = @IdEmpresa";
             try
             {
-                if ((BEObj.statusType == StatusType.New) && BEObj.statusType != StatusType.UnChanged)
+                if (BEObj.statusType != StatusType.UnChanged)
                 {
                     Command = GetQueryCommand(strSQL);
                     AddInParameter(Command, "@IdEmpresa", DbType.String, BEObj.IdEmpresa);

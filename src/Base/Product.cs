@@ -50,7 +50,7 @@ namespace Data.Base
 
             try
             {
-                if (BEObj.statusType == Entidades.StatusType.NEW)
+                if (strComando != "")
                 {
                     //Ejecutar comando
                     if (BEObj.statusType != Entidades.StatusType.UNCHANGED)

@@ -275,10 +275,19 @@ public class CatalogTests
     public void Print_header_is_saved_and_read()
     {
         string id = Db.NewId();
-        new Data.Base.Print().Save(new Print { statusType = StatusType.New, IdEmpresa = id, Nombre = "Librería", Nit = "1020", WWWW = "libreria.bo", Email = "a@libreria.bo" });
+        var header = new Print { statusType = StatusType.New, IdEmpresa = id, Nombre = "Librería", Nit = "1020", WWWW = "libreria.bo", Email = "a@libreria.bo" };
+        new Data.Base.Print().Save(header);
 
         Assert.Equal("libreria.bo", new Data.Base.Print().Search(long.Parse(id)).WWWW);
         Assert.Equal("1020", Assert.Single(new Data.Base.Print().List("IdEmpresa", "IdEmpresa = '" + id + "'")).Nit);
+
+        header.statusType = StatusType.Edited;
+        header.WWWW = "editorial.bo";
+        new Data.Base.Print().Save(header);
+        Assert.Equal("editorial.bo", new Data.Base.Print().Search(long.Parse(id)).WWWW);
+        header.statusType = StatusType.Destroy;
+        new Data.Base.Print().Save(header);
+        Assert.Null(new Data.Base.Print().Search(long.Parse(id)));
     }
 
     [Fact]

@@ -32,6 +32,14 @@ public class ProductTests
         Assert.Equal(4.5, found.precioCosto);
         Assert.Equal(1, found.estado);
         Assert.Null(new Data.Base.Product().SearchById("no-such-product"));
+
+        saved.statusType = StatusType.EDITED;
+        saved.descripcion = "Cuaderno rayado";
+        new Data.Base.Product().Save(saved);
+        Assert.Equal("Cuaderno rayado", new Data.Base.Product().SearchById(saved.IdProducto).descripcion);
+        saved.statusType = StatusType.DELETED;
+        new Data.Base.Product().Save(saved);
+        Assert.Null(new Data.Base.Product().SearchById(saved.IdProducto));
     }
 
     [Fact]
