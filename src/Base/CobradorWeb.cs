@@ -89,9 +89,9 @@ AddInParameter(Command, "@Email", DbType.String, BEObj.email);
             }
         }
 
-        internal Entidades.Base.CobradorWeb ReturnMaster(String ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.CobradorWeb ReturnMaster(String IdVendedor, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdVendedor, Relations);
         }
 
         internal List<Entidades.Base.CobradorWeb> ReturnChild(IEnumerable<String> Keys, params Enum[] Relations)
@@ -148,9 +148,9 @@ AddInParameter(Command, "@Email", DbType.String, BEObj.email);
             return _list;
         }
 
-        public Entidades.Base.CobradorWeb Search(String idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.CobradorWeb Search(String IdVendedor, params Enum[] Relations)
         {
-            String strQuery = "SELECT * FROM tblcobradorweb WHERE idvendedor = '" + MySqlHelper.EscapeString(idcobradorweb ?? "") + "'";
+            String strQuery = "SELECT * FROM tblcobradorweb WHERE idvendedor = '" + MySqlHelper.EscapeString(IdVendedor ?? "") + "'";
             Entidades.Base.CobradorWeb BEObj = SqlSearch<Entidades.Base.CobradorWeb>(strQuery);
             if (BEObj != null)
             {

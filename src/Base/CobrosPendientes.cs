@@ -111,9 +111,9 @@ AddInParameter(Command, "@Estado", DbType.Int32, BEObj.estado);
             }
         }
 
-        internal Entidades.Base.CobrosPendientes ReturnMaster(Int64 ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.CobrosPendientes ReturnMaster(Int64 IdCobroPendiente, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdCobroPendiente, Relations);
         }
 
         internal List<Entidades.Base.CobrosPendientes> ReturnChild(IEnumerable<String> Keys, params Enum[] Relations)
@@ -184,9 +184,9 @@ AddInParameter(Command, "@Estado", DbType.Int32, BEObj.estado);
             return _list;
         }
 
-        public Entidades.Base.CobrosPendientes Search(Int64 idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.CobrosPendientes Search(Int64 IdCobroPendiente, params Enum[] Relations)
         {
-            String strQuery = "SELECT * FROM tblcobropendiente WHERE idCobroPendiente = " + idcobradorweb;
+            String strQuery = "SELECT * FROM tblcobropendiente WHERE idCobroPendiente = " + IdCobroPendiente;
             Entidades.Base.CobrosPendientes BEObj = SqlSearch<Entidades.Base.CobrosPendientes>(strQuery);
             if (BEObj != null)
             {

@@ -105,9 +105,9 @@ namespace Data.Base
         /// <summary>
         /// Returns the master entity with the given key.
         /// </summary>
-        internal Entidades.Base.Customer ReturnMaster(long ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.Customer ReturnMaster(long IdCliente, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdCliente, Relations);
         }
 
         /// <summary>
@@ -195,9 +195,9 @@ namespace Data.Base
         /// <summary>
         /// Busca el registro y lo retorna como entidad.
         /// </summary>
-        public Entidades.Base.Customer Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.Customer Search(long IdCliente, params Enum[] Relations)
         {
-            string strSqlStm = "SELECT * FROM tblcustomer WHERE IdCliente = " + idcobradorweb;
+            string strSqlStm = "SELECT * FROM tblcustomer WHERE IdCliente = " + IdCliente;
             Entidades.Base.Customer lstBEObj = SqlSearch<Entidades.Base.Customer>(strSqlStm);
             if (lstBEObj != null)
             {

@@ -147,9 +147,9 @@ namespace Data.Base
         /// <summary>
         /// Returns the master entity with the given key.
         /// </summary>
-        internal Entidades.Base.DetFacturaLocal ReturnMaster(long ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.DetFacturaLocal ReturnMaster(long IdDetFactura, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdDetFactura, Relations);
         }
 
         /// <summary>
@@ -239,9 +239,9 @@ namespace Data.Base
         /// <summary>
         /// Busca el registro y lo retorna como entidad.
         /// </summary>
-        public Entidades.Base.DetFacturaLocal Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.DetFacturaLocal Search(long IdDetFactura, params Enum[] Relations)
         {
-            string strSqlStm = "SELECT * FROM tbldetfacturaslocal WHERE IdDetFactura = " + idcobradorweb;
+            string strSqlStm = "SELECT * FROM tbldetfacturaslocal WHERE IdDetFactura = " + IdDetFactura;
             Entidades.Base.DetFacturaLocal lstBEObj = SqlSearch<Entidades.Base.DetFacturaLocal>(strSqlStm);
             if (lstBEObj != null)
             {

@@ -92,9 +92,9 @@ namespace Data.Base
         /// <summary>
         /// Returns the master entity with the given key.
         /// </summary>
-        internal Entidades.Base.DetOrderMobile ReturnMaster(long ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.DetOrderMobile ReturnMaster(long IdDetPedidoMobil, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdDetPedidoMobil, Relations);
         }
 
         /// <summary>
@@ -170,9 +170,9 @@ namespace Data.Base
         /// <summary>
         /// Busca el registro y lo retorna como entidad.
         /// </summary>
-        public Entidades.Base.DetOrderMobile Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.DetOrderMobile Search(long IdDetPedidoMobil, params Enum[] Relations)
         {
-            string strSqlStm = "SELECT * FROM tbldetpedidomovil WHERE IdDetPedidoMobil = " + idcobradorweb;
+            string strSqlStm = "SELECT * FROM tbldetpedidomovil WHERE IdDetPedidoMobil = " + IdDetPedidoMobil;
             Entidades.Base.DetOrderMobile lstBEObj = SqlSearch<Entidades.Base.DetOrderMobile>(strSqlStm);
             if (lstBEObj != null)
             {

@@ -117,9 +117,9 @@ namespace Data.Base
             }
         }
 
-        internal Entidades.Base.DetPedidoFood ReturnMaster(long ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.DetPedidoFood ReturnMaster(long IdDetPedido, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdDetPedido, Relations);
         }
         internal List<Entidades.Base.DetPedidoFood> ReturnChild(IEnumerable<Int64> Keys, params Enum[] Relations)
         {
@@ -239,9 +239,9 @@ namespace Data.Base
             return retLst;
         }
 
-        public Entidades.Base.DetPedidoFood Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.DetPedidoFood Search(long IdDetPedido, params Enum[] Relations)
         {
-            String strQuery = "SELECT * FROM tbldetpedidofood WHERE IdDetPedido = " + idcobradorweb;
+            String strQuery = "SELECT * FROM tbldetpedidofood WHERE IdDetPedido = " + IdDetPedido;
             Entidades.Base.DetPedidoFood BE = SqlSearch<Entidades.Base.DetPedidoFood>(strQuery);
             if (BE != null)
             {

@@ -90,9 +90,9 @@ namespace Data.Base
             }       
         }
 
-        internal Entidades.Base.DetPedidoMovil ReturnMaster(long ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.DetPedidoMovil ReturnMaster(long IdDetPedido, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdDetPedido, Relations);
         }
         internal List<Entidades.Base.DetPedidoMovil> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
         {
@@ -163,9 +163,9 @@ namespace Data.Base
             return retLst;
         }
 
-        public Entidades.Base.DetPedidoMovil Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.DetPedidoMovil Search(long IdDetPedido, params Enum[] Relations)
         {
-            String strQuery = "SELECT * FROM tbldetpedidosmobil WHERE IdDetPedido = " + idcobradorweb;
+            String strQuery = "SELECT * FROM tbldetpedidosmobil WHERE IdDetPedido = " + IdDetPedido;
             Entidades.Base.DetPedidoMovil BE = SqlSearch<Entidades.Base.DetPedidoMovil>(strQuery);
             if (BE != null)
             {

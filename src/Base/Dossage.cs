@@ -117,9 +117,9 @@ namespace Data.Base
             }
         }
 
-        internal Entidades.Base.Dossage ReturnMaster(long ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.Dossage ReturnMaster(long IdDosificacion, params Enum[] Relations)
         {
-            return GetByIdDosificacion(ICobradorWeb, Relations);
+            return GetByIdDosificacion(IdDosificacion, Relations);
         }
 
         internal List<Entidades.Base.Dossage> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -180,9 +180,9 @@ namespace Data.Base
             return Collection;
         }
 
-        public Entidades.Base.Dossage GetByIdDosificacion(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.Dossage GetByIdDosificacion(long IdDosificacion, params Enum[] Relations)
         {
-            string Sql = "SELECT * FROM tbldosificaciones WHERE IdDosificacion = " + idcobradorweb;
+            string Sql = "SELECT * FROM tbldosificaciones WHERE IdDosificacion = " + IdDosificacion;
 
             Entidades.Base.Dossage result = SqlSearch<Entidades.Base.Dossage>(Sql);
             if (result != null)

@@ -84,9 +84,9 @@ namespace Data.Base
             }
         }
 
-        internal Entidades.Base.EnvioFood ReturnMaster(long ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.EnvioFood ReturnMaster(long IdEnvio, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdEnvio, Relations);
         }
 
         internal List<Entidades.Base.EnvioFood> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -143,9 +143,9 @@ namespace Data.Base
             return Collection;
         }
 
-        public Entidades.Base.EnvioFood Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.EnvioFood Search(long IdEnvio, params Enum[] Relations)
         {
-            string Sql = "SELECT * FROM tblenviofood WHERE IdEnvio = " + idcobradorweb;
+            string Sql = "SELECT * FROM tblenviofood WHERE IdEnvio = " + IdEnvio;
 
             Entidades.Base.EnvioFood result = SqlSearch<Entidades.Base.EnvioFood>(Sql);
             if (result != null)

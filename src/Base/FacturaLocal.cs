@@ -232,9 +232,9 @@ namespace Data.Base
         /*************************************************************************
                                          ReturnMaster 
          *************************************************************************/
-        internal Entidades.Base.FacturaLocal ReturnMaster(long ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.FacturaLocal ReturnMaster(long IdFactura, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdFactura, Relations);
         }
 
 
@@ -425,9 +425,9 @@ namespace Data.Base
         /*************************************************************************
                                              Metodo Search
          *************************************************************************/
-        public Entidades.Base.FacturaLocal Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.FacturaLocal Search(long IdFactura, params Enum[] Relations)
         {
-            string strConsulta = "SELECT * FROM tblfacturaslocal WHERE IdFactura = " + idcobradorweb;
+            string strConsulta = "SELECT * FROM tblfacturaslocal WHERE IdFactura = " + IdFactura;
             Entidades.Base.FacturaLocal BEobj = SqlSearch<Entidades.Base.FacturaLocal>(strConsulta);
 
 

@@ -91,9 +91,9 @@ namespace Data.Base
         /*************************************************************************
                                          ReturnMaster 
          *************************************************************************/
-        internal Entidades.Base.GrupoLocal ReturnMaster(string ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.GrupoLocal ReturnMaster(string IdGrupo, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdGrupo, Relations);
         }
 
 
@@ -187,14 +187,14 @@ namespace Data.Base
         /*************************************************************************
                                              Metodo Search
          *************************************************************************/
-        public Entidades.Base.GrupoLocal Search(string idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.GrupoLocal Search(string IdGrupo, params Enum[] Relations)
         {
             string strConsulta = "SELECT * FROM tblgrupo WHERE IdGrupo = @IdGrupo";
             Entidades.Base.GrupoLocal BEobj = null;
             try
             {
                 Command = GetQueryCommand(strConsulta);
-                AddInParameter(Command, "@IdGrupo", System.Data.DbType.String, idcobradorweb);
+                AddInParameter(Command, "@IdGrupo", System.Data.DbType.String, IdGrupo);
                 using (MySql.Data.MySqlClient.MySqlDataReader DR = (MySql.Data.MySqlClient.MySqlDataReader)Command.ExecuteReader())
                 {
                     if (DR.Read())

@@ -71,9 +71,9 @@ namespace Data.Base
             }                
         }       
         
-        internal Entidades.Base.ListaPrecio ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.ListaPrecio ReturnMaster(int IdTabla, params Enum[] Relations)
         {
-            return this.Search(ICobradorWeb, Relations);
+            return this.Search(IdTabla, Relations);
         }
 
         internal List<Entidades.Base.ListaPrecio> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -130,9 +130,9 @@ namespace Data.Base
         //***************************
         //*** Métodos sobrecargados *
         //***************************
-        public Entidades.Base.ListaPrecio Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.ListaPrecio Search(long IdTabla, params Enum[] Relations)
         {
-            string SqlSentence = "SELECT * FROM tbltabla WHERE IdTabla = " + idcobradorweb;
+            string SqlSentence = "SELECT * FROM tbltabla WHERE IdTabla = " + IdTabla;
             Entidades.Base.ListaPrecio BE = this.SqlSearch<Entidades.Base.ListaPrecio>(SqlSentence);
 
             if (BE != null) this.LoadRelations(BE, Relations);

@@ -75,9 +75,9 @@ namespace Data.Base
             }
         }
 
-        internal Entidades.Base.ListaPrecioProducto ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.ListaPrecioProducto ReturnMaster(int IdTipo, params Enum[] Relations)
         {
-            return this.Search(ICobradorWeb, Relations);
+            return this.Search(IdTipo, Relations);
         }
 
         internal List<Entidades.Base.ListaPrecioProducto> ReturnChild(IEnumerable<Int64> Keys, params Enum[] Relations)
@@ -154,9 +154,9 @@ namespace Data.Base
         //***************************
         //*** Métodos sobrecargados *
         //***************************
-        public Entidades.Base.ListaPrecioProducto Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.ListaPrecioProducto Search(long IdTipo, params Enum[] Relations)
         {
-            string SqlSentence = "SELECT * FROM TBLTIPOPRECIOS WHERE IdTipo = " + idcobradorweb;
+            string SqlSentence = "SELECT * FROM TBLTIPOPRECIOS WHERE IdTipo = " + IdTipo;
             Entidades.Base.ListaPrecioProducto BE = this.SqlSearch<Entidades.Base.ListaPrecioProducto>(SqlSentence);
 
             if (BE != null) this.LoadRelations(BE, Relations);

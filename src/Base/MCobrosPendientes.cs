@@ -80,9 +80,9 @@ namespace Data.Base
             }                
         }       
         
-        internal Entidades.Base.MCobrosPendientes ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.MCobrosPendientes ReturnMaster(int IdRegistro, params Enum[] Relations)
         {
-            return this.Search(ICobradorWeb, Relations);
+            return this.Search(IdRegistro, Relations);
         }
 
         internal List<Entidades.Base.MCobrosPendientes> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -157,9 +157,9 @@ namespace Data.Base
         //***************************
         //*** Métodos sobrecargados *
         //***************************
-        public Entidades.Base.MCobrosPendientes Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.MCobrosPendientes Search(long IdRegistro, params Enum[] Relations)
         {
-            string SqlSentence = "SELECT * FROM tblcobrospendientes WHERE IdRegistro = " + idcobradorweb;
+            string SqlSentence = "SELECT * FROM tblcobrospendientes WHERE IdRegistro = " + IdRegistro;
             Entidades.Base.MCobrosPendientes BE = this.SqlSearch<Entidades.Base.MCobrosPendientes>(SqlSentence);
 
             if (BE != null) this.LoadRelations(BE, Relations);

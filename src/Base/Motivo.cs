@@ -70,9 +70,9 @@ namespace Data.Base
             }                
         }       
         
-        internal Entidades.Base.Motivo ReturnMaster(long ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.Motivo ReturnMaster(long IdMotivo, params Enum[] Relations)
         {
-            return this.Search(ICobradorWeb, Relations);
+            return this.Search(IdMotivo, Relations);
         }
 
         internal List<Entidades.Base.Motivo> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -127,9 +127,9 @@ namespace Data.Base
         //***************************
         //*** Métodos sobrecargados *
         //***************************
-        public Entidades.Base.Motivo Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.Motivo Search(long IdMotivo, params Enum[] Relations)
         {
-            string SqlSentence = "SELECT * FROM tblmotivo WHERE IdMotivo = " + idcobradorweb;
+            string SqlSentence = "SELECT * FROM tblmotivo WHERE IdMotivo = " + IdMotivo;
             Entidades.Base.Motivo BE = this.SqlSearch<Entidades.Base.Motivo>(SqlSentence);
 
             if (BE != null) this.LoadRelations(BE, Relations);

@@ -81,9 +81,9 @@ namespace Data.Base
 
         #region Metodos Cliente
 
-        internal Entidades.Base.GrupoLocal ReturnMaster(string ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.GrupoLocal ReturnMaster(string IdGrupo, params Enum[] Relations)
         {
-            return (Search(ICobradorWeb, Relations)
+            return (Search(IdGrupo, Relations)
             );
         }
 
@@ -144,10 +144,10 @@ namespace Data.Base
 
         }
 
-        public Entidades.Base.GrupoLocal Search(string idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.GrupoLocal Search(string IdGrupo, params Enum[] Relations)
         {
             string strSP = @"SELECT * " + "FROM tblgrupo " +
-                            "WHERE IdGrupo = '" + MySqlHelper.EscapeString(idcobradorweb ?? "") + "'";
+                            "WHERE IdGrupo = '" + MySqlHelper.EscapeString(IdGrupo ?? "") + "'";
 
             Entidades.Base.GrupoLocal region = SqlSearch<Entidades.Base.GrupoLocal>(strSP);
             if (region != null) LoadRelations(region, Relations);

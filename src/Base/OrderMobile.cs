@@ -80,9 +80,9 @@ namespace Data.Base
 			}
 		}
 
-		internal Entidades.Base.OrderMobile ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+		internal Entidades.Base.OrderMobile ReturnMaster(int IdPedido, params Enum[] Relations)
 		{
-			return Search(ICobradorWeb, Relations);
+			return Search(IdPedido, Relations);
 		}
 		
 		internal List<Entidades.Base.OrderMobile> ReturnChild(IEnumerable<String> Keys, params Enum[] Relations)
@@ -143,9 +143,9 @@ namespace Data.Base
 		    return collecion;
 		}
 		
-		public Entidades.Base.OrderMobile Search(long idcobradorweb, params Enum[] Relations)
+		public Entidades.Base.OrderMobile Search(long IdPedido, params Enum[] Relations)
 		{
-			var sql = "SELECT * FROM tblordermobile WHERE IdPedido = " + idcobradorweb;
+			var sql = "SELECT * FROM tblordermobile WHERE IdPedido = " + IdPedido;
 
             var Ent = SqlSearch<Entidades.Base.OrderMobile>(sql);
 			if (Ent != null) LoadRelations(Ent, Relations);

@@ -94,9 +94,9 @@ namespace Data.Base
 			}
 		}
 
-		internal Entidades.Base.ParametroMobil ReturnMaster(long ICobradorWeb, params Enum[] Relations)
+		internal Entidades.Base.ParametroMobil ReturnMaster(long IdCodigo, params Enum[] Relations)
 		{
-			return Search(ICobradorWeb, Relations);
+			return Search(IdCodigo, Relations);
 		}
 		
 		internal List<Entidades.Base.ParametroMobil> ReturnChild(IEnumerable<String> Keys, params Enum[] Relations)
@@ -162,9 +162,9 @@ namespace Data.Base
         
 		}
 		
-		public Entidades.Base.ParametroMobil Search(long idcobradorweb, params Enum[] Relations)
+		public Entidades.Base.ParametroMobil Search(long IdCodigo, params Enum[] Relations)
 		{
-			var sql = "SELECT * FROM tblparametromobil WHERE IdCodigo = " + idcobradorweb;
+			var sql = "SELECT * FROM tblparametromobil WHERE IdCodigo = " + IdCodigo;
 
             var Ent = SqlSearch<Entidades.Base.ParametroMobil>(sql);
 			if (Ent != null) LoadRelations(Ent, Relations);

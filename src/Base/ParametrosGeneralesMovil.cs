@@ -88,9 +88,9 @@ namespace Data.Base
         }
 
 
-        internal Entidades.Base.ParametrosGeneralesMobil ReturnMaster(long ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.ParametrosGeneralesMobil ReturnMaster(long IdParametroGeneral, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdParametroGeneral, Relations);
         }
 
         internal List<Entidades.Base.ParametrosGeneralesMobil> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -148,9 +148,9 @@ namespace Data.Base
             return Collection;
         }
 
-        public Entidades.Base.ParametrosGeneralesMobil Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.ParametrosGeneralesMobil Search(long IdParametroGeneral, params Enum[] Relations)
         {
-            string sqlCommand = "SELECT * FROM tblparametrosgeneralesmovil WHERE IdParametroGeneral = " + idcobradorweb;
+            string sqlCommand = "SELECT * FROM tblparametrosgeneralesmovil WHERE IdParametroGeneral = " + IdParametroGeneral;
 
             Entidades.Base.ParametrosGeneralesMobil BEObj = SqlSearch<Entidades.Base.ParametrosGeneralesMobil>(sqlCommand);
             if (BEObj != null) LoadRelations(BEObj, Relations);

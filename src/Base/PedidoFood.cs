@@ -56,9 +56,9 @@ namespace Data.Base
             }
         }
 
-        internal Entidades.Base.PedidoFood ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.PedidoFood ReturnMaster(int IdPedido, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdPedido, Relations);
         }
 
         internal List<Entidades.Base.PedidoFood> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -172,9 +172,9 @@ namespace Data.Base
             return Collection;
         }
 
-        public Entidades.Base.PedidoFood Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.PedidoFood Search(long IdPedido, params Enum[] Relations)
         {
-            string strSQL = @"SELECT IdPedido,nit,nombre,descripcion,fecha,monto,Estado,IdVendedor FROM tblpedidofood WHERE IdPedido = " + idcobradorweb;
+            string strSQL = @"SELECT IdPedido,nit,nombre,descripcion,fecha,monto,Estado,IdVendedor FROM tblpedidofood WHERE IdPedido = " + IdPedido;
 
             Entidades.Base.PedidoFood BEPedidoFood = SqlSearch<Entidades.Base.PedidoFood>(strSQL);
 

@@ -57,9 +57,9 @@ namespace Data.Base
             }
         }
 
-        internal Entidades.Base.Print ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.Print ReturnMaster(int IdEmpresa, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdEmpresa, Relations);
         }
 
         internal List<Entidades.Base.Print> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -112,9 +112,9 @@ namespace Data.Base
             return Collection;
         }
 
-        public Entidades.Base.Print Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.Print Search(long IdEmpresa, params Enum[] Relations)
         {
-            string strSQL = @"SELECT * FROM tblprint WHERE IdEmpresa = " + idcobradorweb;
+            string strSQL = @"SELECT * FROM tblprint WHERE IdEmpresa = " + IdEmpresa;
 
             Entidades.Base.Print BEScoutLog = SqlSearch<Entidades.Base.Print>(strSQL);
 

@@ -94,9 +94,9 @@ namespace Data.Base
 
         #region Métodos Transaccionales
 
-        internal Entidades.Base.Product ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.Product ReturnMaster(int IdProducto, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdProducto, Relations);
         }
 
         internal List<Entidades.Base.Product> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -173,9 +173,9 @@ namespace Data.Base
             return lstBase;
         }
 
-        public Entidades.Base.Product Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.Product Search(long IdProducto, params Enum[] Relations)
         {
-            string strSqlWhere = "SELECT * FROM tblproductos WHERE IdProducto = " + idcobradorweb;
+            string strSqlWhere = "SELECT * FROM tblproductos WHERE IdProducto = " + IdProducto;
 
             Entidades.Base.Product BE = base.SqlSearch<Entidades.Base.Product>(strSqlWhere);
 

@@ -121,9 +121,9 @@ namespace Data.Base
 
         #region Métodos Transaccionales
 
-        internal Entidades.Base.ProductLocal ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.ProductLocal ReturnMaster(int IdProducto, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdProducto, Relations);
         }
 
         internal List<Entidades.Base.ProductLocal> ReturnChild(IEnumerable<string> Keys,bool requireImag = false ,params Enum[] Relations)
@@ -202,9 +202,9 @@ namespace Data.Base
             return lstBase;
         }
 
-        public Entidades.Base.ProductLocal Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.ProductLocal Search(long IdProducto, params Enum[] Relations)
         {
-            string strSqlWhere = "SELECT * FROM tblproductoslocal WHERE IdProducto = " + idcobradorweb;
+            string strSqlWhere = "SELECT * FROM tblproductoslocal WHERE IdProducto = " + IdProducto;
 
             Entidades.Base.ProductLocal BE = base.SqlSearch<Entidades.Base.ProductLocal>(strSqlWhere);
 

@@ -87,9 +87,9 @@ namespace Data.Base
 
         #region Métodos Transaccionales
 
-        internal Entidades.Base.ProductoFoto ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.ProductoFoto ReturnMaster(int Id, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(Id, Relations);
         }
 
         internal List<Entidades.Base.ProductoFoto> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -158,9 +158,9 @@ namespace Data.Base
             return lstBase;
         }
 
-        public Entidades.Base.ProductoFoto Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.ProductoFoto Search(long Id, params Enum[] Relations)
         {
-            string strSqlWhere = "SELECT * FROM tblproductolocal WHERE Id = " + idcobradorweb;
+            string strSqlWhere = "SELECT * FROM tblproductolocal WHERE Id = " + Id;
 
             Entidades.Base.ProductoFoto BE = base.SqlSearch<Entidades.Base.ProductoFoto>(strSqlWhere);
 

@@ -82,9 +82,9 @@ namespace Data.Base
 			}
 		}
 
-		internal Entidades.Base.QuasadexCobros ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+		internal Entidades.Base.QuasadexCobros ReturnMaster(int IdVenta, params Enum[] Relations)
 		{
-			return Search(ICobradorWeb, Relations);
+			return Search(IdVenta, Relations);
 		}
 		
 		internal List<Entidades.Base.QuasadexCobros> ReturnChild(IEnumerable<String> Keys, params Enum[] Relations)
@@ -147,9 +147,9 @@ namespace Data.Base
 		    return collecion;
 		}
 		
-		public Entidades.Base.QuasadexCobros Search(long idcobradorweb, params Enum[] Relations)
+		public Entidades.Base.QuasadexCobros Search(long IdVenta, params Enum[] Relations)
 		{
-			var sql = "SELECT * FROM tblpaurocobros WHERE IdVenta = " + idcobradorweb;
+			var sql = "SELECT * FROM tblpaurocobros WHERE IdVenta = " + IdVenta;
 
             var Ent = SqlSearch<Entidades.Base.QuasadexCobros>(sql);
 			if (Ent != null) LoadRelations(Ent, Relations);

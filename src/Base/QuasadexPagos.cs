@@ -56,9 +56,9 @@ namespace Data.Base
             }
         }
 
-        internal Entidades.Base.QuasadexPagos ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.QuasadexPagos ReturnMaster(int IdCobrador, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdCobrador, Relations);
         }
 
         internal List<Entidades.Base.QuasadexPagos> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -110,9 +110,9 @@ namespace Data.Base
             return Collection;
         }
 
-        public Entidades.Base.QuasadexPagos Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.QuasadexPagos Search(long IdCobrador, params Enum[] Relations)
         {
-            string strSQL = @"SELECT * FROM tblpauropagos WHERE IdCobrador = " + idcobradorweb;
+            string strSQL = @"SELECT * FROM tblpauropagos WHERE IdCobrador = " + IdCobrador;
 
             Entidades.Base.QuasadexPagos BEScoutLog = SqlSearch<Entidades.Base.QuasadexPagos>(strSQL);
 

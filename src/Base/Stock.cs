@@ -88,9 +88,9 @@ namespace Data.Base
 
         #region Métodos Transaccionales
 
-        internal Entidades.Base.Stock ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.Stock ReturnMaster(int IdAlmacen, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdAlmacen, Relations);
         }
 
         internal List<Entidades.Base.Stock> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -160,9 +160,9 @@ namespace Data.Base
             return lstBase;
         }
 
-        public Entidades.Base.Stock Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.Stock Search(long IdAlmacen, params Enum[] Relations)
         {
-            string strSqlWhere = "SELECT * FROM tblstock WHERE IdAlmacen = " + idcobradorweb;
+            string strSqlWhere = "SELECT * FROM tblstock WHERE IdAlmacen = " + IdAlmacen;
 
             Entidades.Base.Stock BE = base.SqlSearch<Entidades.Base.Stock>(strSqlWhere);
 

@@ -92,9 +92,9 @@ namespace Data.Base
 
         #region "As Child Properties"
 
-        internal Entidades.Base.User ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.User ReturnMaster(int IdUsuario, params Enum[] Relations)
         {
-            return this.Search(ICobradorWeb, Relations);
+            return this.Search(IdUsuario, Relations);
         }
 
         internal List<Entidades.Base.User> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -174,9 +174,9 @@ namespace Data.Base
         #endregion
 
         #region "Search"
-        public Entidades.Base.User Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.User Search(long IdUsuario, params Enum[] Relations)
         {
-            string strQuery = "SELECT * FROM tblusuario WHERE IdUsuario = " + idcobradorweb;
+            string strQuery = "SELECT * FROM tblusuario WHERE IdUsuario = " + IdUsuario;
             Entidades.Base.User BECliente = this.SqlSearch<Entidades.Base.User>(strQuery);
 
             if (BECliente != null)

@@ -93,9 +93,9 @@ namespace Data.Base
 
         #region "As Child Properties"
 
-        internal Entidades.Base.UserImei ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.UserImei ReturnMaster(int IdRegistro, params Enum[] Relations)
         {
-            return this.Search(ICobradorWeb, Relations);
+            return this.Search(IdRegistro, Relations);
         }
 
         internal List<Entidades.Base.UserImei> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -175,9 +175,9 @@ namespace Data.Base
         #endregion
 
         #region "Search"
-        public Entidades.Base.UserImei Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.UserImei Search(long IdRegistro, params Enum[] Relations)
         {
-            string strQuery = "SELECT * FROM tblusuarioimei WHERE IdRegistro = " + idcobradorweb;
+            string strQuery = "SELECT * FROM tblusuarioimei WHERE IdRegistro = " + IdRegistro;
             Entidades.Base.UserImei BECliente = this.SqlSearch<Entidades.Base.UserImei>(strQuery);
 
             if (BECliente != null)

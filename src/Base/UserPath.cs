@@ -92,9 +92,9 @@ namespace Data.Base
 
         #region "As Child Properties"
 
-        internal Entidades.Base.UserPath ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.UserPath ReturnMaster(int IdUserPath, params Enum[] Relations)
         {
-            return this.Search(ICobradorWeb, Relations);
+            return this.Search(IdUserPath, Relations);
         }
 
         internal List<Entidades.Base.UserPath> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -171,9 +171,9 @@ namespace Data.Base
         #endregion
 
         #region "Search"
-        public Entidades.Base.UserPath Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.UserPath Search(long IdUserPath, params Enum[] Relations)
         {
-            string strQuery = "SELECT * FROM tblusuriopath WHERE IdUserPath = " + idcobradorweb;
+            string strQuery = "SELECT * FROM tblusuriopath WHERE IdUserPath = " + IdUserPath;
             Entidades.Base.UserPath BECliente = this.SqlSearch<Entidades.Base.UserPath>(strQuery);
 
             if (BECliente != null)

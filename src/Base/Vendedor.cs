@@ -69,9 +69,9 @@ namespace Data.Base
 
         #region "As Child Properties"
 
-        internal Entidades.Distribucion.VendedorDistribucion ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Distribucion.VendedorDistribucion ReturnMaster(int IdVendedor, params Enum[] Relations)
         {
-            return this.Search(ICobradorWeb, Relations);
+            return this.Search(IdVendedor, Relations);
         }
 
         internal List<Entidades.Distribucion.VendedorDistribucion> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)

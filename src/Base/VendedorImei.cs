@@ -93,9 +93,9 @@ namespace Data.Base
 
         #region "As Child Properties"
 
-        internal Entidades.Base.VendedorImei ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.VendedorImei ReturnMaster(int IdRegistro, params Enum[] Relations)
         {
-            return this.Search(ICobradorWeb, Relations);
+            return this.Search(IdRegistro, Relations);
         }
 
         internal List<Entidades.Base.VendedorImei> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -175,9 +175,9 @@ namespace Data.Base
         #endregion
 
         #region "Search"
-        public Entidades.Base.VendedorImei Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.VendedorImei Search(long IdRegistro, params Enum[] Relations)
         {
-            string strQuery = "SELECT * FROM tblvendedor WHERE IdRegistro = " + idcobradorweb;
+            string strQuery = "SELECT * FROM tblvendedor WHERE IdRegistro = " + IdRegistro;
             Entidades.Base.VendedorImei BECliente = this.SqlSearch<Entidades.Base.VendedorImei>(strQuery);
 
             if (BECliente != null)

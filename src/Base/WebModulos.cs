@@ -72,9 +72,9 @@ namespace Data.Base
             }
         }
 
-        internal Entidades.Base.WebModulos ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.WebModulos ReturnMaster(int IdWebModulos, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdWebModulos, Relations);
         }
 
         internal List<Entidades.Base.WebModulos> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -122,9 +122,9 @@ namespace Data.Base
             return WebModuloCollection;
         }
 
-        public Entidades.Base.WebModulos Search(Int64 idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.WebModulos Search(Int64 IdWebModulos, params Enum[] Relations)
         {
-            var sSQL = "SELECT * FROM tblwebmodulos WHERE IdWebModulos = " + idcobradorweb;
+            var sSQL = "SELECT * FROM tblwebmodulos WHERE IdWebModulos = " + IdWebModulos;
             var BEWebModulo = SqlSearch<Entidades.Base.WebModulos>(sSQL);
    
 

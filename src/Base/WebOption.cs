@@ -75,9 +75,9 @@ namespace Data.Base
             }
         }
 
-        internal Entidades.Base.WebOption ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Base.WebOption ReturnMaster(int IdWebOpcion, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdWebOpcion, Relations);
         }
 
         internal List<Entidades.Base.WebOption> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -128,9 +128,9 @@ namespace Data.Base
             return WebOpcionCollection;
         }
 
-        public Entidades.Base.WebOption Search(Int64 idcobradorweb, params Enum[] Relations)
+        public Entidades.Base.WebOption Search(Int64 IdWebOpcion, params Enum[] Relations)
         {
-            var sSQL = "SELECT * FROM tblwebopcion WHERE IdWebOpcion = " + idcobradorweb;
+            var sSQL = "SELECT * FROM tblwebopcion WHERE IdWebOpcion = " + IdWebOpcion;
             var BEWebOpcion = SqlSearch<Entidades.Base.WebOption>(sSQL);
    
 
