@@ -116,7 +116,7 @@ AddInParameter(Command, "@Estado", DbType.Int64, BEObj.estado > 0 ? BEObj.estado
 
         }
 
-        protected void LoadRelations(Entidades.Base.Cobrador BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.Cobrador BEObj, params Enum[] Relations)
         {
 
         }

@@ -130,7 +130,7 @@ AddInParameter(Command, "@Email", DbType.String, BEObj.email);
 
         }
 
-        protected void LoadRelations(Entidades.Base.CobradorWeb BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.CobradorWeb BEObj, params Enum[] Relations)
         {
 
         }

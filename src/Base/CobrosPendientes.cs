@@ -166,7 +166,7 @@ AddInParameter(Command, "@Estado", DbType.Int32, BEObj.estado);
 
         }
 
-        protected void LoadRelations(Entidades.Base.CobrosPendientes BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.CobrosPendientes BEObj, params Enum[] Relations)
         {
 
         }

@@ -139,7 +139,7 @@ namespace Data.Base
 
         }
 
-        protected void LoadRelations(Entidades.Base.Company BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.Company BEObj, params Enum[] Relations)
         {
 
         }

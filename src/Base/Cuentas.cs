@@ -14,14 +14,14 @@ namespace Data.Base
 
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
-            Entidades.Base.Cuentas BECliente = new Entidades.Base.Cuentas();
+            Entidades.Base.Cuentas BEObj = new Entidades.Base.Cuentas();
 
-            BECliente.IdCuenta = DR.GetString(0);
-            if (!DR.IsDBNull(1)) BECliente.Descripcion = DR.GetString(1);
-            if (!DR.IsDBNull(2)) BECliente.Nivel = DR.GetInt32(2);
-            if (!DR.IsDBNull(3)) BECliente.Estado = DR.GetInt32(3);
+            BEObj.IdCuenta = DR.GetString(0);
+            if (!DR.IsDBNull(1)) BEObj.Descripcion = DR.GetString(1);
+            if (!DR.IsDBNull(2)) BEObj.Nivel = DR.GetInt32(2);
+            if (!DR.IsDBNull(3)) BEObj.Estado = DR.GetInt32(3);
 
-            return (T)Convert.ChangeType(BECliente, typeof(T));
+            return (T)Convert.ChangeType(BEObj, typeof(T));
         }
         public List<Entidades.Base.Cuentas> GetCuentas(params Enum[] Relations)
         {

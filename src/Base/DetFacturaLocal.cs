@@ -200,7 +200,7 @@ namespace Data.Base
         /// <summary>
         /// Loads the requested relations; none are defined for this entity.
         /// </summary>
-        protected void LoadRelations(Entidades.Base.DetFacturaLocal BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.DetFacturaLocal BEObj, params Enum[] Relations)
         {
 
         }

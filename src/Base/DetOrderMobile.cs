@@ -142,7 +142,7 @@ namespace Data.Base
         /// <summary>
         /// Loads the requested relations; none are defined for this entity.
         /// </summary>
-        protected void LoadRelations(Entidades.Base.DetOrderMobile BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.DetOrderMobile BEObj, params Enum[] Relations)
         {
 
         }

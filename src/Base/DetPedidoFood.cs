@@ -219,8 +219,8 @@ namespace Data.Base
         /// <summary>
         /// Carga las relaciones del objeto DetPedidoFood
         /// </summary>
-        /// <param name="BECliente"></param>
-        protected void LoadRelations(Entidades.Base.DetPedidoFood BECliente, params Enum[] Relations)
+        /// <param name="BEObj"></param>
+        protected void LoadRelations(Entidades.Base.DetPedidoFood BEObj, params Enum[] Relations)
         {
         }
         public List<Entidades.Base.DetPedidoFood> List(String Order, String Conditions, params Enum[] Relations)

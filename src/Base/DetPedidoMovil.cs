@@ -142,8 +142,8 @@ namespace Data.Base
         /// <summary>
         /// Carga las relaciones del objeto DetPedidoMovil
         /// </summary>
-        /// <param name="BECliente"></param>
-        protected void LoadRelations(Entidades.Base.DetPedidoMovil BECliente, params Enum[] Relations)
+        /// <param name="BEObj"></param>
+        protected void LoadRelations(Entidades.Base.DetPedidoMovil BEObj, params Enum[] Relations)
         {
         }
 

@@ -162,7 +162,7 @@ namespace Data.Base
 
         }
 
-        protected void LoadRelations(Entidades.Base.Dossage BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.Dossage BEObj, params Enum[] Relations)
         {
 
         }

@@ -125,7 +125,7 @@ namespace Data.Base
 
         }
 
-        protected void LoadRelations(Entidades.Base.EnvioFood BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.EnvioFood BEObj, params Enum[] Relations)
         {
 
         }

@@ -383,7 +383,7 @@ namespace Data.Base
             //Omit in Lists
         }
 
-        protected void LoadRelations(Entidades.Base.FacturaLocal BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.FacturaLocal BEObj, params Enum[] Relations)
         {
             #region Setear interfaz
             //==========================================

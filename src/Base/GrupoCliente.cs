@@ -13,12 +13,12 @@ namespace Data.Base
 
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
-            Entidades.Base.GrupoCliente BECliente = new Entidades.Base.GrupoCliente();
+            Entidades.Base.GrupoCliente BEObj = new Entidades.Base.GrupoCliente();
 
-            BECliente.IdGrupoCliente = DR.GetString(0);
-            if (!DR.IsDBNull(1)) BECliente.Descripcion = DR.GetString(1);
+            BEObj.IdGrupoCliente = DR.GetString(0);
+            if (!DR.IsDBNull(1)) BEObj.Descripcion = DR.GetString(1);
 
-            return (T)Convert.ChangeType(BECliente, typeof(T));
+            return (T)Convert.ChangeType(BEObj, typeof(T));
         }
 
         public List<Entidades.Base.GrupoCliente> GetGrupos(params Enum[] Relations)

@@ -150,7 +150,7 @@ namespace Data.Base
             //Omit in Lists
         }
 
-        protected void LoadRelations(Entidades.Base.GrupoLocal BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.GrupoLocal BEObj, params Enum[] Relations)
         {
             #region Setear interfaz
             //==========================================

@@ -106,7 +106,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Base.ListaPrecio BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.ListaPrecio BEObj, params Enum[] Relations)
         {
         }
         //***********************

@@ -130,7 +130,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Base.ListaPrecioProducto BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.ListaPrecioProducto BEObj, params Enum[] Relations)
         {
         }
         //***********************

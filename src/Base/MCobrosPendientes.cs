@@ -133,7 +133,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Base.MCobrosPendientes BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.MCobrosPendientes BEObj, params Enum[] Relations)
         {
         }
         //***********************

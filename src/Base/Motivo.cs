@@ -103,7 +103,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Base.Motivo BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.Motivo BEObj, params Enum[] Relations)
         {
         }
         //***********************

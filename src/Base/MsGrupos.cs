@@ -124,7 +124,7 @@ namespace Data.Base
         #region Relaciones
         protected void LoadRelations(List<Entidades.Base.GrupoLocal> Collection, params Enum[] Relations)
         { }
-        protected void LoadRelations(Entidades.Base.GrupoLocal BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.GrupoLocal BEObj, params Enum[] Relations)
         { }
 
 

@@ -152,7 +152,7 @@ namespace Data.Base
 		     
 		}
 		 
-		protected void LoadRelations(Entidades.Base.NotificacionLocal BECliente, params Enum[] Relations)
+		protected void LoadRelations(Entidades.Base.NotificacionLocal BEObj, params Enum[] Relations)
 		{
 		     
 		}
@@ -183,15 +183,15 @@ namespace Data.Base
         public Entidades.Base.NotificacionLocal GetNotificacionLocal(Int64 IdPedido, Int64 IdDetPedido, string IdProducto, params Enum[] Relations)
         {
 
-            Entidades.Base.NotificacionLocal BECliente = new Entidades.Base.NotificacionLocal();
+            Entidades.Base.NotificacionLocal BEObj = new Entidades.Base.NotificacionLocal();
             string sql = " SELECT * FROM tblnotificacionlocal where IdPedido = " + IdPedido + " and IdDetPedido = " + IdDetPedido + " and IdProducto='" + Escape(IdProducto) + "' and estado in (1,2) limit 1";
 
-            BECliente = SqlSearch<Entidades.Base.NotificacionLocal>(sql);
+            BEObj = SqlSearch<Entidades.Base.NotificacionLocal>(sql);
 
-            if (BECliente != null)
-                LoadRelations(BECliente, Relations);
+            if (BEObj != null)
+                LoadRelations(BEObj, Relations);
 
-            return BECliente;
+            return BEObj;
         }
 
 

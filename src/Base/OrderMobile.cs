@@ -124,7 +124,7 @@ namespace Data.Base
 		{
 		}
 		
-		protected void LoadRelations(Entidades.Base.OrderMobile BECliente, params Enum[] Relations)
+		protected void LoadRelations(Entidades.Base.OrderMobile BEObj, params Enum[] Relations)
 		{
 		}
 		#endregion

@@ -55,7 +55,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Base.ParFacturaLocal BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.ParFacturaLocal BEObj, params Enum[] Relations)
         {
         }
 

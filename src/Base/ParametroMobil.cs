@@ -142,7 +142,7 @@ namespace Data.Base
 		{
 		}
 		
-		protected void LoadRelations(Entidades.Base.ParametroMobil BECliente, params Enum[] Relations)
+		protected void LoadRelations(Entidades.Base.ParametroMobil BEObj, params Enum[] Relations)
 		{
 		}
 		#endregion

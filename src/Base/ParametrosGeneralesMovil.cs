@@ -129,7 +129,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Base.ParametrosGeneralesMobil BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.ParametrosGeneralesMobil BEObj, params Enum[] Relations)
         {
 
         }

@@ -92,7 +92,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Base.Print BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.Print BEObj, params Enum[] Relations)
         {
         }
 

@@ -145,7 +145,7 @@ namespace Data.Base
 
         }
 
-        protected void LoadRelations(Entidades.Base.Product BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.Product BEObj, params Enum[] Relations)
         {
 
         }

@@ -174,7 +174,7 @@ namespace Data.Base
 
         }
 
-        protected void LoadRelations(Entidades.Base.ProductLocal BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.ProductLocal BEObj, params Enum[] Relations)
         {
 
         }

@@ -130,7 +130,7 @@ namespace Data.Base
 
         }
 
-        protected void LoadRelations(Entidades.Base.ProductoFoto BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.ProductoFoto BEObj, params Enum[] Relations)
         {
 
         }

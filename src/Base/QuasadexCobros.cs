@@ -128,7 +128,7 @@ namespace Data.Base
 		{
 		}
 		
-		protected void LoadRelations(Entidades.Base.QuasadexCobros BECliente, params Enum[] Relations)
+		protected void LoadRelations(Entidades.Base.QuasadexCobros BEObj, params Enum[] Relations)
 		{
 		}
 		#endregion

@@ -90,7 +90,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Base.QuasadexPagos BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.QuasadexPagos BEObj, params Enum[] Relations)
         {
         }
 

@@ -132,7 +132,7 @@ namespace Data.Base
 
         }
 
-        protected void LoadRelations(Entidades.Base.Stock BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.Stock BEObj, params Enum[] Relations)
         {
 
         }

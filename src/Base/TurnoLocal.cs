@@ -15,23 +15,23 @@ namespace Data.Base
 
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
-            Entidades.Base.TurnoLocal BECliente = new Entidades.Base.TurnoLocal();
+            Entidades.Base.TurnoLocal BEObj = new Entidades.Base.TurnoLocal();
 
-            BECliente.IdTurno = DR.GetInt64(0);
-            if (!DR.IsDBNull(1)) BECliente.IdEmpresa = DR.GetString(1);
-            if (!DR.IsDBNull(2)) BECliente.IdSucursal = DR.GetString(2);
-            if (!DR.IsDBNull(3)) BECliente.FechaTurno = DR.GetDateTime(3);
-            if (!DR.IsDBNull(4)) BECliente.FechaApertura = DR.GetDateTime(4);
-            if (!DR.IsDBNull(5)) BECliente.FechaCierre = DR.GetDateTime(5);
-            if (!DR.IsDBNull(6)) BECliente.Estado = DR.GetInt32(6);
-            if (!DR.IsDBNull(7)) BECliente.IdUsuarioA = DR.GetString(7);
-            if (!DR.IsDBNull(8)) BECliente.IdUsuarioC = DR.GetString(8);
-            if (!DR.IsDBNull(9)) BECliente.IdFechaA = DR.GetDateTime(9);
-            if (!DR.IsDBNull(10)) BECliente.IdFechaC = DR.GetDateTime(10);
-            if (!DR.IsDBNull(11)) BECliente.IdTurnoAnterior = DR.GetInt64(11);
-            if (!DR.IsDBNull(12)) BECliente.EstadoSync = DR.GetInt32(12);
+            BEObj.IdTurno = DR.GetInt64(0);
+            if (!DR.IsDBNull(1)) BEObj.IdEmpresa = DR.GetString(1);
+            if (!DR.IsDBNull(2)) BEObj.IdSucursal = DR.GetString(2);
+            if (!DR.IsDBNull(3)) BEObj.FechaTurno = DR.GetDateTime(3);
+            if (!DR.IsDBNull(4)) BEObj.FechaApertura = DR.GetDateTime(4);
+            if (!DR.IsDBNull(5)) BEObj.FechaCierre = DR.GetDateTime(5);
+            if (!DR.IsDBNull(6)) BEObj.Estado = DR.GetInt32(6);
+            if (!DR.IsDBNull(7)) BEObj.IdUsuarioA = DR.GetString(7);
+            if (!DR.IsDBNull(8)) BEObj.IdUsuarioC = DR.GetString(8);
+            if (!DR.IsDBNull(9)) BEObj.IdFechaA = DR.GetDateTime(9);
+            if (!DR.IsDBNull(10)) BEObj.IdFechaC = DR.GetDateTime(10);
+            if (!DR.IsDBNull(11)) BEObj.IdTurnoAnterior = DR.GetInt64(11);
+            if (!DR.IsDBNull(12)) BEObj.EstadoSync = DR.GetInt32(12);
 
-            return (T)Convert.ChangeType(BECliente, typeof(T));
+            return (T)Convert.ChangeType(BEObj, typeof(T));
         }
 
         public List<Entidades.Base.TurnoLocal> GetTurnosLocalForSync(params Enum[] Relations)

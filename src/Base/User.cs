@@ -144,7 +144,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Base.User BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.User BEObj, params Enum[] Relations)
         {
 
         }
@@ -177,14 +177,14 @@ namespace Data.Base
         public Entidades.Base.User Search(long IdUsuario, params Enum[] Relations)
         {
             string strQuery = "SELECT * FROM tblusuario WHERE IdUsuario = " + IdUsuario;
-            Entidades.Base.User BECliente = this.SqlSearch<Entidades.Base.User>(strQuery);
+            Entidades.Base.User BEObj = this.SqlSearch<Entidades.Base.User>(strQuery);
 
-            if (BECliente != null)
+            if (BEObj != null)
             {
-                this.LoadRelations(BECliente, Relations);
+                this.LoadRelations(BEObj, Relations);
             }
 
-            return BECliente;
+            return BEObj;
 
         }
         #endregion

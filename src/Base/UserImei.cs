@@ -145,7 +145,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Base.UserImei BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.UserImei BEObj, params Enum[] Relations)
         {
 
         }
@@ -178,14 +178,14 @@ namespace Data.Base
         public Entidades.Base.UserImei Search(long IdRegistro, params Enum[] Relations)
         {
             string strQuery = "SELECT * FROM tblusuarioimei WHERE IdRegistro = " + IdRegistro;
-            Entidades.Base.UserImei BECliente = this.SqlSearch<Entidades.Base.UserImei>(strQuery);
+            Entidades.Base.UserImei BEObj = this.SqlSearch<Entidades.Base.UserImei>(strQuery);
 
-            if (BECliente != null)
+            if (BEObj != null)
             {
-                this.LoadRelations(BECliente, Relations);
+                this.LoadRelations(BEObj, Relations);
             }
 
-            return BECliente;
+            return BEObj;
 
         }
         #endregion

@@ -141,7 +141,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Base.UserPath BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.UserPath BEObj, params Enum[] Relations)
         {
 
         }
@@ -174,14 +174,14 @@ namespace Data.Base
         public Entidades.Base.UserPath Search(long IdUserPath, params Enum[] Relations)
         {
             string strQuery = "SELECT * FROM tblusuriopath WHERE IdUserPath = " + IdUserPath;
-            Entidades.Base.UserPath BECliente = this.SqlSearch<Entidades.Base.UserPath>(strQuery);
+            Entidades.Base.UserPath BEObj = this.SqlSearch<Entidades.Base.UserPath>(strQuery);
 
-            if (BECliente != null)
+            if (BEObj != null)
             {
-                this.LoadRelations(BECliente, Relations);
+                this.LoadRelations(BEObj, Relations);
             }
 
-            return BECliente;
+            return BEObj;
 
         }
         #endregion

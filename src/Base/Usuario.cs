@@ -124,7 +124,7 @@ namespace Data.Base
         #region Relaciones
         protected void LoadRelations(List<Entidades.Base.UserPath> Collection, params Enum[] Relations)
         { }
-        protected void LoadRelations(Entidades.Base.UserPath BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.UserPath BEObj, params Enum[] Relations)
         { }
 
 

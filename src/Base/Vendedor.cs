@@ -124,7 +124,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Distribucion.VendedorDistribucion BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Distribucion.VendedorDistribucion BEObj, params Enum[] Relations)
         {
 
         }
@@ -175,14 +175,14 @@ namespace Data.Base
             string strQuery = "SELECT v.IdVendedor,v.idSucursal,v.nombre,v.direccion,v.telefono,v.referencia,v.email,a.idAlmacen " +
                 "FROM tblvendedores v inner join tblalmacenvendedor a on a.IdVendedor = v.IdVendedor where v.IdVendedor = '" + idVendedor + "'";
 
-            VendedorDistribucion BECliente = this.SqlSearch<VendedorDistribucion>(strQuery);
+            VendedorDistribucion BEObj = this.SqlSearch<VendedorDistribucion>(strQuery);
 
-            if (BECliente != null)
+            if (BEObj != null)
             {
-                this.LoadRelations(BECliente, Relations);
+                this.LoadRelations(BEObj, Relations);
             }
 
-            return BECliente;
+            return BEObj;
 
         }
         #endregion
@@ -194,14 +194,14 @@ namespace Data.Base
                 "FROM tblvendedores v inner join tblparametromobil a on a.IdVendedor = v.IdVendedor " +
                 "where a.Imei='" + (imei == null ? null : MySqlHelper.EscapeString(imei)) + "'";
 
-            VendedorDistribucion BECliente = this.SqlSearch<VendedorDistribucion>(strQuery);
+            VendedorDistribucion BEObj = this.SqlSearch<VendedorDistribucion>(strQuery);
 
-            if (BECliente != null)
+            if (BEObj != null)
             {
-                this.LoadRelations(BECliente, Relations);
+                this.LoadRelations(BEObj, Relations);
             }
             this.DisposeConnection();
-            return BECliente;
+            return BEObj;
 
         }
         #endregion

@@ -145,7 +145,7 @@ namespace Data.Base
         {
         }
 
-        protected void LoadRelations(Entidades.Base.VendedorImei BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.VendedorImei BEObj, params Enum[] Relations)
         {
 
         }
@@ -178,14 +178,14 @@ namespace Data.Base
         public Entidades.Base.VendedorImei Search(long IdRegistro, params Enum[] Relations)
         {
             string strQuery = "SELECT * FROM tblvendedor WHERE IdRegistro = " + IdRegistro;
-            Entidades.Base.VendedorImei BECliente = this.SqlSearch<Entidades.Base.VendedorImei>(strQuery);
+            Entidades.Base.VendedorImei BEObj = this.SqlSearch<Entidades.Base.VendedorImei>(strQuery);
 
-            if (BECliente != null)
+            if (BEObj != null)
             {
-                this.LoadRelations(BECliente, Relations);
+                this.LoadRelations(BEObj, Relations);
             }
 
-            return BECliente;
+            return BEObj;
 
         }
         #endregion

@@ -105,7 +105,7 @@ namespace Data.Base
         }
 
 
-        protected void LoadRelations(Entidades.Base.WebModulos BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.WebModulos BEObj, params Enum[] Relations)
         {
 
         }

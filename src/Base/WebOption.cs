@@ -111,7 +111,7 @@ namespace Data.Base
         }
 
 
-        protected void LoadRelations(Entidades.Base.WebOption BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.WebOption BEObj, params Enum[] Relations)
         {
 
         }

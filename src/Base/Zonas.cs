@@ -14,12 +14,12 @@ namespace Data.Base
 
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
-            Entidades.Base.Zonas BECliente = new Entidades.Base.Zonas();
+            Entidades.Base.Zonas BEObj = new Entidades.Base.Zonas();
 
-            BECliente.IdZona = DR.GetInt32(0);
-            if (!DR.IsDBNull(1)) BECliente.Descripcion = DR.GetString(1);
+            BEObj.IdZona = DR.GetInt32(0);
+            if (!DR.IsDBNull(1)) BEObj.Descripcion = DR.GetString(1);
 
-            return (T)Convert.ChangeType(BECliente, typeof(T));
+            return (T)Convert.ChangeType(BEObj, typeof(T));
         }
 
         public List<Entidades.Base.Zonas> GetZonas(params Enum[] Relations)
