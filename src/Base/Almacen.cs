@@ -45,7 +45,6 @@ namespace Data.Base
 
         public List<Entidades.Base.Almacen> GetAlmacenes(params Enum[] Relations)
         {
-            List<Entidades.Base.Almacen> oResult = new List<Entidades.Base.Almacen>();
             string sqlCommand =
             " SELECT IdAlmacen,IdSucursal,Nombre,Direccion,Telefono,Contacto "+
             "from tblalmacenes";

@@ -71,7 +71,7 @@ namespace Data.Base
                     AddInParameter(Command, "_DESCRIPCION", DbType.String, BEObj.Descripcion);
                     AddInParameter(Command, "_ESTADO", DbType.Int32, BEObj.Estado);
 
-                    int result = Command.ExecuteNonQuery();
+                    Command.ExecuteNonQuery();
                     
                     //Status del Entity a consulta
                     BEObj.statusType = StatusType.Consulted;
@@ -101,7 +101,7 @@ namespace Data.Base
             {
                 Command = GetQueryCommand(query);
 
-                int result = Command.ExecuteNonQuery();
+                Command.ExecuteNonQuery();
 
                 //Status del Entity a consulta
                 BEObj.statusType = StatusType.Consulted;

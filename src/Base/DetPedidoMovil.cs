@@ -71,7 +71,7 @@ namespace Data.Base
                     AddInParameter(Command, "_ENTREGADO", DbType.Decimal, BEObj.Entregado);                   
                     
 
-                    int result = Command.ExecuteNonQuery();
+                    Command.ExecuteNonQuery();
                     
                     //Status del Entity a consulta
                     BEObj.statusType = StatusType.Consulted;

@@ -269,105 +269,105 @@ namespace Data.Base
 
             Entidades.Base.FacturaLocal BEobj = new Entidades.Base.FacturaLocal();
             //  Cargando  objeto
-            BEobj.IdFactura = (System.Int64)DR.GetInt64(0);
+            BEobj.IdFactura = DR.GetInt64(0);
 
             if (!(DR.IsDBNull(1)))
-                BEobj.IdEmpresa = (System.String)DR.GetString(1);
+                BEobj.IdEmpresa = DR.GetString(1);
 
             if (!(DR.IsDBNull(2)))
-                BEobj.IdDosificacion = (System.Int64)DR.GetInt64(2);
+                BEobj.IdDosificacion = DR.GetInt64(2);
 
             if (!(DR.IsDBNull(3)))
-                BEobj.IdSucursal = (System.String)DR.GetString(3);
+                BEobj.IdSucursal = DR.GetString(3);
 
             if (!(DR.IsDBNull(4)))
-                BEobj.IdTurno = (System.Int64)DR.GetInt64(4);
+                BEobj.IdTurno = DR.GetInt64(4);
 
             if (!(DR.IsDBNull(5)))
-                BEobj.IdGestion = (System.Int64)DR.GetInt64(5);
+                BEobj.IdGestion = DR.GetInt64(5);
 
             if (!(DR.IsDBNull(6)))
-                BEobj.IdMes = (System.Int64)DR.GetInt64(6);
+                BEobj.IdMes = DR.GetInt64(6);
 
             if (!(DR.IsDBNull(7)))
-                BEobj.Nit = (System.String)DR.GetString(7);
+                BEobj.Nit = DR.GetString(7);
 
             if (!(DR.IsDBNull(8)))
-                BEobj.Nombre = (System.String)DR.GetString(8);
+                BEobj.Nombre = DR.GetString(8);
 
             if (!(DR.IsDBNull(9)))
-                BEobj.NroAutorizacion = (System.Int64)DR.GetInt64(9);
+                BEobj.NroAutorizacion = DR.GetInt64(9);
 
             if (!(DR.IsDBNull(10)))
-                BEobj.FechaEmision = (System.DateTime)DR.GetDateTime(10);
+                BEobj.FechaEmision = DR.GetDateTime(10);
 
             if (!(DR.IsDBNull(11)))
-                BEobj.FechaLimite = (System.DateTime)DR.GetDateTime(11);
+                BEobj.FechaLimite = DR.GetDateTime(11);
 
             if (!(DR.IsDBNull(12)))
-                BEobj.Descripcion = (System.String)DR.GetString(12);
+                BEobj.Descripcion = DR.GetString(12);
 
             if (!(DR.IsDBNull(13)))
-                BEobj.CodigoControl = (System.String)DR.GetString(13);
+                BEobj.CodigoControl = DR.GetString(13);
 
             if (!(DR.IsDBNull(14)))
-                BEobj.TotalFactura = (System.Decimal)DR.GetDecimal(14);
+                BEobj.TotalFactura = DR.GetDecimal(14);
 
             if (!(DR.IsDBNull(15)))
-                BEobj.Vuelto = (System.Decimal)DR.GetDecimal(15);
+                BEobj.Vuelto = DR.GetDecimal(15);
 
             if (!(DR.IsDBNull(16)))
-                BEobj.Pagado = (System.Decimal)DR.GetDecimal(16);
+                BEobj.Pagado = DR.GetDecimal(16);
 
             if (!(DR.IsDBNull(17)))
-                BEobj.TotalICE = (System.Decimal)DR.GetDecimal(17);
+                BEobj.TotalICE = DR.GetDecimal(17);
 
             if (!(DR.IsDBNull(18)))
-                BEobj.ImporteExento = (System.Decimal)DR.GetDecimal(18);
+                BEobj.ImporteExento = DR.GetDecimal(18);
 
             if (!(DR.IsDBNull(19)))
-                BEobj.ImporteNeto = (System.Decimal)DR.GetDecimal(19);
+                BEobj.ImporteNeto = DR.GetDecimal(19);
 
             if (!(DR.IsDBNull(20)))
-                BEobj.DebitoFiscal = (System.Decimal)DR.GetDecimal(20);
+                BEobj.DebitoFiscal = DR.GetDecimal(20);
 
             if (!(DR.IsDBNull(21)))
-                BEobj.Costo = (System.Decimal)DR.GetDecimal(21);
+                BEobj.Costo = DR.GetDecimal(21);
 
             if (!(DR.IsDBNull(22)))
-                BEobj.Estado = (System.Int64)DR.GetInt64(22);
+                BEobj.Estado = DR.GetInt64(22);
 
             if (!(DR.IsDBNull(23)))
-                BEobj.IdUsuario = (System.String)DR.GetString(23);
+                BEobj.IdUsuario = DR.GetString(23);
 
             if (!(DR.IsDBNull(24)))
-                BEobj.IdFecha = (System.DateTime)DR.GetDateTime(24);
+                BEobj.IdFecha = DR.GetDateTime(24);
 
             if (!(DR.IsDBNull(25)))
-                BEobj.migra = (System.Int64)DR.GetInt64(25);
+                BEobj.migra = DR.GetInt64(25);
 
             if (!(DR.IsDBNull(26)))
-                BEobj.NroDoc = (System.Int64)DR.GetInt64(26);
+                BEobj.NroDoc = DR.GetInt64(26);
 
             if (!(DR.IsDBNull(27)))
-                BEobj.Bono = (System.Decimal)DR.GetDecimal(27);
+                BEobj.Bono = DR.GetDecimal(27);
 
             if (!(DR.IsDBNull(28)))
-                BEobj.Descuento = (System.Decimal)DR.GetDecimal(28);
+                BEobj.Descuento = DR.GetDecimal(28);
             if (!(DR.IsDBNull(29)))
-                BEobj.Ticket = (System.Int32)DR.GetInt32(29);
+                BEobj.Ticket = DR.GetInt32(29);
             if (!(DR.IsDBNull(30)))
-                BEobj.Numero = (System.Int32)DR.GetInt32(30);
+                BEobj.Numero = DR.GetInt32(30);
             if (!(DR.IsDBNull(31)))
-                BEobj.Servicio = (System.Decimal)DR.GetDecimal(31);
+                BEobj.Servicio = DR.GetDecimal(31);
             if (!(DR.IsDBNull(32)))
-                BEobj.IdAlmacen = (System.String)DR.GetString(32);
+                BEobj.IdAlmacen = DR.GetString(32);
             if (!(DR.IsDBNull(33)))
-                BEobj.Tarjeta = (System.Decimal)DR.GetDecimal(33);
+                BEobj.Tarjeta = DR.GetDecimal(33);
             if (!(DR.IsDBNull(34)))
-                BEobj.IdFacturaAnterior = (System.Int64)DR.GetInt64(34);
+                BEobj.IdFacturaAnterior = DR.GetInt64(34);
             if (!(DR.IsDBNull(35)))
-                BEobj.EstadoSync = (System.Int32)DR.GetInt32(35);
+                BEobj.EstadoSync = DR.GetInt32(35);
             
             return (T)(object)BEobj;
         }
@@ -417,7 +417,6 @@ namespace Data.Base
         public List<Entidades.Base.FacturaLocal> GetFacturasLocalForSync(params Enum[] Relations)
         {
           
-            List<Entidades.Base.FacturaLocal> lst = new List<Entidades.Base.FacturaLocal>();
             string strConsulta = " SELECT * from tblfacturaslocal WHERE EstadoSync = 0";
            
             return SqlList<Entidades.Base.FacturaLocal>(strConsulta);

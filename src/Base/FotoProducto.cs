@@ -36,15 +36,15 @@ namespace Data.Base
         {
             Entidades.Base.FotoProducto BEobj = new Entidades.Base.FotoProducto();
             //  Cargando  objeto
-            BEobj.id = (System.String)DR.GetString(0);
+            BEobj.id = DR.GetString(0);
             if (!(DR.IsDBNull(1)))
-                BEobj.idProducto = (System.String)DR.GetString(1);
+                BEobj.idProducto = DR.GetString(1);
             if (!(DR.IsDBNull(2)))
-                BEobj.foto = (System.String)DR.GetString(2);
+                BEobj.foto = DR.GetString(2);
             if (!(DR.IsDBNull(3)))
-                BEobj.descripcion = (System.String)DR.GetString(3);
+                BEobj.descripcion = DR.GetString(3);
             if (!(DR.IsDBNull(4)))
-                BEobj.estado = (System.Int64)DR.GetInt64(4);
+                BEobj.estado = DR.GetInt64(4);
  
             return (T)(object)BEobj;
         }

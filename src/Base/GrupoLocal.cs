@@ -128,12 +128,12 @@ namespace Data.Base
 
             Entidades.Base.GrupoLocal BEobj = new Entidades.Base.GrupoLocal();
             //  Cargando  objeto
-            BEobj.IdGrupo = (System.String)DR.GetString(0);
+            BEobj.IdGrupo = DR.GetString(0);
             if (!(DR.IsDBNull(1)))
-                BEobj.descripcion = (System.String)DR.GetString(1);
+                BEobj.descripcion = DR.GetString(1);
             
             if (!(DR.IsDBNull(2)))
-                BEobj.estado = (System.Int32)DR.GetInt32(2);
+                BEobj.estado = DR.GetInt32(2);
             
 
             return (T)(object)BEobj;
@@ -195,7 +195,7 @@ namespace Data.Base
             {
                 Command = GetQueryCommand(strConsulta);
                 AddInParameter(Command, "@IdGrupo", System.Data.DbType.String, IdGrupo);
-                using (MySql.Data.MySqlClient.MySqlDataReader DR = (MySql.Data.MySqlClient.MySqlDataReader)Command.ExecuteReader())
+                using (MySql.Data.MySqlClient.MySqlDataReader DR = Command.ExecuteReader())
                 {
                     if (DR.Read())
                         BEobj = LoadObjects<Entidades.Base.GrupoLocal>(DR);

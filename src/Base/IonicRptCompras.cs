@@ -59,7 +59,6 @@ namespace Data.Base
         /// branch in the range. Dates are compared as whole days, both ends inclusive.
         /// </summary>
         public List<Entidades.Reports.IonicRptCompras> GetCompras(string IdSucursal, string initDate, string finalDate, params Enum[] Relations){
-            List<Entidades.Reports.IonicRptCompras> oEntity = new List<Entidades.Reports.IonicRptCompras>();
             // A null date becomes an empty string before escaping, and the cast of that value to
             // DATE gives no usable bound.
             string sql = "select c.Fecha, c.IdCompra, c.IdAlmacen, c.IdCliente as IdProveedor, cl.Nombre as Proveedor, p.IdGrupo, p.Descripcion as Producto, ce.Cantidad,   ce.Costo , (ce.Cantidad * ce.Costo) as SubTotal  from tblcompraeditorial c, tblclientes cl, tbldetcompraeditorial ce, tblproductos p  where c.idcliente = cl.idcliente and c.idcompra = ce.idcompra and ce.idproducto = p.idproducto  and c.estado<>0  and CAST(c.Fecha AS DATE) >= CAST('" + MySqlHelper.EscapeString(initDate ?? "") + "' as DATE) and CAST(c.Fecha AS DATE) <= CAST('" + MySqlHelper.EscapeString(finalDate ?? "") + "' as DATE)  order by c.Fecha ";
@@ -72,7 +71,6 @@ namespace Data.Base
         /// </summary>
         public List<Entidades.Reports.IonicRptCompras> GetComprasCentralizado(string IdSucursal, string initDate, string finalDate, params Enum[] Relations)
         {
-            List<Entidades.Reports.IonicRptCompras> oEntity = new List<Entidades.Reports.IonicRptCompras>();
             string sql = "select c.Fecha, c.IdCompra, c.IdAlmacen, c.IdCliente as IdProveedor, cl.Nombre as Proveedor, p.IdGrupo, p.Descripcion as Producto, ce.Cantidad,   ce.Costo , (ce.Cantidad * ce.Costo) as SubTotal  from tblcompraeditorial c, tblclientes cl, tbldetcompraeditorial ce, tblproductos p  where c.idcliente = cl.idcliente and c.idcompra = ce.idcompra and ce.idproducto = p.idproducto  and c.estado<>0  and c.IdSucursal = '"+MySqlHelper.EscapeString(IdSucursal ?? "")+"'  and CAST(c.Fecha AS DATE) >= CAST('" + MySqlHelper.EscapeString(initDate ?? "") + "' as DATE) and CAST(c.Fecha AS DATE) <= CAST('" + MySqlHelper.EscapeString(finalDate ?? "") + "' as DATE)  order by c.Fecha ";
             return this.SqlList<Entidades.Reports.IonicRptCompras>(sql);
         }

@@ -30,7 +30,6 @@ namespace Data.Base
 
         public List<Entidades.Reports.IonicRptFacturas> GetFacturas(string initDate,string finalDate, string IdEmpresa, params Enum[] Relations)
         {
-            List<Entidades.Reports.IonicRptFacturas> oResult = new List<Entidades.Reports.IonicRptFacturas>();
             string sqlCommand =
             " select IdFactura,  IdSucursal, FechaEmision as Fecha, Nit, Nombre, ImporteNeto " +
             " from tblfacturavarios " +
@@ -44,7 +43,6 @@ namespace Data.Base
 
         public List<Entidades.Reports.IonicRptFacturas> GetFacturasComercial(string initDate, string finalDate, string IdEmpresa, params Enum[] Relations)
         {
-            List<Entidades.Reports.IonicRptFacturas> oResult = new List<Entidades.Reports.IonicRptFacturas>();
             string sqlCommand =
             " select IdFactura,  IdSucursal, FechaEmision as Fecha, Nit, Nombre, ImporteNeto " +
             " from tblfacturaventas " +
@@ -58,7 +56,6 @@ namespace Data.Base
 
         public List<Entidades.Reports.IonicRptFacturas> GetFacturasComercialCentralizado(string IdSucursal, string initDate, string finalDate, string IdEmpresa, params Enum[] Relations)
         {
-            List<Entidades.Reports.IonicRptFacturas> oResult = new List<Entidades.Reports.IonicRptFacturas>();
             string sqlCommand =
             " select IdFactura,  IdSucursal, FechaEmision as Fecha, Nit, Nombre, ImporteNeto " +
             " from tblfacturaventas " +
@@ -75,7 +72,6 @@ namespace Data.Base
 
         public List<Entidades.Reports.IonicRptFacturas> GetFacturasCentralizadas(string initDate, string finalDate, string IdEmpresa, string IdSucursal, params Enum[] Relations)
         {
-            List<Entidades.Reports.IonicRptFacturas> oResult = new List<Entidades.Reports.IonicRptFacturas>();
             string sqlCommand =
             " select IdFactura,  IdSucursal, FechaEmision as Fecha, Nit, Nombre, ImporteNeto " +
             " from tblfacturavarios " +

@@ -32,7 +32,6 @@ namespace Data.Base
 
         public List<Entidades.Reports.IonicRptInventario> GetInventario(params Enum[] Relations)
         {
-            List<Entidades.Reports.IonicRptInventario> oResult = new List<Entidades.Reports.IonicRptInventario>();
             string sqlCommand =
             "select  i.IdAlmacen, i.IdProducto,  p.IdGrupo, p.Descripcion as Producto,  " +
             "i.Disponibilidad as Dispone,i.PrecioCosto,i.PrecioVenta " +
@@ -45,7 +44,6 @@ namespace Data.Base
 
         public List<Entidades.Reports.IonicRptInventario> GetInventarioCentralizado(string IdSucursal, params Enum[] Relations)
         {
-            List<Entidades.Reports.IonicRptInventario> oResult = new List<Entidades.Reports.IonicRptInventario>();
             string sqlCommand =
             "select  i.IdAlmacen, i.IdProducto,  p.IdGrupo, p.Descripcion as Producto,  " +
             "i.Disponibilidad as Dispone,i.PrecioCosto,i.PrecioVenta " +

@@ -52,7 +52,6 @@ namespace Data.Base
         /// </summary>
         public Entidades.Reports.IonicRptTotales GetTotalCompras(string initDate, string finalDate, params Enum[] Relations)
         {
-            Entidades.Reports.IonicRptTotales oEntity= new Entidades.Reports.IonicRptTotales ();
             // Only rows with estado other than zero are summed and counted; the filter is on
             // IdFecha, not on the purchase date.
             string sql = "  select sum(MontoCompra) as Total,count(IdCompra), count(IdCompra)   from tblcompraeditorial   where  estado <> 0  and CAST(IdFecha AS DATETIME) >= CAST('" + MySqlHelper.EscapeString(initDate ?? "") + " 00:00' as DATETIME)   and CAST(IdFecha AS DATETIME) <= CAST('" + MySqlHelper.EscapeString(finalDate ?? "") + " 23:59' as DATETIME) ";
@@ -60,7 +59,6 @@ namespace Data.Base
         }
 
         public Entidades.Reports.IonicRptTotales GetTotalComprasCentralizado(string initDate, string finalDate,string IdSucursal, params Enum[] Relations) {
-            Entidades.Reports.IonicRptTotales oEntity = new Entidades.Reports.IonicRptTotales();
             string sql = "  select sum(MontoCompra) as Total,count(IdCompra), count(IdCompra)   from tblcompraeditorial   where  estado <> 0  and IdSucursal = '"+MySqlHelper.EscapeString(IdSucursal ?? "")+"'  and CAST(IdFecha AS DATETIME) >= CAST('" + MySqlHelper.EscapeString(initDate ?? "") + " 00:00' as DATETIME)   and CAST(IdFecha AS DATETIME) <= CAST('" + MySqlHelper.EscapeString(finalDate ?? "") + " 23:59' as DATETIME) ";
             return this.SqlSearch<Entidades.Reports.IonicRptTotales>(sql);
         }
@@ -71,14 +69,12 @@ namespace Data.Base
         /// </summary>
         public Entidades.Reports.IonicRptTotales GetVentasLocalTotal(string initDate, string finalDate, params Enum[] Relations)
         {
-            Entidades.Reports.IonicRptTotales oEntity = new Entidades.Reports.IonicRptTotales();
             string sql = "  select sum(ImporteNeto) as Total,count(Idfactura), count(Idfactura)   from tblfacturaslocal   where  estado <> 0  and CAST(IdFecha AS DATETIME) >= CAST('" + MySqlHelper.EscapeString(initDate ?? "") + " 00:00' as DATETIME)   and CAST(IdFecha AS DATETIME) <= CAST('" + MySqlHelper.EscapeString(finalDate ?? "") + " 23:59' as DATETIME) ";
             return this.SqlSearch<Entidades.Reports.IonicRptTotales>(sql);
         }
 
         public Entidades.Reports.IonicRptTotales GetVentasLocalTotalCentralizado(string initDate, string finalDate,string idSucursal, params Enum[] Relations)
         {
-            Entidades.Reports.IonicRptTotales oEntity = new Entidades.Reports.IonicRptTotales();
             string sql = "  select sum(ImporteNeto) as Total,count(Idfactura), count(Idfactura)   from tblfacturaslocal   where  estado <> 0  and  IdSucursal = '"+MySqlHelper.EscapeString(idSucursal ?? "")+"'  and CAST(IdFecha AS DATETIME) >= CAST('" + MySqlHelper.EscapeString(initDate ?? "") + " 00:00' as DATETIME)   and CAST(IdFecha AS DATETIME) <= CAST('" + MySqlHelper.EscapeString(finalDate ?? "") + " 23:59' as DATETIME) ";
             return this.SqlSearch<Entidades.Reports.IonicRptTotales>(sql);
         }
@@ -88,13 +84,11 @@ namespace Data.Base
         /// </summary>
         public Entidades.Reports.IonicRptTotales GetVentasComercialTotal(string initDate, string finalDate, params Enum[] Relations)
         {
-            Entidades.Reports.IonicRptTotales oEntity = new Entidades.Reports.IonicRptTotales();
             string sql = "  select sum(Vendido) as Total,count(IdVenta), count(IdVenta)   from TBLVENTACOMERCIAL   where  estadov <> 0  and CAST(IdFecha AS DATETIME) >= CAST('" + MySqlHelper.EscapeString(initDate ?? "") + " 00:00' as DATETIME)   and CAST(IdFecha AS DATETIME) <= CAST('" + MySqlHelper.EscapeString(finalDate ?? "") + " 23:59' as DATETIME) ";
             return this.SqlSearch<Entidades.Reports.IonicRptTotales>(sql);
         }
 
         public Entidades.Reports.IonicRptTotales GetVentasComercialCentralizadoTotal(string initDate, string finalDate,string IdSucursal, params Enum[] Relations){
-            Entidades.Reports.IonicRptTotales oEntity = new Entidades.Reports.IonicRptTotales();
             string sql = "  select sum(Vendido) as Total,count(IdVenta), count(IdVenta)   from TBLVENTACOMERCIAL   where  estadov <> 0  and IdSucursal = '"+MySqlHelper.EscapeString(IdSucursal ?? "")+"'  and CAST(IdFecha AS DATETIME) >= CAST('" + MySqlHelper.EscapeString(initDate ?? "") + " 00:00' as DATETIME)   and CAST(IdFecha AS DATETIME) <= CAST('" + MySqlHelper.EscapeString(finalDate ?? "") + " 23:59' as DATETIME) ";
             return this.SqlSearch<Entidades.Reports.IonicRptTotales>(sql);
         }
@@ -105,7 +99,6 @@ namespace Data.Base
         /// </summary>
         public Entidades.Reports.IonicRptTotales GetVentasDistribucionTotal(string initDate, string finalDate, params Enum[] Relations)
         {
-            Entidades.Reports.IonicRptTotales oEntity = new Entidades.Reports.IonicRptTotales();
             // If Monto or Descuento is null, the difference is null and that row adds nothing to
             // the sum, though it still counts.
             string sql = "  select sum(Monto - Descuento) as Total,count(IdPedido), count(IdPedido)   from tblpedidosmobil   where  estado <> 0  and CAST(Fecha AS DATETIME) >= CAST('" + MySqlHelper.EscapeString(initDate ?? "") + " 00:00' as DATETIME)   and CAST(Fecha AS DATETIME) <= CAST('" + MySqlHelper.EscapeString(finalDate ?? "") + " 23:59' as DATETIME) ";
@@ -116,14 +109,12 @@ namespace Data.Base
         /// Point-of-sale totals filter on FechaEmision rather than IdFecha.
         /// </summary>
         public Entidades.Reports.IonicRptTotales GetVentasPuntoTotal(string initDate, string finalDate, params Enum[] Relations){
-            Entidades.Reports.IonicRptTotales oEntity = new Entidades.Reports.IonicRptTotales();
             string sql = "  select sum(ImporteNeto) as Total,count(IdFactura), count(IdFactura)   FROM tblfacturaspunto F    where  estado <> 0  and CAST(FechaEmision AS DATETIME) >= CAST('" + MySqlHelper.EscapeString(initDate ?? "") + " 00:00' as DATETIME)   and CAST(FechaEmision AS DATETIME) <= CAST('" + MySqlHelper.EscapeString(finalDate ?? "") + " 23:59' as DATETIME) ";
             return this.SqlSearch<Entidades.Reports.IonicRptTotales>(sql);
         }
 
         public Entidades.Reports.IonicRptTotales GetVentasPuntoTotalCentralizado(string initDate, string finalDate,string IdSucursal, params Enum[] Relations)
         {
-            Entidades.Reports.IonicRptTotales oEntity = new Entidades.Reports.IonicRptTotales();
             string sql = "  select sum(ImporteNeto) as Total,count(IdFactura), count(IdFactura)   FROM tblfacturaspunto F    where  estado <> 0 and   IdSucursal ='"+MySqlHelper.EscapeString(IdSucursal ?? "")+"'  and CAST(FechaEmision AS DATETIME) >= CAST('" + MySqlHelper.EscapeString(initDate ?? "") + " 00:00' as DATETIME)   and CAST(FechaEmision AS DATETIME) <= CAST('" + MySqlHelper.EscapeString(finalDate ?? "") + " 23:59' as DATETIME) ";
             return this.SqlSearch<Entidades.Reports.IonicRptTotales>(sql);
         }
@@ -134,7 +125,6 @@ namespace Data.Base
         /// </summary>
         public Entidades.Reports.IonicRptTotales GetVentasDistribucionCentralizadoTotal(string initDate, string finalDate,string IdSucursal, params Enum[] Relations)
         {
-            Entidades.Reports.IonicRptTotales oEntity = new Entidades.Reports.IonicRptTotales();
             string sql = "  select sum(Monto - Descuento) as Total,count(IdPedido), count(IdPedido)   from tblpedidosmobil   where  estado <> 0  and IdSucursal = '"+MySqlHelper.EscapeString(IdSucursal ?? "")+"'  and CAST(IdFecha AS DATETIME) >= CAST('" + MySqlHelper.EscapeString(initDate ?? "") + " 00:00' as DATETIME)   and CAST(IdFecha AS DATETIME) <= CAST('" + MySqlHelper.EscapeString(finalDate ?? "") + " 23:59' as DATETIME) ";
             return this.SqlSearch<Entidades.Reports.IonicRptTotales>(sql);
         }

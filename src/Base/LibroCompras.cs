@@ -75,7 +75,6 @@ namespace Data.Base
         /// </summary>
         public List<Entidades.Base.LibroCompras> GetLibroComprasForSync (params Enum[] Relations)
         {
-            List<Entidades.Base.LibroCompras> oEntity = new List<Entidades.Base.LibroCompras>();
             string sql = " SELECT * from tbllibrocompras WHERE EstadoSync = 0";
             return this.SqlList<Entidades.Base.LibroCompras>(sql);
         }

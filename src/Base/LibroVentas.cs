@@ -89,7 +89,6 @@ namespace Data.Base
 
         public List<Entidades.Base.LibroVentas> GetLibroVentasForSync(params Enum[] Relations)
         {
-            List<Entidades.Base.LibroVentas> oResult = new List<Entidades.Base.LibroVentas>();
             string sqlCommand =
             " SELECT * "+
             "from tbllibroventas WHERE EstadoSync = 0";

@@ -37,7 +37,6 @@ namespace Data.Base
 
         public List<Entidades.Base.Sucursal> GetSucursales(params Enum[] Relations)
         {
-            List<Entidades.Base.Sucursal> oResult = new List<Entidades.Base.Sucursal>();
             string sqlCommand =
             " SELECT * "+
             "from tblsucursal";
