@@ -83,9 +83,9 @@ AddInParameter(Command, "@Estado", DbType.Int64, BEObj.estado > 0 ? BEObj.estado
             }
         }
 
-        internal Entidades.Base.Cobrador ReturnMaster(String ICobrador, params Enum[] Relations)
+        internal Entidades.Base.Cobrador ReturnMaster(String IdCobrador, params Enum[] Relations)
         {
-            return Search(ICobrador, Relations);
+            return Search(IdCobrador, Relations);
         }
 
         internal List<Entidades.Base.Cobrador> ReturnChild(IEnumerable<String> Keys, params Enum[] Relations)

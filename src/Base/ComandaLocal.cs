@@ -107,7 +107,7 @@ namespace Data.Base
         #endregion
 
 
-        #region Constractos
+        #region Constructors
 
         public ComandaLocal(string strConnection) : base(strConnection)
         {

@@ -182,12 +182,12 @@ namespace Data.Base
             strSqlStm += Conditions.Length > 0 ? " WHERE " + Conditions : "";
             strSqlStm += " ORDER BY " + Order;
 
-            List<Entidades.Base.Customer> lstBEObjEmpresa = SqlList<Entidades.Base.Customer>(strSqlStm);
+            List<Entidades.Base.Customer> lstBEObj = SqlList<Entidades.Base.Customer>(strSqlStm);
 
-            if (lstBEObjEmpresa.Count > 0 && Relations.Count() > 0)
-                LoadRelations(lstBEObjEmpresa, Relations);
+            if (lstBEObj.Count > 0 && Relations.Count() > 0)
+                LoadRelations(lstBEObj, Relations);
 
-            return lstBEObjEmpresa;
+            return lstBEObj;
         }
 
 
@@ -198,13 +198,13 @@ namespace Data.Base
         public Entidades.Base.Customer Search(long IdCliente, params Enum[] Relations)
         {
             string strSqlStm = "SELECT * FROM tblcustomer WHERE IdCliente = " + IdCliente;
-            Entidades.Base.Customer lstBEObj = SqlSearch<Entidades.Base.Customer>(strSqlStm);
-            if (lstBEObj != null)
+            Entidades.Base.Customer BEObj = SqlSearch<Entidades.Base.Customer>(strSqlStm);
+            if (BEObj != null)
             {
-                LoadRelations(lstBEObj, Relations);
+                LoadRelations(BEObj, Relations);
             }
 
-            return lstBEObj;
+            return BEObj;
         }
 
     }

@@ -215,12 +215,12 @@ namespace Data.Base
             strSqlStm += Conditions.Length > 0 ? " WHERE " + Conditions : "";
             strSqlStm += " ORDER BY " + Order;
 
-            List<Entidades.Base.DetFacturaLocal> lstBEObjEmpresa = SqlList<Entidades.Base.DetFacturaLocal>(strSqlStm);
+            List<Entidades.Base.DetFacturaLocal> lstBEObj = SqlList<Entidades.Base.DetFacturaLocal>(strSqlStm);
 
-            if (lstBEObjEmpresa.Count > 0 && Relations.Count() > 0)
-                LoadRelations(lstBEObjEmpresa, Relations);
+            if (lstBEObj.Count > 0 && Relations.Count() > 0)
+                LoadRelations(lstBEObj, Relations);
 
-            return lstBEObjEmpresa;
+            return lstBEObj;
         }
 
         /// <summary>
@@ -242,13 +242,13 @@ namespace Data.Base
         public Entidades.Base.DetFacturaLocal Search(long IdDetFactura, params Enum[] Relations)
         {
             string strSqlStm = "SELECT * FROM tbldetfacturaslocal WHERE IdDetFactura = " + IdDetFactura;
-            Entidades.Base.DetFacturaLocal lstBEObj = SqlSearch<Entidades.Base.DetFacturaLocal>(strSqlStm);
-            if (lstBEObj != null)
+            Entidades.Base.DetFacturaLocal BEObj = SqlSearch<Entidades.Base.DetFacturaLocal>(strSqlStm);
+            if (BEObj != null)
             {
-                LoadRelations(lstBEObj, Relations);
+                LoadRelations(BEObj, Relations);
             }
 
-            return lstBEObj;
+            return BEObj;
         }
 
     }

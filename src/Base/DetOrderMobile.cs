@@ -157,12 +157,12 @@ namespace Data.Base
             strSqlStm += Conditions.Length > 0 ? " WHERE " + Conditions : "";
             strSqlStm += " ORDER BY " + Order;
 
-            List<Entidades.Base.DetOrderMobile> lstBEObjEmpresa = SqlList<Entidades.Base.DetOrderMobile>(strSqlStm);
+            List<Entidades.Base.DetOrderMobile> lstBEObj = SqlList<Entidades.Base.DetOrderMobile>(strSqlStm);
 
-            if (lstBEObjEmpresa.Count > 0 && Relations.Count() > 0)
-                LoadRelations(lstBEObjEmpresa, Relations);
+            if (lstBEObj.Count > 0 && Relations.Count() > 0)
+                LoadRelations(lstBEObj, Relations);
 
-            return lstBEObjEmpresa;
+            return lstBEObj;
         }
 
 
@@ -173,13 +173,13 @@ namespace Data.Base
         public Entidades.Base.DetOrderMobile Search(long IdDetPedidoMobil, params Enum[] Relations)
         {
             string strSqlStm = "SELECT * FROM tbldetpedidomovil WHERE IdDetPedidoMobil = " + IdDetPedidoMobil;
-            Entidades.Base.DetOrderMobile lstBEObj = SqlSearch<Entidades.Base.DetOrderMobile>(strSqlStm);
-            if (lstBEObj != null)
+            Entidades.Base.DetOrderMobile BEObj = SqlSearch<Entidades.Base.DetOrderMobile>(strSqlStm);
+            if (BEObj != null)
             {
-                LoadRelations(lstBEObj, Relations);
+                LoadRelations(BEObj, Relations);
             }
 
-            return lstBEObj;
+            return BEObj;
         }
 
     }

@@ -206,11 +206,11 @@ namespace Data.Base
             if (relations.GetLength(0) > 0)
             {
                 //Recorre los objetos
-                foreach (Entidades.Base.DetPedidoFood BEDosificacion in Collection)
+                foreach (Entidades.Base.DetPedidoFood BEDetPedidoFood in Collection)
                 {
                     //entidades cargadas como lista
-                    if (ChildList != null) BEDosificacion.Product = ChildList.Where(BEObject => BEObject.IdProducto == BEDosificacion.IdProducto).FirstOrDefault();
-                    if (ListChildNotificacionLocal != null) BEDosificacion.NotificacionLocal = ListChildNotificacionLocal.Where(BEObject => BEObject.IdDetPedido == BEDosificacion.IdDetPedido).FirstOrDefault();
+                    if (ChildList != null) BEDetPedidoFood.Product = ChildList.Where(BEObject => BEObject.IdProducto == BEDetPedidoFood.IdProducto).FirstOrDefault();
+                    if (ListChildNotificacionLocal != null) BEDetPedidoFood.NotificacionLocal = ListChildNotificacionLocal.Where(BEObject => BEObject.IdDetPedido == BEDetPedidoFood.IdDetPedido).FirstOrDefault();
                    
                 }
             }

@@ -199,9 +199,9 @@ namespace Data.Base
                 AddInParameter(mysqlCommand, "_NROACTUAL", DbType.Int32, objDosificacion.NroActual);
                 mysqlCommand.ExecuteNonQuery();
             }
-            catch (Exception sqlExc)
+            catch (Exception ex)
             {
-                throw sqlExc;
+                throw ex;
             }
         }
 

@@ -14,7 +14,7 @@ namespace Data.Base
         public object GetQuery(int tipo, string parametros, params Enum[] Relations)
         {
             MySqlDataReader dr = null;
-            List<Dictionary<string, object>> Collection2 = new List<Dictionary<string, object>> { };
+            List<Dictionary<string, object>> Collection = new List<Dictionary<string, object>> { };
            
             try
             {
@@ -27,20 +27,20 @@ namespace Data.Base
                 dbConnection.ConnectionString = cadenaConexion;
                 dbConnection.Open();
 
-                MySqlCommand GetQuery = new MySqlCommand
+                MySqlCommand queryCommand = new MySqlCommand
                 {
                     Connection = dbConnection,
                     CommandType = CommandType.StoredProcedure,
                     CommandText = "GENERAR_QUERY"
                 };
 
-                GetQuery.Parameters.AddWithValue("_TIPO", tipo);
-                GetQuery.Parameters.AddWithValue("_PARAMETROS", parametros);
+                queryCommand.Parameters.AddWithValue("_TIPO", tipo);
+                queryCommand.Parameters.AddWithValue("_PARAMETROS", parametros);
 
-                GetQuery.Parameters.Add(NewParameter("_QUERY", DbType.String, cmd, ParameterDirection.Output));
+                queryCommand.Parameters.Add(NewParameter("_QUERY", DbType.String, cmd, ParameterDirection.Output));
 
-                GetQuery.ExecuteNonQuery();
-                cmd = (string)GetQuery.Parameters["_QUERY"].Value;
+                queryCommand.ExecuteNonQuery();
+                cmd = (string)queryCommand.Parameters["_QUERY"].Value;
 
 
                 if (dbConnection.State != System.Data.ConnectionState.Open)
@@ -54,9 +54,9 @@ namespace Data.Base
                     {
                         consulta[dr.GetName(i)] = dr[i];
                     }
-                    Collection2.Add(consulta);
+                    Collection.Add(consulta);
                 }           
-                return Collection2;
+                return Collection;
             }          
             catch (Exception ex)
             {

@@ -300,12 +300,8 @@ namespace Data.Base
 		#endregion
 
 
-		#region Constractos
+		#region Constructors
 
-		/// <summary>
-		/// The connection string is only stored here. The base-class constructor that runs is the
-		/// parameterless one.
-		/// </summary>
 		public IonicRptVentas(string strConnection) : base(strConnection)
 		{
 			this.strConnection = strConnection;

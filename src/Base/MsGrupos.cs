@@ -111,14 +111,14 @@ namespace Data.Base
 
                 return (T)(object)BEGrupo;
             }
-            Entidades.Base.MsGrupos BEHeadOp = new Entidades.Base.MsGrupos();
+            Entidades.Base.MsGrupos BEObj = new Entidades.Base.MsGrupos();
 
-            BEHeadOp.IdRegistro = DR.GetUInt32(0);
-            if (!DR.IsDBNull(1)) BEHeadOp.IdGrupo = DR.GetString(1);
-            if (!DR.IsDBNull(2)) BEHeadOp.Descripcion = DR.GetString(2);
-            if (!DR.IsDBNull(3)) BEHeadOp.Estado = DR.GetInt32(3);//Int
+            BEObj.IdRegistro = DR.GetUInt32(0);
+            if (!DR.IsDBNull(1)) BEObj.IdGrupo = DR.GetString(1);
+            if (!DR.IsDBNull(2)) BEObj.Descripcion = DR.GetString(2);
+            if (!DR.IsDBNull(3)) BEObj.Estado = DR.GetInt32(3);//Int
 
-            return (T)Convert.ChangeType(BEHeadOp, typeof(T));
+            return (T)Convert.ChangeType(BEObj, typeof(T));
         }
 
         #region Relaciones

@@ -264,7 +264,7 @@ namespace Data.Base
 		#endregion
 
 
-		#region Constractos
+		#region Constructors
 
 		public NotificacionLocal(string strConnection) : base(strConnection)
 		{

@@ -102,7 +102,6 @@ namespace Data.Base
                     if (Distinct.Count() > 0)
                         DetPedidoFoodCollection = DetPedidoFoodDAL.ReturnChild(Distinct, Relations);
                 }
-                IEnumerable<long> Foreing = Collection.Select(BEPedidoFood => BEPedidoFood.IdPedido);
             }
             if (DataChilds.GetLength(0) > 0)
             {

@@ -76,16 +76,16 @@ namespace Data.Base
 
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
-            Entidades.Base.Print BEScoutLog = new Entidades.Base.Print();
-            BEScoutLog.IdEmpresa = DR.GetString(0);
-            if (!DR.IsDBNull(1)) BEScoutLog.Nombre = DR.GetString(1);
-            if (!DR.IsDBNull(2)) BEScoutLog.Nit = DR.GetString(2);
-            if (!DR.IsDBNull(3)) BEScoutLog.Direccion = DR.GetString(3);
-            if (!DR.IsDBNull(4)) BEScoutLog.Telefono = DR.GetString(4);
-            if (!DR.IsDBNull(5)) BEScoutLog.WWWW = DR.GetString(5);
-            if (!DR.IsDBNull(6)) BEScoutLog.Email = DR.GetString(6);
+            Entidades.Base.Print BEObj = new Entidades.Base.Print();
+            BEObj.IdEmpresa = DR.GetString(0);
+            if (!DR.IsDBNull(1)) BEObj.Nombre = DR.GetString(1);
+            if (!DR.IsDBNull(2)) BEObj.Nit = DR.GetString(2);
+            if (!DR.IsDBNull(3)) BEObj.Direccion = DR.GetString(3);
+            if (!DR.IsDBNull(4)) BEObj.Telefono = DR.GetString(4);
+            if (!DR.IsDBNull(5)) BEObj.WWWW = DR.GetString(5);
+            if (!DR.IsDBNull(6)) BEObj.Email = DR.GetString(6);
 
-            return (T)(object)BEScoutLog;
+            return (T)(object)BEObj;
         }
 
         protected void LoadRelations(List<Entidades.Base.Print> Collection, params Enum[] Relations)
@@ -116,12 +116,12 @@ namespace Data.Base
         {
             string strSQL = @"SELECT * FROM tblprint WHERE IdEmpresa = " + IdEmpresa;
 
-            Entidades.Base.Print BEScoutLog = SqlSearch<Entidades.Base.Print>(strSQL);
+            Entidades.Base.Print BEObj = SqlSearch<Entidades.Base.Print>(strSQL);
 
-            if (BEScoutLog != null)
-                LoadRelations(BEScoutLog, Relations);
+            if (BEObj != null)
+                LoadRelations(BEObj, Relations);
 
-            return BEScoutLog;
+            return BEObj;
         }
     }
 }

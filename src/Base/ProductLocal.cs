@@ -126,9 +126,9 @@ namespace Data.Base
             return Search(IdProducto, Relations);
         }
 
-        internal List<Entidades.Base.ProductLocal> ReturnChild(IEnumerable<string> Keys,bool requireImag = false ,params Enum[] Relations)
+        internal List<Entidades.Base.ProductLocal> ReturnChild(IEnumerable<string> Keys,bool requireImage = false ,params Enum[] Relations)
         {
-            requiredImage = requireImag;
+            requiredImage = requireImage;
             string strSqlWhere = " SELECT p.IdProducto,p.IdSucursal,p.IdGrupo,p.IdComanda,p.IdAlmacen,p.descripcion,p.PrecioVenta,p.PrecioCosto,p.estado,c.Impresora,p.foto FROM tblproductoslocal p INNER JOIN tblcomandalocal c on c.IdComanda = p.IdComanda where p.IdComanda is not null and p.IdProducto IN " + KeysArray(Keys);
 
             List<Entidades.Base.ProductLocal> lstBase = null;

@@ -75,15 +75,15 @@ namespace Data.Base
 
         protected override T LoadObjects<T>(MySqlDataReader DR)
         {
-            Entidades.Base.QuasadexPagos BEScoutLog = new Entidades.Base.QuasadexPagos();
-            BEScoutLog.IdCobrador = DR.GetInt64(0);
-            if (!DR.IsDBNull(1)) BEScoutLog.Fecha = DR.GetDateTime(1);
-            if (!DR.IsDBNull(2)) BEScoutLog.Descripcion = DR.GetString(2);
-            if (!DR.IsDBNull(3)) BEScoutLog.IdCliente = DR.GetString(3);
-            if (!DR.IsDBNull(4)) BEScoutLog.Cliente = DR.GetString(4);
-            if (!DR.IsDBNull(5)) BEScoutLog.Monto = DR.GetDouble(5);
+            Entidades.Base.QuasadexPagos BEObj = new Entidades.Base.QuasadexPagos();
+            BEObj.IdCobrador = DR.GetInt64(0);
+            if (!DR.IsDBNull(1)) BEObj.Fecha = DR.GetDateTime(1);
+            if (!DR.IsDBNull(2)) BEObj.Descripcion = DR.GetString(2);
+            if (!DR.IsDBNull(3)) BEObj.IdCliente = DR.GetString(3);
+            if (!DR.IsDBNull(4)) BEObj.Cliente = DR.GetString(4);
+            if (!DR.IsDBNull(5)) BEObj.Monto = DR.GetDouble(5);
 
-            return (T)(object)BEScoutLog;
+            return (T)(object)BEObj;
         }
 
         protected void LoadRelations(List<Entidades.Base.QuasadexPagos> Collection, params Enum[] Relations)
@@ -114,12 +114,12 @@ namespace Data.Base
         {
             string strSQL = @"SELECT * FROM tblpauropagos WHERE IdCobrador = " + IdCobrador;
 
-            Entidades.Base.QuasadexPagos BEScoutLog = SqlSearch<Entidades.Base.QuasadexPagos>(strSQL);
+            Entidades.Base.QuasadexPagos BEObj = SqlSearch<Entidades.Base.QuasadexPagos>(strSQL);
 
-            if (BEScoutLog != null)
-                LoadRelations(BEScoutLog, Relations);
+            if (BEObj != null)
+                LoadRelations(BEObj, Relations);
 
-            return BEScoutLog;
+            return BEObj;
         }
     }
 }

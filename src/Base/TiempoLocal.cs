@@ -109,7 +109,7 @@ namespace Data.Base
 		#endregion
 
 
-		#region Constractos
+		#region Constructors
 
 		public TiempoLocal(string strConnection) : base(strConnection)
 		{
