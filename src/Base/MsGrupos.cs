@@ -134,11 +134,11 @@ namespace Data.Base
 
         public List<Entidades.Base.GrupoLocal> List(string Order, string Conditions, params Enum[] Relations)
         {
-            string strSP = @"SELECT * " + "FROM tblgrupo ";
-            strSP += (Conditions.Length > 0) ? " WHERE " + Conditions : "";
-            strSP += " ORDER BY " + Order;
+            string strSql = @"SELECT * " + "FROM tblgrupo ";
+            strSql += (Conditions.Length > 0) ? " WHERE " + Conditions : "";
+            strSql += " ORDER BY " + Order;
 
-            List<Entidades.Base.GrupoLocal> BECollection = SqlList<Entidades.Base.GrupoLocal>(strSP);
+            List<Entidades.Base.GrupoLocal> BECollection = SqlList<Entidades.Base.GrupoLocal>(strSql);
             if (BECollection.Count > 0 && Relations.Count() > 0) LoadRelations(BECollection, Relations);
             return BECollection;
 
@@ -146,26 +146,26 @@ namespace Data.Base
 
         public Entidades.Base.GrupoLocal Search(string IdGrupo, params Enum[] Relations)
         {
-            string strSP = @"SELECT * " + "FROM tblgrupo " +
+            string strSql = @"SELECT * " + "FROM tblgrupo " +
                             "WHERE IdGrupo = '" + MySqlHelper.EscapeString(IdGrupo ?? "") + "'";
 
-            Entidades.Base.GrupoLocal region = SqlSearch<Entidades.Base.GrupoLocal>(strSP);
-            if (region != null) LoadRelations(region, Relations);
+            Entidades.Base.GrupoLocal BEGrupo = SqlSearch<Entidades.Base.GrupoLocal>(strSql);
+            if (BEGrupo != null) LoadRelations(BEGrupo, Relations);
 
-            return region;
+            return BEGrupo;
         }
         public List<Entidades.Base.MsGrupos> lstGrupoLocal(string Conditions, params Enum[] Relations)
         {
-            string strSP = @"select * from tblMsGrupos " + " " +
+            string strSql = @"select * from tblMsGrupos " + " " +
                               "WHERE estado = '" + MySqlHelper.EscapeString(Conditions ?? "") + "'";
-            return SqlList<Entidades.Base.MsGrupos>(strSP);
+            return SqlList<Entidades.Base.MsGrupos>(strSql);
         }
 
         public List<Entidades.Base.MsGrupos> lstMesasDisponibles(string Conditions, params Enum[] Relations)
         {
-            string strSP = @"select * from tblMsGrupos " + " " +
+            string strSql = @"select * from tblMsGrupos " + " " +
                               "WHERE estado = 2 and descripcion not in (select TRIM(descripcion) from tblpedidofood where estado = 1) order by IdRegistro";
-            return SqlList<Entidades.Base.MsGrupos>(strSP);
+            return SqlList<Entidades.Base.MsGrupos>(strSql);
         }
         #endregion
     }

@@ -98,9 +98,9 @@ namespace Data.Base
                 if (Key.Equals(Entidades.Base.relPedidoFood.const_detpedidofood_object))
                 {
                     DetPedidoFoodDAL = new DetPedidoFood(strConnection);
-                    IEnumerable<long> Distinct = Collection.Select(BEPedidoFood => BEPedidoFood.IdPedido).Distinct();
-                    if (Distinct.Count() > 0)
-                        DetPedidoFoodCollection = DetPedidoFoodDAL.ReturnChild(Distinct, Relations);
+                    IEnumerable<long> ChildKeys = Collection.Select(BEPedidoFood => BEPedidoFood.IdPedido).Distinct();
+                    if (ChildKeys.Count() > 0)
+                        DetPedidoFoodCollection = DetPedidoFoodDAL.ReturnChild(ChildKeys, Relations);
                 }
             }
             if (DataChilds.GetLength(0) > 0)

@@ -133,11 +133,11 @@ namespace Data.Base
         #region SP's
         public List<Entidades.Base.UserPath> List(string Order, string Conditions, params Enum[] Relations)
         {
-            string strSP = @"SELECT * " + "FROM tblusuriopath ";
-            strSP += (Conditions.Length > 0) ? " WHERE " + Conditions : "";
-            strSP += " ORDER BY " + Order;
+            string strSql = @"SELECT * " + "FROM tblusuriopath ";
+            strSql += (Conditions.Length > 0) ? " WHERE " + Conditions : "";
+            strSql += " ORDER BY " + Order;
 
-            List<Entidades.Base.UserPath> BECollection = SqlList<Entidades.Base.UserPath>(strSP);
+            List<Entidades.Base.UserPath> BECollection = SqlList<Entidades.Base.UserPath>(strSql);
             if (BECollection.Count > 0 && Relations.Count() > 0) LoadRelations(BECollection, Relations);
 
             return BECollection;
@@ -146,12 +146,12 @@ namespace Data.Base
 
         public Entidades.Base.User Login(string usuario, string password, params Enum[] Relations)
         {
-            string strSP = @"SELECT IdUsuario,Nombre FROM tblusuario " +
+            string strSql = @"SELECT IdUsuario,Nombre FROM tblusuario " +
                             "WHERE IdUsuario = '" + MySqlHelper.EscapeString(usuario ?? "") + "' and clave ='" + MySqlHelper.EscapeString(password ?? "") + "'";
 
-            Entidades.Base.User region = SqlSearch<Entidades.Base.User>(strSP);
+            Entidades.Base.User BEUser = SqlSearch<Entidades.Base.User>(strSql);
 
-            return region;
+            return BEUser;
         }
 
         #endregion
