@@ -112,12 +112,12 @@ public class DetPedidoMovil : DALEntity
 	/// <summary>
 	/// Metodo que retorna un objeto invocado.
 	/// </summary>
-	/// <param name="ICobradorWeb">parametro que indica el id del detalle de pedido a retornar.</param>
+	/// <param name="IdDetPedido">parametro que indica el id del detalle de pedido a retornar.</param>
 	/// <param name="Relations">parametro array de enumeraciones que contiene las relaciones a cargar para el objeto retornado.</param>
 	/// <returns>clase de tipo entidad DetPedidoMovil</returns>
-	internal Entidades.Distribucion.DetPedidoMovil ReturnMaster(int ICobradorWeb, params System.Enum[] Relations)
+	internal Entidades.Distribucion.DetPedidoMovil ReturnMaster(int IdDetPedido, params System.Enum[] Relations)
 	{
-		return Search(ICobradorWeb, Relations);
+		return Search(IdDetPedido, Relations);
 	}
 
 	/// <summary>
@@ -277,9 +277,9 @@ public class DetPedidoMovil : DALEntity
 	/// <summary>
 	/// Metodo que carga las relaciones de una entidad DetPedidoMovil.
 	/// </summary>
-	/// <param name="BECliente">objeto al que se cargan las relaciones.</param>
+	/// <param name="BEObj">objeto al que se cargan las relaciones.</param>
 	/// <param name="Relations">parametro array de enumeraciones que contiene todas las relaciones interiores y exteriores a interactuar para el objeto padre</param>
-	protected void LoadRelations(Entidades.Distribucion.DetPedidoMovil BECliente, params System.Enum[] Relations)
+	protected void LoadRelations(Entidades.Distribucion.DetPedidoMovil BEObj, params System.Enum[] Relations)
 	{}
 	#endregion
 
@@ -308,12 +308,12 @@ public class DetPedidoMovil : DALEntity
 	/// <summary>
 	/// Metodo que recupera un objeto de tipo DetPedidoMovil
 	/// </summary>
-	/// <param name="idcobradorweb">parametro que indica el id del detalle de pedido que se desea recuperar.</param>
+	/// <param name="IdDetPedido">parametro que indica el id del detalle de pedido que se desea recuperar.</param>
 	/// <param name="Relations">parametro array de enumeraciones que contiene todas las relaciones interiores y exteriores a interactuar para el objeto padre</param>
 	/// <returns>objeto de la clase DetPedidoMovil</returns>
-	public Entidades.Distribucion.DetPedidoMovil Search(long idcobradorweb, params System.Enum[] Relations)
+	public Entidades.Distribucion.DetPedidoMovil Search(long IdDetPedido, params System.Enum[] Relations)
 	{
-		string strSQL = "SELECT  IdDetPedido,IdPedido,IdProducto,IdTipo,Unidad,Cantidad,Precio,Descuento,SubTotal,Tipo,Estado,Costo,Entregado,Volumen,Peso,Bulto FROM tbldetpedidosmobil WHERE IdDetPedido = " + idcobradorweb;
+		string strSQL = "SELECT  IdDetPedido,IdPedido,IdProducto,IdTipo,Unidad,Cantidad,Precio,Descuento,SubTotal,Tipo,Estado,Costo,Entregado,Volumen,Peso,Bulto FROM tbldetpedidosmobil WHERE IdDetPedido = " + IdDetPedido;
 		Entidades.Distribucion.DetPedidoMovil BEEntity = SqlSearch<Entidades.Distribucion.DetPedidoMovil>(strSQL);
 		if (BEEntity != null)
 			LoadRelations(BEEntity, Relations);

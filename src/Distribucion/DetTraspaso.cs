@@ -133,7 +133,7 @@ namespace Data.Distribucion
 
         }
 
-        protected void LoadRelations(Entidades.Distribucion.DetailTraspaso BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Distribucion.DetailTraspaso BEObj, params Enum[] Relations)
         {
 
         }

@@ -99,12 +99,12 @@ public class Motivo : DALEntity
 	/// <summary>
 	/// Metodo que retorna un objeto invocado.
 	/// </summary>
-	/// <param name="ICobradorWeb">parametro que indica el id del motivo a retornar.</param>
+	/// <param name="IdMotivo">parametro que indica el id del motivo a retornar.</param>
 	/// <param name="Relations">parametro array de enumeraciones que contiene las relaciones a cargar para el objeto retornado.</param>
 	/// <returns>clase de tipo entidad Motivo</returns>
-	internal Entidades.Distribucion.Motivo ReturnMaster(int ICobradorWeb, params System.Enum[] Relations)
+	internal Entidades.Distribucion.Motivo ReturnMaster(int IdMotivo, params System.Enum[] Relations)
 	{
-		return Search(ICobradorWeb, Relations);
+		return Search(IdMotivo, Relations);
 	}
 
 	/// <summary>
@@ -159,9 +159,9 @@ public class Motivo : DALEntity
 	/// <summary>
 	/// Metodo que carga las relaciones de una entidad Motivo.
 	/// </summary>
-	/// <param name="BECliente">objeto al que se cargan las relaciones.</param>
+	/// <param name="BEObj">objeto al que se cargan las relaciones.</param>
 	/// <param name="Relations">parametro array de enumeraciones que contiene todas las relaciones interiores y exteriores a interactuar para el objeto padre</param>
-	protected void LoadRelations(Entidades.Distribucion.Motivo BECliente, params System.Enum[] Relations)
+	protected void LoadRelations(Entidades.Distribucion.Motivo BEObj, params System.Enum[] Relations)
 	{}
 	#endregion
 

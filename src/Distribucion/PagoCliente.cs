@@ -128,12 +128,12 @@ public class PagoCliente : DALEntity
 	/// <summary>
 	/// Metodo que retorna un objeto invocado.
 	/// </summary>
-	/// <param name="ICobradorWeb">parametro que indica el id del pago a retornar.</param>
+	/// <param name="IdPago">parametro que indica el id del pago a retornar.</param>
 	/// <param name="Relations">parametro array de enumeraciones que contiene las relaciones a cargar para el objeto retornado.</param>
 	/// <returns>clase de tipo entidad PagoCliente</returns>
-	internal Entidades.Distribucion.PagoCliente ReturnMaster(int ICobradorWeb, params System.Enum[] Relations)
+	internal Entidades.Distribucion.PagoCliente ReturnMaster(int IdPago, params System.Enum[] Relations)
 	{
-		return Search(ICobradorWeb, Relations);
+		return Search(IdPago, Relations);
 	}
 
 	/// <summary>
@@ -244,9 +244,9 @@ public class PagoCliente : DALEntity
 	/// <summary>
 	/// Metodo que carga las relaciones de una entidad PagoCliente.
 	/// </summary>
-	/// <param name="BECliente">objeto al que se cargan las relaciones.</param>
+	/// <param name="BEObj">objeto al que se cargan las relaciones.</param>
 	/// <param name="Relations">parametro array de enumeraciones que contiene todas las relaciones interiores y exteriores a interactuar para el objeto padre</param>
-	protected void LoadRelations(Entidades.Distribucion.PagoCliente BECliente, params System.Enum[] Relations)
+	protected void LoadRelations(Entidades.Distribucion.PagoCliente BEObj, params System.Enum[] Relations)
 	{}
 	#endregion
 
@@ -275,12 +275,12 @@ public class PagoCliente : DALEntity
 	/// <summary>
 	/// Metodo que recupera un objeto de tipo PagoCliente
 	/// </summary>
-	/// <param name="idcobradorweb">parametro que indica el id del pago que se desea recuperar.</param>
+	/// <param name="IdPago">parametro que indica el id del pago que se desea recuperar.</param>
 	/// <param name="Relations">parametro array de enumeraciones que contiene todas las relaciones interiores y exteriores a interactuar para el objeto padre</param>
 	/// <returns>objeto de la clase PagoCliente</returns>
-	public Entidades.Distribucion.PagoCliente Search(long idcobradorweb, params System.Enum[] Relations)
+	public Entidades.Distribucion.PagoCliente Search(long IdPago, params System.Enum[] Relations)
 	{
-		string strSQL = "SELECT * FROM tblpagocliente WHERE IdPago = " + idcobradorweb;
+		string strSQL = "SELECT * FROM tblpagocliente WHERE IdPago = " + IdPago;
 		Entidades.Distribucion.PagoCliente BEEntity = SqlSearch<Entidades.Distribucion.PagoCliente>(strSQL);
 		if (BEEntity != null)
 			LoadRelations(BEEntity, Relations);

@@ -250,7 +250,7 @@ namespace Data.Distribucion
 			}
 		}
 
-		protected void LoadRelations(Entidades.Distribucion.PedidoMovil BECliente, params System.Enum[] Relations)
+		protected void LoadRelations(Entidades.Distribucion.PedidoMovil BEObj, params System.Enum[] Relations)
 		{
 			Data.Base.Clientes dalClientes;
 			DetPedidoMovil dalDetPedidoMovil;
@@ -260,13 +260,13 @@ namespace Data.Distribucion
 				if (relation.Equals(Entidades.Distribucion.relPedidoMovil.Cliente))
 				{
 					dalClientes = new Data.Base.Clientes(strConnection);
-					BECliente.Cliente = dalClientes.ReturnMaster(BECliente.IdCliente, Relations);
+					BEObj.Cliente = dalClientes.ReturnMaster(BEObj.IdCliente, Relations);
 				}
-				List<Int64> keys = new List<Int64>() { BECliente.IdPedido };
+				List<Int64> keys = new List<Int64>() { BEObj.IdPedido };
 				if (relation.Equals(Entidades.Distribucion.relPedidoMovil.DetPedidoMovil))
 				{
 					dalDetPedidoMovil = new DetPedidoMovil(strConnection);
-					BECliente.collectionDetPedidosMobil = dalDetPedidoMovil.ReturnChild(keys, Relations);
+					BEObj.collectionDetPedidosMobil = dalDetPedidoMovil.ReturnChild(keys, Relations);
 				}
 			}
 		}

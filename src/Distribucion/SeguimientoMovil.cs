@@ -104,7 +104,7 @@ namespace Data.Distribucion
 
         }
 
-        protected void LoadRelations(Entidades.Base.SeguimientoMovil BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Base.SeguimientoMovil BEObj, params Enum[] Relations)
         {
 
         }
@@ -127,12 +127,12 @@ namespace Data.Distribucion
         {
             string strCmd = "SELECT * FROM tblseguimientoMovil WHERE IdSeguimientoMovil = " + Id;
 
-            Entidades.Base.SeguimientoMovil BECliente = SqlSearch<Entidades.Base.SeguimientoMovil>(strCmd);
+            Entidades.Base.SeguimientoMovil BEObj = SqlSearch<Entidades.Base.SeguimientoMovil>(strCmd);
 
-            if (BECliente != null)
-                LoadRelations(BECliente, Relations);
+            if (BEObj != null)
+                LoadRelations(BEObj, Relations);
 
-            return BECliente;
+            return BEObj;
         }
 
     }

@@ -57,9 +57,9 @@ namespace Data.Distribucion
 			}
 		}
 
-		internal Entidades.Distribucion.Transportista ReturnMaster(string ICobradorWeb, params System.Enum[] Relations)
+		internal Entidades.Distribucion.Transportista ReturnMaster(string IdTransportista, params System.Enum[] Relations)
 		{
-			return Search(ICobradorWeb, Relations);
+			return Search(IdTransportista, Relations);
 		}
 
 		internal List<Entidades.Distribucion.Transportista> ReturnChild(System.Collections.Generic.IEnumerable<string> Keys, params System.Enum[] Relations)
@@ -90,7 +90,7 @@ namespace Data.Distribucion
 		{
 		}
 
-		protected void LoadRelations(Entidades.Distribucion.Transportista BECliente, params System.Enum[] Relations)
+		protected void LoadRelations(Entidades.Distribucion.Transportista BEObj, params System.Enum[] Relations)
 		{
 		}
 

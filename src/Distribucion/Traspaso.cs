@@ -170,7 +170,7 @@ namespace Data.Distribucion
             }
         }
 
-        protected void LoadRelations(Entidades.Distribucion.Traspaso BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Distribucion.Traspaso BEObj, params Enum[] Relations)
         {
 
         }

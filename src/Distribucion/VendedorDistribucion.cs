@@ -54,9 +54,9 @@ namespace Data.Distribucion
             }
         }
 
-        internal Entidades.Distribucion.VendedorDistribucion ReturnMaster(String ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Distribucion.VendedorDistribucion ReturnMaster(String IdVendedor, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdVendedor, Relations);
         }
 
         internal List<Entidades.Distribucion.VendedorDistribucion> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -86,7 +86,7 @@ namespace Data.Distribucion
         {
         }
 
-        protected void LoadRelations(Entidades.Distribucion.VendedorDistribucion BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Distribucion.VendedorDistribucion BEObj, params Enum[] Relations)
         {
         }
 
@@ -106,9 +106,9 @@ namespace Data.Distribucion
 
         }
 
-        public Entidades.Distribucion.VendedorDistribucion Search(string idcobradorweb, params Enum[] Relations)
+        public Entidades.Distribucion.VendedorDistribucion Search(string IdVendedor, params Enum[] Relations)
         {
-            string strSQL = "SELECT IdVendedor,IdSucursal,Nombre FROM tblvendedores WHERE IdVendedor = '" + MySqlHelper.EscapeString(idcobradorweb ?? "") + "'";
+            string strSQL = "SELECT IdVendedor,IdSucursal,Nombre FROM tblvendedores WHERE IdVendedor = '" + MySqlHelper.EscapeString(IdVendedor ?? "") + "'";
             Entidades.Distribucion.VendedorDistribucion BEObjClientes = SqlSearch<Entidades.Distribucion.VendedorDistribucion>(strSQL);
 
             if (BEObjClientes != null)
