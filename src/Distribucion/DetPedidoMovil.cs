@@ -98,9 +98,9 @@ public class DetPedidoMovil : DALEntity
 			}
 
 		}
-		catch (Exception th)
+		catch (Exception ex)
 		{
-			throw new DALException(th.Message, th.InnerException);
+			throw new DALException(ex.Message, ex.InnerException);
 		}
 		finally
 		{
@@ -264,12 +264,12 @@ public class DetPedidoMovil : DALEntity
 		if(Relations.Count() > 0)
 		{
 
-			foreach (Entidades.Distribucion.DetPedidoMovil BEPedidoMovil in Collection)
+			foreach (Entidades.Distribucion.DetPedidoMovil BEDetPedidoMovil in Collection)
 			{
 				if (productos != null)
-					BEPedidoMovil.product = productos.Where(BEObject => BEObject.IdProducto == BEPedidoMovil.IdProducto).FirstOrDefault();
+					BEDetPedidoMovil.product = productos.Where(BEObject => BEObject.IdProducto == BEDetPedidoMovil.IdProducto).FirstOrDefault();
                 if (listaprecio != null)
-                    BEPedidoMovil.priceListProduct = listaprecio.Where(BEObject => BEObject.idTipo == BEPedidoMovil.IdTipo).FirstOrDefault();
+                    BEDetPedidoMovil.priceListProduct = listaprecio.Where(BEObject => BEObject.idTipo == BEDetPedidoMovil.IdTipo).FirstOrDefault();
             }
 		}
 	}

@@ -79,9 +79,9 @@ namespace Data.Distribucion
 
         #region Internal Methods
 
-        internal Entidades.Distribucion.DetailTraspaso ReturnMaster(Int64 IdDetCompra, params Enum[] Relations)
+        internal Entidades.Distribucion.DetailTraspaso ReturnMaster(Int64 IdDetTraspaso, params Enum[] Relations)
         {
-            return Search(IdDetCompra, Relations);
+            return Search(IdDetTraspaso, Relations);
         }
 
         internal List<Entidades.Distribucion.DetailTraspaso> ReturnChild(IEnumerable<Int64> Keys, params Enum[] Relations)
@@ -152,9 +152,9 @@ namespace Data.Distribucion
             return Collection;
         }
 
-        public Entidades.Distribucion.DetailTraspaso Search(Int64 IdDetCompra, params Enum[] Relations)
+        public Entidades.Distribucion.DetailTraspaso Search(Int64 IdDetTraspaso, params Enum[] Relations)
         {
-            string strCmd = "SELECT * FROM tbldettraspasoeditorial WHERE IdDetTraspaso = " + IdDetCompra;
+            string strCmd = "SELECT * FROM tbldettraspasoeditorial WHERE IdDetTraspaso = " + IdDetTraspaso;
 
             Entidades.Distribucion.DetailTraspaso BEObject = SqlSearch<Entidades.Distribucion.DetailTraspaso>(strCmd);
 

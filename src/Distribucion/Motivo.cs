@@ -85,9 +85,9 @@ public class Motivo : DALEntity
 
 			}
 		}
-		catch (Exception th)
+		catch (Exception ex)
 		{
-			throw new DALException(th.Message, th.InnerException);
+			throw new DALException(ex.Message, ex.InnerException);
 		}
 		finally
 		{

@@ -24,9 +24,8 @@ namespace Data.Distribucion
         public List<Entidades.Distribucion.Origen> GetOrigenes(params Enum[] Relations)
         {
 
-            List<Entidades.Distribucion.Origen> Collection = new List<Entidades.Distribucion.Origen>();
             string strCmd = " SELECT * FROM tblorigen";
-            return Collection = SqlList<Entidades.Distribucion.Origen>(strCmd);
+            return SqlList<Entidades.Distribucion.Origen>(strCmd);
         }
 
         public Origen() { }

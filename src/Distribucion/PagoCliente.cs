@@ -114,9 +114,9 @@ public class PagoCliente : DALEntity
 				BEObj.statusType = StatusType.None;
 			}
 		}
-		catch (Exception th)
+		catch (Exception ex)
 		{
-			throw new DALException(th.Message, th.InnerException);
+			throw new DALException(ex.Message, ex.InnerException);
 		}
 		finally
 		{

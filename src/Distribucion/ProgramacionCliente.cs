@@ -24,9 +24,8 @@ namespace Data.Distribucion
         public List<Entidades.Distribucion.ProgramacionCliente> GetClienteDiaMes(params Enum[] Relations)
         {
 
-            List<Entidades.Distribucion.ProgramacionCliente> Collection = new List<Entidades.Distribucion.ProgramacionCliente>();
             string strCmd = " SELECT IdRegistro,IdCliente FROM tblclientediames";
-            return Collection = SqlList<Entidades.Distribucion.ProgramacionCliente>(strCmd);
+            return SqlList<Entidades.Distribucion.ProgramacionCliente>(strCmd);
         }
 
         public ProgramacionCliente() { }

@@ -25,9 +25,8 @@ namespace Data.Distribucion
         public List<Entidades.Distribucion.Ruta> GetRutas(params Enum[] Relations)
         {
 
-            List<Entidades.Distribucion.Ruta> Collection = new List<Entidades.Distribucion.Ruta>();
             string strCmd = " SELECT * FROM tblrutas";
-            return Collection = SqlList<Entidades.Distribucion.Ruta>(strCmd);
+            return SqlList<Entidades.Distribucion.Ruta>(strCmd);
         }
 
         public Rutas() { }

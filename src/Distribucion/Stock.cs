@@ -32,13 +32,12 @@ namespace Data.Distribucion
 
         public List<Entidades.Distribucion.Stock> getStock(string IdAlmacen, params Enum[] Relations)
         {
-            List<Entidades.Distribucion.Stock> Collection = new List<Entidades.Distribucion.Stock>();
             string safeIdAlmacen = IdAlmacen == null ? null : MySqlHelper.EscapeString(IdAlmacen);
             string strCmd = "SELECT a.IdAlmacen as IdAlmacen,a.nombre as nombre,ie.IdProducto as IdProducto,ie.disponibilidad as stock " +
                             "FROM tblalmacenes a " +
                             "inner join tblinventarioeditorial ie on ie.IdAlmacen = a.IdAlmacen " +
                             "where ie.IdProducto is not null and a.IdAlmacen = '" + safeIdAlmacen + "' ";
-            return Collection = SqlList<Entidades.Distribucion.Stock>(strCmd);
+            return SqlList<Entidades.Distribucion.Stock>(strCmd);
         }
 
         public Stock() { }

@@ -25,9 +25,8 @@ namespace Data.Distribucion
         public List<Entidades.Distribucion.TipoNegocio> GetTiposNegocios(params Enum[] Relations)
         {
 
-            List<Entidades.Distribucion.TipoNegocio> Collection = new List<Entidades.Distribucion.TipoNegocio>();
             string strCmd = " SELECT * FROM tbltiponegocios";
-            return Collection = SqlList<Entidades.Distribucion.TipoNegocio>(strCmd);
+            return SqlList<Entidades.Distribucion.TipoNegocio>(strCmd);
         }
 
         public TipoNegocio() { }
