@@ -5,9 +5,7 @@ using System.Linq;
 using System;
 using System.Data.Common;
 using System.Collections.Generic;
-using System.Data.Common;
 using System.Text;
-using System.Data;
 using MySql.Data.MySqlClient;
 using MySql.Data;
 using Data.Base;
@@ -128,7 +126,7 @@ namespace Data.Distribucion
 
 		internal Entidades.Distribucion.PedidoMovil ReturnMaster(Int64 Id, params System.Enum[] Relations)
 		{
-			return Search(Id, Relations);;
+			return Search(Id, Relations);
 		}
 
 		const string strCamposSelect = @"  IdPedido,IdSucursal,IdAlmacen,IdVendedor,IdCliente,IdFactura,IdDosificacion,Tipo,Nit,Nombre,fecha,NroDoc,Monto,Anticipo,Descuento,Saldo,Latitud,Longitud,Estado,IdMotivo,IdEnvio,IdEntrega,Descripcion,FecEnt,peso,bulto,volumen,IdTipoNota";
@@ -155,7 +153,7 @@ namespace Data.Distribucion
 			if (!DR.IsDBNull(4)) { BEPedidoMovil.IdCliente = DR.GetString(4); }
 			if (!DR.IsDBNull(5)) { BEPedidoMovil.IdFactura = DR.GetInt64(5); }
 			if (!DR.IsDBNull(6)) { BEPedidoMovil.IdDosificacion = DR.GetInt64(6); }
-			if (!DR.IsDBNull(7)) { BEPedidoMovil.tipo = (Int64)DR.GetInt32(7); }
+			if (!DR.IsDBNull(7)) { BEPedidoMovil.tipo = DR.GetInt32(7); }
 			if (!DR.IsDBNull(8)) { BEPedidoMovil.Nit = DR.GetString(8); }
 			if (!DR.IsDBNull(9)) { BEPedidoMovil.nombre = DR.GetString(9); }
 			if (!DR.IsDBNull(10)) { BEPedidoMovil.fecha = DR.GetDateTime(10); }
@@ -166,8 +164,8 @@ namespace Data.Distribucion
 			if (!DR.IsDBNull(15)) { BEPedidoMovil.Saldo = DR.GetDecimal(15); }
 			if (!DR.IsDBNull(16)) { BEPedidoMovil.latitud = DR.GetString(16); }
 			if (!DR.IsDBNull(17)) { BEPedidoMovil.longitud = DR.GetString(17); }
-			if (!DR.IsDBNull(18)) { BEPedidoMovil.estado = (Int64)DR.GetInt32(18); }
-			if (!DR.IsDBNull(19)) { BEPedidoMovil.IdMotivo = (Int64)DR.GetInt32(19); }
+			if (!DR.IsDBNull(18)) { BEPedidoMovil.estado = DR.GetInt32(18); }
+			if (!DR.IsDBNull(19)) { BEPedidoMovil.IdMotivo = DR.GetInt32(19); }
 			if (!DR.IsDBNull(20)) { BEPedidoMovil.IdEnvio = DR.GetString(20); }
 			if (!DR.IsDBNull(21)) { BEPedidoMovil.IdEntrega = DR.GetString(21); }
 			if (!DR.IsDBNull(22)) { BEPedidoMovil.Descripcion = DR.GetString(22); }

@@ -77,14 +77,14 @@ namespace Data.Distribucion
 
 		protected override T LoadObjects<T>(MySql.Data.MySqlClient.MySqlDataReader DR)
 		{
-			Entidades.Distribucion.Transportista BEVendedorDistribucion = new Entidades.Distribucion.Transportista();
-			BEVendedorDistribucion.IdTransportista = DR.GetString(0);
-			if (!DR.IsDBNull(1)) { BEVendedorDistribucion.Nombre = DR.GetString(1); }
-			if (!DR.IsDBNull(2)) { BEVendedorDistribucion.Direccion = DR.GetString(2); }
-			if (!DR.IsDBNull(3)) { BEVendedorDistribucion.Telefono = DR.GetString(3); }
-			if (!DR.IsDBNull(4)) { BEVendedorDistribucion.Referencia = DR.GetString(4); }
-			if (!DR.IsDBNull(5)) { BEVendedorDistribucion.Estado = DR.GetInt32(5); }
-			return (T)(object)BEVendedorDistribucion;
+			Entidades.Distribucion.Transportista BETransportista = new Entidades.Distribucion.Transportista();
+			BETransportista.IdTransportista = DR.GetString(0);
+			if (!DR.IsDBNull(1)) { BETransportista.Nombre = DR.GetString(1); }
+			if (!DR.IsDBNull(2)) { BETransportista.Direccion = DR.GetString(2); }
+			if (!DR.IsDBNull(3)) { BETransportista.Telefono = DR.GetString(3); }
+			if (!DR.IsDBNull(4)) { BETransportista.Referencia = DR.GetString(4); }
+			if (!DR.IsDBNull(5)) { BETransportista.Estado = DR.GetInt32(5); }
+			return (T)(object)BETransportista;
 		}
 		protected void LoadRelations(System.Collections.Generic.List<Entidades.Distribucion.Transportista> Collection, params System.Enum[] Relations)
 		{
@@ -111,13 +111,13 @@ namespace Data.Distribucion
 		{
 			string strSQL = "SELECT IdTransportista,Nombre,Direccion,Telefono,Referencia,Estado" +
 				" FROM tbltransportistas WHERE IdTransportista = '" + MySqlHelper.EscapeString(IdTransportista ?? "") + "'";
-			Entidades.Distribucion.Transportista BEVendedorDistribucion = null;
-			BEVendedorDistribucion = SqlSearch<Entidades.Distribucion.Transportista>(strSQL);
-			if (BEVendedorDistribucion != null)
+			Entidades.Distribucion.Transportista BETransportista = null;
+			BETransportista = SqlSearch<Entidades.Distribucion.Transportista>(strSQL);
+			if (BETransportista != null)
 			{
-				LoadRelations(BEVendedorDistribucion, Relations);
+				LoadRelations(BETransportista, Relations);
 			}
-			return BEVendedorDistribucion;
+			return BETransportista;
 		}
 
 

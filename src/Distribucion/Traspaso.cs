@@ -25,7 +25,7 @@ namespace Data.Distribucion
         public Traspaso(object Factory, object Transaction) : base(Factory, Transaction) { }
         public Traspaso(string strConnection) : base(strConnection) { this.strConnection = strConnection; }
 
-        public void Save(Entidades.Distribucion.Traspaso BEObj, Entidades.Base.Company BEObjUser, bool actionDisposeConection = true)
+        public void Save(Entidades.Distribucion.Traspaso BEObj, Entidades.Base.Company objCompany, bool actionDisposeConection = true)
         {
 
             string strCmd = "";
@@ -51,7 +51,7 @@ namespace Data.Distribucion
                     AddInParameter(Command, "_IDALMACEND", DbType.String, BEObj.IdAlmacenDes);
                     AddInParameter(Command, "_DESCRIPCION", DbType.String, BEObj.Descripcion);
                     AddInParameter(Command, "_IDUSUARIO", DbType.String, BEObj.IdUsuario);
-                    AddInParameter(Command, "_IDEMPRESA", DbType.String, BEObjUser.IdEmpresa);
+                    AddInParameter(Command, "_IDEMPRESA", DbType.String, objCompany.IdEmpresa);
                     Command.ExecuteNonQuery();
                     BEObj.statusType = Entidades.StatusType.Nothing;
                     BEObj.IdTraspaso = (Int64)Command.Parameters["_IDTRASPASO"].Value;
@@ -101,9 +101,9 @@ namespace Data.Distribucion
 
         #region Internal Methods
 
-        internal Entidades.Distribucion.Traspaso ReturnMaster(Int64 IdCompra, params Enum[] Relations)
+        internal Entidades.Distribucion.Traspaso ReturnMaster(Int64 IdTraspaso, params Enum[] Relations)
         {
-            return Search(IdCompra, Relations);
+            return Search(IdTraspaso, Relations);
         }
 
         internal List<Entidades.Distribucion.Traspaso> ReturnChild(IEnumerable<Int64> Keys, params Enum[] Relations)
@@ -151,21 +151,21 @@ namespace Data.Distribucion
             {
                 if (relation.Equals(relTraspaso.DetailTraspaso))
                 {
-                    List<Entidades.Distribucion.DetailTraspaso> collectionDetalleCompra = null;
+                    List<Entidades.Distribucion.DetailTraspaso> collectionDetalleTraspaso = null;
                     objDetTraspaso = new DetTraspaso(strConnection);
-                    IEnumerable<Int64> BEOrderSaleKeys = Collection.Select(x => x.IdTraspaso).Distinct();
-                    if (BEOrderSaleKeys.Count() > 0)
+                    IEnumerable<Int64> TraspasoKeys = Collection.Select(x => x.IdTraspaso).Distinct();
+                    if (TraspasoKeys.Count() > 0)
                     {
-                        collectionDetalleCompra = objDetTraspaso.ReturnChild(BEOrderSaleKeys, Relations);
+                        collectionDetalleTraspaso = objDetTraspaso.ReturnChild(TraspasoKeys, Relations);
                     }
-                    foreach (Entidades.Distribucion.Traspaso BEDosificacion in Collection)
+                    foreach (Entidades.Distribucion.Traspaso BETraspaso in Collection)
                     {
-                        if (collectionDetalleCompra != null)
+                        if (collectionDetalleTraspaso != null)
                         {
-                            BEDosificacion.collectionDetTraspaso = collectionDetalleCompra.Where(BEObject => (BEObject.IdTraspaso == BEDosificacion.IdTraspaso)).ToList();
+                            BETraspaso.collectionDetTraspaso = collectionDetalleTraspaso.Where(BEObject => (BEObject.IdTraspaso == BETraspaso.IdTraspaso)).ToList();
                         }
                     }
-                    collectionDetalleCompra = null;
+                    collectionDetalleTraspaso = null;
                 }
             }
         }
@@ -189,16 +189,16 @@ namespace Data.Distribucion
             return Collection;
         }
 
-        public Entidades.Distribucion.Traspaso Search(Int64 IdCompra, params Enum[] Relations)
+        public Entidades.Distribucion.Traspaso Search(Int64 IdTraspaso, params Enum[] Relations)
         {
-            string strCmd = "SELECT * FROM tbltraspasoeditorial WHERE IdTraspaso = " + IdCompra;
+            string strCmd = "SELECT * FROM tbltraspasoeditorial WHERE IdTraspaso = " + IdTraspaso;
 
-            Entidades.Distribucion.Traspaso BEProyeccion = SqlSearch<Entidades.Distribucion.Traspaso>(strCmd);
+            Entidades.Distribucion.Traspaso BETraspaso = SqlSearch<Entidades.Distribucion.Traspaso>(strCmd);
 
-            if (BEProyeccion != null)
-                LoadRelations(BEProyeccion, Relations);
+            if (BETraspaso != null)
+                LoadRelations(BETraspaso, Relations);
 
-            return BEProyeccion;
+            return BETraspaso;
         }
 
 

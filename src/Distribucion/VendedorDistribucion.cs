@@ -109,22 +109,22 @@ namespace Data.Distribucion
         public Entidades.Distribucion.VendedorDistribucion Search(string IdVendedor, params Enum[] Relations)
         {
             string strSQL = "SELECT IdVendedor,IdSucursal,Nombre FROM tblvendedores WHERE IdVendedor = '" + MySqlHelper.EscapeString(IdVendedor ?? "") + "'";
-            Entidades.Distribucion.VendedorDistribucion BEObjClientes = SqlSearch<Entidades.Distribucion.VendedorDistribucion>(strSQL);
+            Entidades.Distribucion.VendedorDistribucion BEVendedor = SqlSearch<Entidades.Distribucion.VendedorDistribucion>(strSQL);
 
-            if (BEObjClientes != null)
-                LoadRelations(BEObjClientes, Relations);
+            if (BEVendedor != null)
+                LoadRelations(BEVendedor, Relations);
 
-            return BEObjClientes;
+            return BEVendedor;
         }
         public Entidades.Distribucion.VendedorDistribucion SearchByImei(string imei, params Enum[] Relations)
         {
             string strSQL = "SELECT v.IdVendedor,v.IdSucursal,v.nombre FROM tblvendedores v inner join tblparametromobil a on a.IdVendedor = v.IdVendedor where a.Imei='" + MySqlHelper.EscapeString(imei ?? "") + "'";
-            Entidades.Distribucion.VendedorDistribucion BEObjClientes = SqlSearch<Entidades.Distribucion.VendedorDistribucion>(strSQL);
+            Entidades.Distribucion.VendedorDistribucion BEVendedor = SqlSearch<Entidades.Distribucion.VendedorDistribucion>(strSQL);
 
-            if (BEObjClientes != null)
-                LoadRelations(BEObjClientes, Relations);
+            if (BEVendedor != null)
+                LoadRelations(BEVendedor, Relations);
 
-            return BEObjClientes;
+            return BEVendedor;
         }
     }
 }
