@@ -186,7 +186,7 @@ namespace Data.Inventario
         protected void LoadRelations(List<BEInventario.Compra> Collection, params Enum[] Relations)
         {
         }
-        protected void LoadRelations(BEInventario.Compra BECliente, params Enum[] Relations)
+        protected void LoadRelations(BEInventario.Compra BEObj, params Enum[] Relations)
         {
         }
         #endregion
@@ -224,14 +224,14 @@ namespace Data.Inventario
         {
             string Sentencia = "SELECT * FROM tblcompraeditorial WHERE IdCompra = " + IdCompra;
 
-            BEInventario.Compra Collection = this.SqlSearch<BEInventario.Compra>(Sentencia);
+            BEInventario.Compra BEObj = this.SqlSearch<BEInventario.Compra>(Sentencia);
 
-            if (Collection != null)
+            if (BEObj != null)
             {
-                this.LoadRelations(Collection, Relations);
+                this.LoadRelations(BEObj, Relations);
             }
 
-            return Collection;
+            return BEObj;
         }
     }
 }

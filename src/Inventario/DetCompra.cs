@@ -164,7 +164,7 @@ namespace Data.Inventario
         protected void LoadRelations(List<BEInventario.DetailCompras> Collection, params Enum[] Relations)
         {
         }
-        protected void LoadRelations(BEInventario.DetailCompras BECliente, params Enum[] Relations)
+        protected void LoadRelations(BEInventario.DetailCompras BEObj, params Enum[] Relations)
         {
         }
         #endregion
@@ -202,14 +202,14 @@ namespace Data.Inventario
         {
             string Sentencia = "SELECT * FROM tbldetcompraeditorial WHERE IdDetCompra = " + IdDetCompra;
 
-            BEInventario.DetailCompras Collection = this.SqlSearch<BEInventario.DetailCompras>(Sentencia);
+            BEInventario.DetailCompras BEObj = this.SqlSearch<BEInventario.DetailCompras>(Sentencia);
 
-            if (Collection != null)
+            if (BEObj != null)
             {
-                this.LoadRelations(Collection, Relations);
+                this.LoadRelations(BEObj, Relations);
             }
 
-            return Collection;
+            return BEObj;
         }
     }
 }

@@ -87,9 +87,9 @@ namespace Data.Inventario
             }
         }
 
-        internal Entidades.Inventario.DetInvetarioMovil ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Inventario.DetInvetarioMovil ReturnMaster(int IdDetRegistro, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdDetRegistro, Relations);
         }
 
         internal List<Entidades.Inventario.DetInvetarioMovil> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -143,7 +143,7 @@ namespace Data.Inventario
         {            
         }
 
-        protected void LoadRelations(Entidades.Inventario.DetInvetarioMovil BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Inventario.DetInvetarioMovil BEObj, params Enum[] Relations)
         {
         }
 
@@ -173,12 +173,12 @@ namespace Data.Inventario
         /// <summary>
         /// Busqueda por llave principal
         /// </summary>
-        /// <param name="idcobradorweb">ID Principal</param>
+        /// <param name="IdDetRegistro">ID Principal</param>
         /// <param name="Relations">Relaciones desarrolladas en el objeto</param>
         /// <returns>Objeto a retornar</returns>
-        public Entidades.Inventario.DetInvetarioMovil Search(long idcobradorweb, params Enum[] Relations)
+        public Entidades.Inventario.DetInvetarioMovil Search(long IdDetRegistro, params Enum[] Relations)
         {
-            string strQuery = "SELECT * FROM tbldetinventariomobil WHERE IdDetRegistro = " + idcobradorweb;            
+            string strQuery = "SELECT * FROM tbldetinventariomobil WHERE IdDetRegistro = " + IdDetRegistro;            
 
             Entidades.Inventario.DetInvetarioMovil obj = SqlSearch<Entidades.Inventario.DetInvetarioMovil>(strQuery);
             if (obj != null)

@@ -138,12 +138,12 @@ namespace Data.Inventario
         /// <summary>
         /// Returns a quote detail object based on an identifier
         /// </summary>
-        /// <param name="ICobradorWeb">Foreign key identifier</param>
+        /// <param name="IdDetProforma">Foreign key identifier</param>
         /// <param name="Relations">Represents the relations that may exist between other objects</param>
         /// <returns>Quote detail</returns>
-        internal BEInventario.DetProformas ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal BEInventario.DetProformas ReturnMaster(int IdDetProforma, params Enum[] Relations)
         {
-            return this.Search(ICobradorWeb, Relations);
+            return this.Search(IdDetProforma, Relations);
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace Data.Inventario
         protected void LoadRelations(List<BEInventario.DetProformas> Collection, params Enum[] Relations)
         {
         }
-        protected void LoadRelations(BEInventario.DetProformas BECliente, params Enum[] Relations)
+        protected void LoadRelations(BEInventario.DetProformas BEObj, params Enum[] Relations)
         {
         }
         #endregion
@@ -225,21 +225,21 @@ namespace Data.Inventario
         /// <summary>
         /// Returns a quote detail from the database
         /// </summary>
-        /// <param name="idcobradorweb">Quote detail Identifier</param>
+        /// <param name="IdDetProforma">Quote detail Identifier</param>
         /// <param name="Relations">Represents the relations that may exists between other objects</param>
         /// <returns>Quote detail</returns>
-        public BEInventario.DetProformas Search(long idcobradorweb, params Enum[] Relations)
+        public BEInventario.DetProformas Search(long IdDetProforma, params Enum[] Relations)
         {
-            string Sentencia = "SELECT * FROM tbldetproformas WHERE IdDetProforma = " + idcobradorweb;
+            string Sentencia = "SELECT * FROM tbldetproformas WHERE IdDetProforma = " + IdDetProforma;
 
-            BEInventario.DetProformas Collection = this.SqlSearch<BEInventario.DetProformas>(Sentencia);
+            BEInventario.DetProformas BEObj = this.SqlSearch<BEInventario.DetProformas>(Sentencia);
 
-            if (Collection != null)
+            if (BEObj != null)
             {
-                this.LoadRelations(Collection, Relations);
+                this.LoadRelations(BEObj, Relations);
             }
 
-            return Collection;
+            return BEObj;
         }
     }
 }

@@ -143,12 +143,12 @@ namespace Data.Inventario
         /// <summary>
         /// Returns a mobile inventory object based on an identifier
         /// </summary>
-        /// <param name="ICobradorWeb">Foreign key identifier</param>
+        /// <param name="IdRegistro">Foreign key identifier</param>
         /// <param name="Relations">Represents the relations that may exist between other objects</param>
         /// <returns>Mobile inventory record</returns>
-        internal BEInventario.InventarioMovil ReturnMaster(int ICobradorWeb, params Enum[] Relations)
+        internal BEInventario.InventarioMovil ReturnMaster(int IdRegistro, params Enum[] Relations)
         {
-            return this.Search(ICobradorWeb, Relations);
+            return this.Search(IdRegistro, Relations);
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace Data.Inventario
         protected void LoadRelations(List<BEInventario.InventarioMovil> Collection, params Enum[] Relations)
         {
         }
-        protected void LoadRelations(BEInventario.InventarioMovil BECliente, params Enum[] Relations)
+        protected void LoadRelations(BEInventario.InventarioMovil BEObj, params Enum[] Relations)
         {
         }
         #endregion
@@ -232,21 +232,21 @@ namespace Data.Inventario
         /// <summary>
         /// Returns a mobile inventory record from the database
         /// </summary>
-        /// <param name="idcobradorweb">Mobile inventory Identifier</param>
+        /// <param name="IdRegistro">Mobile inventory Identifier</param>
         /// <param name="Relations">Represents the relations that may exists between other objects</param>
         /// <returns>Mobile inventory record</returns>
-        public BEInventario.InventarioMovil Search(long idcobradorweb, params Enum[] Relations)
+        public BEInventario.InventarioMovil Search(long IdRegistro, params Enum[] Relations)
         {
-            string Sentencia = "SELECT * FROM tblinventariomobil WHERE IdRegistro = " + idcobradorweb;
+            string Sentencia = "SELECT * FROM tblinventariomobil WHERE IdRegistro = " + IdRegistro;
 
-            BEInventario.InventarioMovil Collection = this.SqlSearch<BEInventario.InventarioMovil>(Sentencia);
+            BEInventario.InventarioMovil BEObj = this.SqlSearch<BEInventario.InventarioMovil>(Sentencia);
 
-            if (Collection != null)
+            if (BEObj != null)
             {
-                this.LoadRelations(Collection, Relations);
+                this.LoadRelations(BEObj, Relations);
             }
 
-            return Collection;
+            return BEObj;
         }
     }
 }

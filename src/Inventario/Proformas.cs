@@ -121,12 +121,12 @@ namespace Data.Inventario
         /// <summary>
         /// Returns a quote object based on an identifier
         /// </summary>
-        /// <param name="ICobradorWeb">Foreign key identifier</param>
+        /// <param name="IdProforma">Foreign key identifier</param>
         /// <param name="Relations">Represents the relations that may exist between other objects</param>
         /// <returns>Quote</returns>
-        internal BEInventario.Proformas ReturnMaster(string ICobradorWeb, params Enum[] Relations)
+        internal BEInventario.Proformas ReturnMaster(string IdProforma, params Enum[] Relations)
         {
-            return this.Search(ICobradorWeb, Relations);
+            return this.Search(IdProforma, Relations);
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace Data.Inventario
         protected void LoadRelations(List<BEInventario.Proformas> Collection, params Enum[] Relations)
         {
         }
-        protected void LoadRelations(BEInventario.Proformas BECliente, params Enum[] Relations)
+        protected void LoadRelations(BEInventario.Proformas BEObj, params Enum[] Relations)
         {
         }
         #endregion
@@ -208,21 +208,21 @@ namespace Data.Inventario
         /// <summary>
         /// Returns a quote from the database
         /// </summary>
-        /// <param name="idcobradorweb">Product Identifier</param>
+        /// <param name="IdProforma">Quote Identifier</param>
         /// <param name="Relations">Represents the relations that may exists between other objects</param>
         /// <returns>Quote</returns>
-        public BEInventario.Proformas Search(string idcobradorweb, params Enum[] Relations)
+        public BEInventario.Proformas Search(string IdProforma, params Enum[] Relations)
         {
-            string Sentencia = "SELECT * FROM tblproformas WHERE IdProforma = '" + MySqlHelper.EscapeString(idcobradorweb ?? "") + "'";
+            string Sentencia = "SELECT * FROM tblproformas WHERE IdProforma = '" + MySqlHelper.EscapeString(IdProforma ?? "") + "'";
 
-            BEInventario.Proformas Collection = this.SqlSearch<BEInventario.Proformas>(Sentencia);
+            BEInventario.Proformas BEObj = this.SqlSearch<BEInventario.Proformas>(Sentencia);
 
-            if (Collection != null)
+            if (BEObj != null)
             {
-                this.LoadRelations(Collection, Relations);
+                this.LoadRelations(BEObj, Relations);
             }
 
-            return Collection;
+            return BEObj;
         }
     }
 }

@@ -76,9 +76,9 @@ namespace Data.Reports
             }
         }
 
-        internal Entidades.Reports.CantVentas ReturnMaster(string ICobradorWeb, params Enum[] Relations)
+        internal Entidades.Reports.CantVentas ReturnMaster(string IdProducto, params Enum[] Relations)
         {
-            return Search(ICobradorWeb, Relations);
+            return Search(IdProducto, Relations);
         }
 
         internal List<Entidades.Reports.CantVentas> ReturnChild(IEnumerable<string> Keys, params Enum[] Relations)
@@ -110,7 +110,7 @@ namespace Data.Reports
         {            
         }
 
-        protected void LoadRelations(Entidades.Reports.CantVentas BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Reports.CantVentas BEObj, params Enum[] Relations)
         {
         }
 
@@ -140,12 +140,12 @@ namespace Data.Reports
         /// <summary>
         /// Busqueda por llave principal
         /// </summary>
-        /// <param name="idcobradorweb">ID Principal</param>
+        /// <param name="IdProducto">ID Principal</param>
         /// <param name="Relations">Relaciones desarrolladas en el objeto</param>
         /// <returns>Objeto a retornar</returns>
-        public Entidades.Reports.CantVentas Search(string idcobradorweb, params Enum[] Relations)
+        public Entidades.Reports.CantVentas Search(string IdProducto, params Enum[] Relations)
         {
-            string strQuery = "SELECT * FROM tblcantventas WHERE IdProducto = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(idcobradorweb ?? "") + "'";
+            string strQuery = "SELECT * FROM tblcantventas WHERE IdProducto = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(IdProducto ?? "") + "'";
 
             Entidades.Reports.CantVentas obj = SqlSearch<Entidades.Reports.CantVentas>(strQuery);
             if (obj != null)

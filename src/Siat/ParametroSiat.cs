@@ -50,7 +50,7 @@ namespace Data.Siat
         {
         }
 
-        protected void LoadRelations(Entidades.Siat.ParametroSiat BECliente, params Enum[] Relations)
+        protected void LoadRelations(Entidades.Siat.ParametroSiat BEObj, params Enum[] Relations)
         {
         }
 
