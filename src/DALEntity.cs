@@ -110,11 +110,9 @@ namespace Data
         /// <returns>String with data</returns>
         protected string KeysArray(IEnumerable<long> Keys)
         {
-            var Result = new System.Text.StringBuilder();
             if (Keys.Count() > 0)
             {
-                Result.Append("(" + string.Join(",", Keys) + ")");
-                return Result.ToString();
+                return "(" + string.Join(",", Keys) + ")";
             }
             return "(0)";
         }
@@ -126,11 +124,9 @@ namespace Data
         /// <returns>String with data</returns>
         protected string KeysArray(IEnumerable<string> Keys)
         {
-            var Result = new System.Text.StringBuilder();
             if (Keys.Count() > 0)
             {
-                Result.Append("('" + string.Join("','", Keys.Select(Key => MySql.Data.MySqlClient.MySqlHelper.EscapeString(Key ?? ""))) + "')");
-                return Result.ToString();
+                return "('" + string.Join("','", Keys.Select(Key => MySql.Data.MySqlClient.MySqlHelper.EscapeString(Key ?? ""))) + "')";
             }
             return "('" + Keys + "')";
         }
@@ -309,7 +305,7 @@ namespace Data
         /// <returns>Object founded</returns>
         protected object Value(string strQuery)
         {
-            object Agruement = null;
+            object Result = null;
 
             if (dbConnection == null)
                 dbConnection = new MySql.Data.MySqlClient.MySqlConnection(strConnection);
@@ -319,18 +315,18 @@ namespace Data
             var sqlCommand = GetQueryCommand(strQuery);
             try
             {
-                Agruement = sqlCommand.ExecuteScalar();
+                Result = sqlCommand.ExecuteScalar();
             }
             catch (Exception ex)
             {
                 throw new DALException(ex.Message, ex.InnerException);
             }
 
-            return Agruement;
+            return Result;
         }
 
         /// <summary>
-        /// Open transaction to save and everything to have changesD
+        /// Open transaction to save and everything to have changes
         /// </summary>
         public void OpenTransaction()
         {
